@@ -1,0 +1,7 @@
+namespace ClientApi.LocalBackup.HelperFunctionality
+{
+	/// <summary>
+	/// Represents the method that will handle RecoveryProgress event.
+	/// </summary>
+	public delegate void FailedRecoveryProgressEventHandler(object source, FailedRecoveryProgressEventArgs args);
+}

@@ -1,0 +1,54 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Security.Cryptography;
+
+namespace VSBackup
+{
+	internal class CopyFileUtilities
+	{
+		[return: MarshalAs(UnmanagedType.Bool)]
+		[SuppressUnmanagedCodeSecurity]
+		[DllImport("Kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
+		private static extern bool CopyFileEx(string lpExistingFileName, string lpNewFileName, CopyProgressRoutine lpProgressRoutine, IntPtr lpData, ref bool pbCancel, CopyFileOptions dwCopyFlags);
+
+		/// <summary>
+		/// Wraps CopyFileEx; throws on null paths, on flags outside the allowed set, and turns a
+		/// failed copy into an IOException with the Win32 error text.
+		/// </summary>
+		internal static void CopyFile(string source, string destination, CopyFileOptions options, CopyProgressRoutine callback)
+		{
+			if (source == null)
+			{
+				throw new ArgumentNullException("source");
+			}
+			if (destination == null)
+			{
+				throw new ArgumentNullException("destination");
+			}
+			// allowed options that caller can pass are:
+			// CopyFileOptions.FailIfDestinationExists &
+			// CopyFileOptions.DisableEncryption &
+			// CopyFileOptions.NoBuffering &
+			// CopyFileOptions.None
+			if ((options & ~(CopyFileOptions.DisableEncryption | CopyFileOptions.FailIfDestinationExists | CopyFileOptions.NoBuffering)) != 0)
+			{
+				throw new ArgumentOutOfRangeException("options");
+			}
+
+			// The cancel flag is local and never set, so the copy can be stopped only through the
+			// callback's return value.
+			bool cancel = false;
+			if (!CopyFileEx(source, destination, callback, IntPtr.Zero, ref cancel, options))
+			{
+				// Win32Exception() with no arguments reads the last Win32 error, which
+				// SetLastError = true keeps for this call.
+				throw new IOException(new Win32Exception().Message);
+			}
+		}
+
+		internal delegate CopyFileCallbackAction CopyProgressRoutine(long totalFileSize, long totalBytesTransferred, long streamSize, long streamBytesTransferred, int streamNumber, int callbackReason, IntPtr sourceFile, IntPtr destinationFile, IntPtr data);
+	}
+}
