@@ -39,7 +39,7 @@ namespace LanriVo
         {
             try
             {
-                if (!VALSAFENConfig.Keys.Load(AppSettingsFile))
+                if (!SOSConfig.Keys.Load(AppSettingsFile))
                     throw new Exception("Config is not found");
             }
             catch (Exception ex)
@@ -100,7 +100,7 @@ namespace LanriVo
         /// <returns>Settings as a string</returns>
         public static string GetSettings(string nameSection, AppSettings.StringSettingsType settingsType)
         {
-            return VALSAFENConfig.Keys[nameSection];
+            return SOSConfig.Keys[nameSection];
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace LanriVo
         /// <returns>Settings as a boolean</returns>
         private static bool GetSettingsBoolean(string nameSection, AppSettings.BooleanSettingsType settingsType)
         {
-            return VALSAFENConfig.Keys.GetBool(nameSection);
+            return SOSConfig.Keys.GetBool(nameSection);
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace LanriVo
         {
             get
             {
-                return buildFolderPath(VALSAFENConfig.Keys["LocalBackupDefaultFolder"]);
+                return buildFolderPath(SOSConfig.Keys["LocalBackupDefaultFolder"]);
             }
         }
 
@@ -166,7 +166,7 @@ namespace LanriVo
         {
             get
             {
-                return buildFolderPath(VALSAFENConfig.Keys["DefaultRecoveryFolder"]);
+                return buildFolderPath(SOSConfig.Keys["DefaultRecoveryFolder"]);
             }
         }
 
@@ -708,7 +708,7 @@ namespace LanriVo
         {
             get
             {
-                return VALSAFENConfig.Keys.GetBool("SendTestEmailEnabled");
+                return SOSConfig.Keys.GetBool("SendTestEmailEnabled");
             }
         }
     }

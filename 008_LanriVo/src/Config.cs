@@ -45,6 +45,7 @@ namespace LanriVo
         private bool _isFirstLaunch;
         private bool _showWizard;
         private bool _runBackupNow;
+        private string _culture;
 
         /////////////////
         // Constructor //
@@ -70,6 +71,8 @@ namespace LanriVo
             _showWizard     = true;
 
             _runBackupNow  = true;
+
+            _culture       = "default";
         }
 
         private static Config GetConfigFromFile()
@@ -146,6 +149,21 @@ namespace LanriVo
             set
             {
                 Instance._lastLogin=value;
+            }
+        }
+
+        /// <summary>
+        /// setter / getter for Culture ("default" or a two-letter language name)
+        /// </summary>
+        public static string Culture
+        {
+            get
+            {
+                return Instance._culture;
+            }
+            set
+            {
+                Instance._culture=value;
             }
         }
 

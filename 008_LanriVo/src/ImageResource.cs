@@ -725,6 +725,55 @@ namespace LanriVo
             }
         }
 
+		public static Image HomePageBackground
+		{
+			get
+			{
+				return GetImageFromSettings("HomePage.Background");
+			}
+		}
+
+		/// <summary>
+		/// Images of the Belnetia skin.
+		/// </summary>
+		public sealed class Belnetia
+		{
+			private Belnetia()
+			{
+			}
+
+			public static Image Background
+			{
+				get
+				{
+					return GetImageFromSettings("Belnetia.Background");
+				}
+			}
+
+			public sealed class HomePage
+			{
+				private HomePage()
+				{
+				}
+
+				public static Image Close_Active
+				{
+					get
+					{
+						return GetImageFromSettings("Belnetia.HomePage.Close_Active");
+					}
+				}
+
+				public static Image Close_Normal
+				{
+					get
+					{
+						return GetImageFromSettings("Belnetia.HomePage.Close_Normal");
+					}
+				}
+			}
+		}
+
 		#region methods
         /// <summary>
         /// Never throws. Any failure is logged with the key and the resolved file name, and the

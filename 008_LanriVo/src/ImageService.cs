@@ -102,6 +102,14 @@ namespace LanriVo
 
 			OverlayIndex = 0x000000040,
 
+			// the same flags under the names some callers use
+			ICON = Icon,
+			SMALLICON = SmallIcon,
+			LARGEICON = LargeIcon,
+			OPENICON = OpenIcon,
+			USEFILEATTRIBUTES = UseFileAttributes,
+			SHGFI_TYPENAME = TypeName,
+			SHGFI_USEFILEATTRIBUTES = UseFileAttributes,
 		}
 		
 		static int FILE_ATTRIBUTE_NORMAL = 0x00000080;
@@ -126,7 +134,14 @@ namespace LanriVo
 			int cbSize = Marshal.SizeOf(shfi);
 
 			int iFileAttribute = FILE_ATTRIBUTE_NORMAL;
-			SHGetFileInfo(strPath, iFileAttribute, out shfi,(uint) cbSize, flags);
+			try
+			{
+				SHGetFileInfo(strPath, iFileAttribute, out shfi,(uint) cbSize, flags);
+			}
+			catch (DllNotFoundException)
+			{
+				// no shell32 off Windows: a zero hIcon, as for a failure
+			}
 			
 			return shfi;
 		}
@@ -142,7 +157,14 @@ namespace LanriVo
 		{
 			IntPtr [] iconPtrL = new IntPtr[1];
 			IntPtr [] iconPtrS = new IntPtr[1];
-			ExtractIconEx(pathToDll, iconIndex, iconPtrL, iconPtrS, 1);
+			try
+			{
+				ExtractIconEx(pathToDll, iconIndex, iconPtrL, iconPtrS, 1);
+			}
+			catch (DllNotFoundException)
+			{
+				// no shell32 off Windows: no icon found
+			}
 			return iconPtrL[0];
 		}
 

@@ -28,7 +28,7 @@ namespace LanriVo
         {
             // Releasing capture and then sending a caption click makes Windows run its own
             // title-bar drag loop. This happens only for the left button.
-            if(Control.MouseButtons == MouseButtons.Left)
+            if(Control.MouseButtons == MouseButtons.Left && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 MoveWindow.ReleaseCapture();
                 MoveWindow.SendMessage(hWnd, MoveWindow.WM_NCLBUTTONDOWN, MoveWindow.HT_CAPTION, 0);

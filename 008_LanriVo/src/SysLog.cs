@@ -37,7 +37,20 @@ namespace LanriVo
         OnlineBackupApi = 18,
         LocalBackupApi= 19,
         LocalRecoveryApi =20,
-        Overlays=21
+        Overlays=21,
+        SysLog = 22,
+        DEBUG = 23,
+        Debug = DEBUG,
+        Client = 24,
+        VALSAFENUploadAgent = 25,
+        ClientAPI = 26,
+        GENERAL = 27,
+        APPCHECK = 28,
+        EvriTro = 29,
+        Information = 30,
+        Info = Information,
+        APPPROBLEM = 31,
+        LOCAL_BACKUP_ERROR = 32
 	}
 
 	/// <summary>
@@ -53,6 +66,26 @@ namespace LanriVo
 	public sealed class SysLog
 	{
 		private SysLog(){}
+
+		/// <summary>
+		/// Trace levels of the callers that write SysLog.Type; each is logged under its name.
+		/// </summary>
+		public enum Type
+		{
+			Debug,
+			INFO,
+			LIGHT
+		}
+
+		/// <summary>
+		/// Write message only if debug is on.
+		/// </summary>
+		public static void Trace (Type traceLevel, string msg, params object[] args)
+		{
+			if (!AppSettings.Debug)
+				return;
+			Log (TypeLog.Empty, traceLevel.ToString() + " >> " + SafeFormat(msg, args));
+		}
 
 		private static string _LogFileName = "";
 		public static string LogFileName
@@ -70,7 +103,7 @@ namespace LanriVo
 		/// </summary>
 		static SysLog()
 		{
-			string pathToLogs = Services.SOSApplicationPath + @"\";
+			string pathToLogs = Services.VALSAFENApplicationPath + @"\";
 			string productName = Application.ProductName;
 			string time;
 			// Colons are invalid in file names, so the time becomes e.g. "18-33-30"; the result
@@ -97,7 +130,7 @@ namespace LanriVo
 
 		public static void SetPathToLogs(string logFileName)
 		{
-			SetPathToLogs (Services.SOSApplicationPath + @"\Logs", logFileName);
+			SetPathToLogs (Services.VALSAFENApplicationPath + @"\Logs", logFileName);
 		}
 		/// <summary>
 		/// Replaces the file name for all later writes, stamped with the time of this call; the
@@ -163,7 +196,7 @@ namespace LanriVo
 					return String.Format("{0} {1} {2}", guid, avalue, fileVersionInfo.FileVersion);
 			}
 		}
-		private static void LogSystemInfo()
+		public static void LogSystemInfo()
 		{
 			FileInfo fileLog = new FileInfo (_LogFileName);
 			// The header is written only into a new or empty file, so it appears once at the top.
@@ -210,12 +243,12 @@ namespace LanriVo
 
 				sb.Append("-------------- DLL Version ---------------------");
 				sb.Append(Environment.NewLine);
-				foreach( string fileVersion in GetDllVersions(Services.SOSApplicationPath))
+				foreach( string fileVersion in GetDllVersions(Services.VALSAFENApplicationPath))
 				{
 					sb.Append(fileVersion);
 					sb.Append(Environment.NewLine);
 				}
-				foreach( string fileVersion in GetDllVersions(Services.SOSApplicationPath + @"\dll"))
+				foreach( string fileVersion in GetDllVersions(Services.VALSAFENApplicationPath + @"\dll"))
 				{
 					sb.Append(fileVersion);
 					sb.Append(Environment.NewLine);

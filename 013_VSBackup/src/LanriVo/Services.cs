@@ -51,7 +51,8 @@ namespace LanriVo
         {
             // Sets the floating-point control word through the C runtime; the mask limits which
             // control bits are changed.
-            _controlfp(0x8001F, 0x10);                            
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                _controlfp(0x8001F, 0x10);                            
         }
 
         public static string CurrentVersion

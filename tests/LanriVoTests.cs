@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using LanriVo;
+using Xunit;
+
+namespace Tests
+{
+	public class LanriVoTests
+	{
+		[Fact]
+		public void SettingsAreReadFromTheShippedConfig()
+		{
+			Assert.True(File.Exists(AppSettings.AppSettingsFile));
+			Assert.Equal("SStorage", AppSettings.ApplicationName);
+			Assert.True(AppSettings.EnableLiveProtect);
+			Assert.Equal("", AppSettings.GetSettings("NoSuchKey") ?? "");
+			Assert.NotNull(ImageResource.WizardLogo);
+		}
+
+		[Fact]
+		public void SysLogWritesItsLogFile()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "syslog" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			SysLog.SetPathToLogs(folder, "LanriVoTest");
+			SysLog.Log(TypeLog.LiveProtect, "written {0}", 42);
+			SysLog.LogError(TypeLog.Client, new InvalidOperationException("boom"), "failed");
+			string text = File.ReadAllText(SysLog.LogFileName);
+			Assert.Contains("LiveProtect >> written 42", text);
+			Assert.Contains("Message = boom", text);
+		}
+	}
+}
