@@ -327,7 +327,7 @@ namespace CyveTix
 				}
 				else
 				{
-					VALSAFENMessageBox.Show(
+					SOSMessageBox.Show(
 						this, 
 						Resources.MB_UnableCreateSchedule, 
 						Resources.MB_Error, 
@@ -343,7 +343,7 @@ namespace CyveTix
 				SysLog.LogError(ex, "Schedule backup saving error");
 				SysLog.Trace("Error saving schedule of backup: " + ex.Message);
 
-				VALSAFENMessageBox.Show(
+				SOSMessageBox.Show(
 					this, 
 					ex.Message, 
 					MessageBoxButtons.OK,

@@ -972,7 +972,7 @@ namespace PrinoVik
 
         protected virtual void OnThrowMessageBox()
         {
-            VALSAFENMessageBox.Show(this, Properties.Resources.MB_ProtectManager_FilesLiveProtected, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            SOSMessageBox.Show(this, Properties.Resources.MB_ProtectManager_FilesLiveProtected, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void mniDelete_Click(object sender, System.EventArgs e)

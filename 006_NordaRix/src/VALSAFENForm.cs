@@ -9,12 +9,12 @@ namespace NordaRix
 	/// Base window whose icon and title come from application settings. Text and Icon are hidden
 	/// from the designer so forms cannot replace them.
 	/// </summary>
-	public class VALSAFENForm : System.Windows.Forms.Form
+	public class SOSForm : System.Windows.Forms.Form
 	{
 		#region overriden methods and properties
 		private void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(VALSAFENForm));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(SOSForm));
 			this.AccessibleDescription = ((string)(resources.GetObject("$this.AccessibleDescription")));
 			this.AccessibleName = ((string)(resources.GetObject("$this.AccessibleName")));
 			this.AutoScaleBaseSize = ((System.Drawing.Size)(resources.GetObject("$this.AutoScaleBaseSize")));
@@ -64,7 +64,7 @@ namespace NordaRix
 				
 		#endregion
 
-		public VALSAFENForm() 
+		public SOSForm() 
 		{
 			base.Icon = LanriVo.ImageResource.AppIcon;
 			base.Text = LanriVo.AppSettings.ApplicationCaption;

@@ -5,8 +5,8 @@ using System.Drawing;
 
 namespace NordaRix
 {
-	public enum eButtonForm { Rectangle, Ellipse };
-	public enum eTextAlign  { Bottom, Right, None };
+	public enum eButtonForm { Rectangle, Ellipse, Rectangular = Rectangle, bfRound = Ellipse };
+	public enum eTextAlign  { Bottom, Right, None, Center, taLeft };
 
 	/// <summary>
 	/// This is a link button with a picture, showing either a wait panel or a ready panel depending
@@ -25,7 +25,7 @@ namespace NordaRix
 		private System.Drawing.Image _waitPicture;
 		private System.ComponentModel.Container components;
 
-		public enum WaitState {Wait, Ready };
+		public enum WaitState {Wait, Ready, WAIT = Wait, READY = Ready };
 		public event EventHandler ReadyClick;
 		public event EventHandler WaitClick;
 		/// <summary>

@@ -290,7 +290,7 @@ namespace CyveTix.Backup
 					{
 						if (step1.IsCalculating)
 						{
-							VALSAFENMessageBox.Show(this, Properties.Resources.MB_OnlineWizard_Calculating_size);
+							SOSMessageBox.Show(this, Properties.Resources.MB_OnlineWizard_Calculating_size);
 							return;
 						}
 						if (step1.IsSpaceExceeded)
@@ -305,7 +305,7 @@ namespace CyveTix.Backup
 					System.Threading.Thread.Sleep(500);
 					if (!step1.ExistSelectedItems())
 					{
-						VALSAFENMessageBox.Show(this, Properties.Resources.MB_OnlineWizard_No_files_selected);
+						SOSMessageBox.Show(this, Properties.Resources.MB_OnlineWizard_No_files_selected);
 						return;
 					}
 					// Available space is converted from KB to bytes, e.g. 2048 KB * 1024 =

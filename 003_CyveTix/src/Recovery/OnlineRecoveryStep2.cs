@@ -326,7 +326,7 @@ namespace CyveTix.Recovery
         {
             if (RecoverList.Count == 0)
             {
-                VALSAFENMessageBox.Show(this, Resources.MB_OnlineRecovery_PleaseSelectFile,
+                SOSMessageBox.Show(this, Resources.MB_OnlineRecovery_PleaseSelectFile,
                                    Resources.MB_OnlineRecovery_FileNotSelect, MessageBoxButtons.OK,
                                    MessageBoxIcon.Exclamation);
                 return false;
@@ -342,7 +342,7 @@ namespace CyveTix.Recovery
             int ResultFileCount = LoadData(_step1.SearchFilter);
             if (ResultFileCount == 0)
             {
-                VALSAFENMessageBox.Show(this, Resources.MB_OnlineRecovery_SearchResultNoResults,
+                SOSMessageBox.Show(this, Resources.MB_OnlineRecovery_SearchResultNoResults,
                     Resources.MB_OnlineRecovery_SearchResult, MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
             }

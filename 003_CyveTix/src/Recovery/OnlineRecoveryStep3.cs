@@ -291,7 +291,7 @@ namespace CyveTix.Recovery
             //
             if (ucRecoveryPath.RecoveryPath.Length == 0)
             {
-                VALSAFENMessageBox.Show(this, Resources.MB_OnlineRecovery_PleaseSelectLocation, AppSettings.ApplicationCaption,  MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                SOSMessageBox.Show(this, Resources.MB_OnlineRecovery_PleaseSelectLocation, AppSettings.ApplicationCaption,  MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 

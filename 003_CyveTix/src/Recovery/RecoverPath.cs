@@ -136,7 +136,7 @@ namespace CyveTix.Recovery
             // it is, even when it is empty.
             if (rdoUsersLocation.Checked && txtLocationNew.Text == String.Empty)
             {
-                VALSAFENMessageBox.Show(this, Resources.MB_RecoverTo_NoFolderSelected, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                SOSMessageBox.Show(this, Resources.MB_RecoverTo_NoFolderSelected, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
 

@@ -123,7 +123,7 @@ namespace NordaRix.ValidatorControls
             string error = GetError(_containerControl, out firstInvalidControl);
             if (error.Length != 0)
             {
-                VALSAFENMessageBox.Show(_containerControl.ParentForm, error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                SOSMessageBox.Show(_containerControl.ParentForm, error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 firstInvalidControl.Focus();
                 return false;
             }
