@@ -133,7 +133,7 @@ namespace CyveTix.Backup
 			// 
 			// rdoCloseValsafen
 			// 
-			this.rdoCloseValsafen.Name = "rdoCloseValsafen";
+			this.rdoCloseSos.Name = "rdoCloseSos";
 			// 
 			// chkRunNow
 			// 

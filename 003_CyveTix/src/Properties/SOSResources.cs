@@ -1,11 +1,11 @@
 namespace CyveTix.Properties
 {
-	internal class SOSResources
+	internal class VALSAFENResources
 	{
 		private static System.Resources.ResourceManager resourceMan;
 		private static System.Globalization.CultureInfo resourceCulture;
 
-		static SOSResources()
+		static VALSAFENResources()
 		{
 			// Read once when the type is first used. Every property below passes this captured
 			// culture, so a later change to AppSettings.Culture does not switch the language of
@@ -13,7 +13,7 @@ namespace CyveTix.Properties
 			resourceCulture = Culture;
 		}
 
-		public SOSResources()
+		public VALSAFENResources()
 		{
 		}
 
@@ -26,7 +26,7 @@ namespace CyveTix.Properties
 					// Created on first access and then reused. The base name must equal the
 					// embedded resource's full name, or each GetString call throws
 					// MissingManifestResourceException.
-					System.Resources.ResourceManager temp = new System.Resources.ResourceManager("CyveTix.Properties.SOSResources", typeof(SOSResources).Assembly);
+					System.Resources.ResourceManager temp = new System.Resources.ResourceManager("CyveTix.Properties.SOSResources", typeof(VALSAFENResources).Assembly);
 					resourceMan = temp;
 				}
 				return resourceMan;

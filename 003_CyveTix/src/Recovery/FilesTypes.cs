@@ -27,6 +27,10 @@ namespace CyveTix.Recovery
             //Create a new RegistryKey object representing a subkey to the HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts
             RegistryKey OpenFileExtKey = RegHlpr.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\FileExts");
 
+            // No Explorer file types off Windows: only the "all files" entry is offered
+            if (OpenFileExtKey == null && Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return SupportedTypes;
+
             //Retrive an array of string that contain all the subkey names
             foreach (string Extension in OpenFileExtKey.GetSubKeyNames())
             {

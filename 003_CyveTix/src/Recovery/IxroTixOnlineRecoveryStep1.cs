@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using System.Data;
 
 using LanriVo;
-using LanriVo.ToolsDB;
-using LanriVo.BackupRestore;
-using LanriVo.SOSAPI;
 using NordaRix;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 
 using CyveTix.Properties;
 

@@ -417,7 +417,7 @@ namespace CyveTix.Recovery
 		{
 			get
 			{
-				return CyveTix.Properties.SOSResources.OnlineRecoveryStep1_Title;
+				return CyveTix.Properties.VALSAFENResources.OnlineRecoveryStep1_Title;
 			}
 		}
 
@@ -427,7 +427,7 @@ namespace CyveTix.Recovery
 			{
 				// Replace is ordinal and case-sensitive. Every "SOS" in the text, also inside
 				// longer words, becomes the application name.
-				return CyveTix.Properties.SOSResources.OnlineRecoveryStep1_Details.Replace("SOS", LanriVo.AppSettings.ApplicationName);
+				return CyveTix.Properties.VALSAFENResources.OnlineRecoveryStep1_Details.Replace("SOS", LanriVo.AppSettings.ApplicationName);
 			}
 		}
 

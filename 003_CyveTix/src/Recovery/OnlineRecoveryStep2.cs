@@ -11,15 +11,13 @@ using NordaRix;
 using PrinoVik;
 using PrinoVik.RecoveryProviders;
 using LanriVo;
-using LanriVo.SOSAPI;
-using LanriVo.ToolsDB;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 
 using CyveTix.Properties;
 using System.Collections.Specialized;
 using System.Diagnostics;
-using VALSAFENLibrary.Delete;
+using SOSLibrary.Delete;
 
 #endregion
 
