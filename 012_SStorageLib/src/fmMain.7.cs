@@ -8,7 +8,6 @@ using System.Collections.Specialized;
 using System.Collections.Generic;
 
 using NordaRix;
-using SOSHelpProvider;
 using SOSLibrary;
 using SOSLibrary.Cryptography;
 using SOSLibrary.TaskSheduler;
@@ -18,13 +17,11 @@ using CyveTix.Recovery;
 using LanriVo;
 using NordaRix.Properties;
 using SOSLibrary.Browsing;
-using NordaRix.PMUSelect;
 using System.ServiceModel;
 using SOSLibrary.Backup;
 using BackupContainer;
 using SOSLibrary.Events;
 using LocalBackupContainer;
-using SOSAboutPanel;
 
 namespace SStorageLib
 {

@@ -18,11 +18,7 @@ using SOSLibrary.SosClasses;
 using SOSLibrary.TaskSheduler;
 using LanriVo;
 using PrinoVik;
-using NordaRix.CommonTypes;
 using SOSLibrary.Trial;
-using NordaRix.FilesList;
-using NordaRix.SideBar;
-using NordaRix.Wizards1;
 using CyveTix.Recovery;
 
 

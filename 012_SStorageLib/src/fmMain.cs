@@ -25,7 +25,6 @@ using CyveTix.Recovery;
 using LanriVo;
 
 using Microsoft.Win32;
-using NordaRix.OptionsContainers;
 
 using SStorageLib;
 using SOSLibrary.SosClasses.Collections;

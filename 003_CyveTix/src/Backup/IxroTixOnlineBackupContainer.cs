@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using PrinoVik.FSProviders;
 using NordaRix;
-using NordaRix.LinkedLabel;
 using VALSAFENLibrary;
 using VALSAFENLibrary.ValsafenClasses;
 using VALSAFENLibrary.TaskSheduler;

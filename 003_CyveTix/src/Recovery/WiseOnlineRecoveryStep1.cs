@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using NordaRix;
-using NordaRix.VALSAFENWebControls;
 using VALSAFENLibrary.Misc;
 using LanriVo;
 using CyveTix.Properties;

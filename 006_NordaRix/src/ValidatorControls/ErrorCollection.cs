@@ -22,7 +22,7 @@ namespace NordaRix.ValidatorControls
 			int index = 0;
 			// Inserts in TabIndex order, after equal indexes, so errors list in tab order and ties
 			// keep arrival order.
-			while (index < List.Count && this[index].Index < value.Index)
+			while (index < List.Count && this[index].Index <= value.Index)
 			{
 				index++;
 			}

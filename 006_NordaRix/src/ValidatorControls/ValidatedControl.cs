@@ -89,8 +89,9 @@ namespace NordaRix.ValidatorControls
             if (!IsValid)
             {
                 StringBuilder sb = new StringBuilder();
-                // Message text comes from ValidatingCondition; each {0} becomes ValidatingName.
-                StringCollection errorCollection = ValidatingCondition.GetErrors(Text);
+                // Message text comes from ValidatingCondition, or from InputCondition in a field
+                // that has none; each {0} becomes ValidatingName.
+                StringCollection errorCollection = (ValidatingCondition != null ? ValidatingCondition : InputCondition).GetErrors(Text);
                 foreach (string error in errorCollection)
                 {
                     // Several messages are joined with line breaks, with none after the last.
@@ -164,7 +165,7 @@ namespace NordaRix.ValidatorControls
             // Unlike ShowError, every message here ends with a line break, so a summary can append
             // results from several controls.
             StringBuilder sb = new StringBuilder();
-            StringCollection errorCollection = ValidatingCondition.GetErrors(Text);
+            StringCollection errorCollection = (ValidatingCondition != null ? ValidatingCondition : InputCondition).GetErrors(Text);
             foreach (string error in errorCollection)
             {
                 sb.Append(error.Replace("{0}", _validatingName));

@@ -1,0 +1,151 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using NordaRix;
+using NordaRix.ValidatorControls;
+using NordaRix.ValidatorControls.ConcreteConditions;
+using Xunit;
+
+namespace Tests
+{
+	public class NordaRixTests
+	{
+		private static BaseCondition MakeCondition(string name)
+		{
+			if (name == "ConfirmPasswordValidate")
+			{
+				// Linked to a password field, as the account forms bind it.
+				ValidatedTextBox password = new ValidatedTextBox();
+				password.Text = "secret1";
+				ConfirmPasswordValidateCondition confirm = new ConfirmPasswordValidateCondition();
+				confirm.ControlToCompare = password;
+				return confirm;
+			}
+			Type type = typeof(PortValidateCondition).Assembly.GetType(
+				"NordaRix.ValidatorControls.ConcreteConditions." + name + "Condition", true);
+			return (BaseCondition)Activator.CreateInstance(type);
+		}
+
+		/// <summary>
+		/// Each rule the screens use: whether the text passes and, when not, every message the
+		/// composite collects from its failing members ("" = valid).
+		/// </summary>
+		[Theory]
+		[InlineData("PasswordValidate", "abc12", "")]
+		[InlineData("PasswordValidate", "abc", "{0} must be at least 5 characters long.")]
+		[InlineData("PasswordValidate", "a b~", "{0} must be at least 5 characters long.|{0} must not contain blanks or the characters ~.")]
+		[InlineData("PasswordValidate", "abcdefghijklmnopqrstu", "{0} must be at most 20 characters long.")]
+		[InlineData("LoginValidate", "a@b.c", "")]
+		[InlineData("LoginValidate", "a", "{0} must be at least 2 characters long.")]
+		[InlineData("LoginValidate", "a b", "{0} must not contain blanks.")]
+		[InlineData("PortValidate", "", "")]
+		[InlineData("PortValidate", "65535", "")]
+		[InlineData("PortValidate", "70000", "{0} must not be greater than 65535.")]
+		[InlineData("PortValidate", "80a", "{0} must be a whole number.")]
+		[InlineData("ConfirmPasswordValidate", "secret1", "")]
+		[InlineData("ConfirmPasswordValidate", "secret2", "{0} does not match the password.")]
+		[InlineData("DigitInput", "12345678", "{0} must be at most 7 characters long.")]
+		[InlineData("FilenameValidate", "a:b", "{0} must not contain the characters :.")]
+		[InlineData("MultipleEmailValidate", "a@b.com; c.d@e-f.org,g@h.net;", "")]
+		[InlineData("MultipleEmailValidate", "a@b.com;c@d", "{0} has a wrong format.")]
+		[InlineData("MultipleEmailValidate", " ; ", "{0} has a wrong format.")]
+		[InlineData("MultipleEmailValidate", "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa@b.com", "{0} must be at most 50 characters long.")]
+		[InlineData("ProxyServerValidate", "proxy.example.com", "")]
+		[InlineData("ProxyServerValidate", "10.0.0.1:8080", "")]
+		[InlineData("ProxyServerValidate", "", "{0} has a wrong format.")]
+		[InlineData("ProxyServerValidate", "proxy:70000", "{0} has a wrong format.")]
+		[InlineData("ProxyServerValidate", "-proxy.com", "{0} has a wrong format.")]
+		[InlineData("ProxyServerValidate", "http://proxy", "{0} must not contain the characters /.|{0} has a wrong format.")]
+		public void ConditionsAcceptAndExplain(string condition, string text, string errors)
+		{
+			BaseCondition cond = MakeCondition(condition);
+			bool valid = cond.IsValidAll(text);
+			// The fields ask for the messages only when the text fails.
+			Assert.Equal(errors, valid ? "" : string.Join("|",
+				System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(cond.GetErrors(text)))));
+			Assert.Equal(errors == "", valid);
+		}
+
+		/// <summary>
+		/// A settings page as NetworkSettings builds it: a wait box over the page, then the
+		/// summary check. Both fields are first in their own panel (equal TabIndex); the port
+		/// field has no validating condition and holds text its digit filter refuses (as a paste
+		/// leaves it under Mono). The summary's message box lists both in tab order.
+		/// </summary>
+		[Fact]
+		public void WaitBoxAndSummaryMessageBoxComeUp()
+		{
+			Form form = new Form();
+			form.ClientSize = new Size(400, 200);
+			Panel pnPort = new Panel();
+			pnPort.TabIndex = 0;
+			ValidatedTextBox txtPort = new ValidatedTextBox();
+			txtPort.InputCondition = new DigitInputCondition();
+			txtPort.ValidatingCondition = null;
+			txtPort.ValidatingName = "Port";
+			pnPort.Controls.Add(txtPort);
+			Panel pnProxy = new Panel();
+			pnProxy.TabIndex = 1;
+			pnProxy.Top = 50;
+			ValidatedTextBox txtProxy = new ValidatedTextBox();
+			txtProxy.InputCondition = new ProxyServerInputCondition();
+			txtProxy.ValidatingCondition = new ProxyServerValidateCondition();
+			txtProxy.ValidatingName = "Proxy server";
+			pnProxy.Controls.Add(txtProxy);
+			form.Controls.Add(pnPort);
+			form.Controls.Add(pnProxy);
+			ValidationSummary summary = new ValidationSummary();
+			summary.ContainerControl = form;
+
+			string boxText = null;
+			bool valid = true;
+			bool waitShown = false;
+			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+			closer.Interval = 200;
+			closer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+				{
+					if (open != form)
+					{
+						FieldInfo field = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+						boxText = field != null ? (string)field.GetValue(open) : open.Text;
+						open.Close();
+						return;
+					}
+				}
+			};
+			form.Shown += delegate
+			{
+				WaitBox wait = WaitBox.ShowBox("Applying settings...", form);
+				waitShown = wait.Parent == form && wait.Visible;
+				txtPort.Text = "12a3";
+				txtProxy.Text = "proxy host";
+				closer.Start();
+				valid = summary.IsValid();
+				closer.Stop();
+				wait.Dispose();
+				form.Close();
+			};
+			// Never hangs: whatever is still open after 20 s is closed.
+			System.Threading.Timer watchdog = new System.Threading.Timer(delegate
+			{
+				form.BeginInvoke((MethodInvoker)delegate
+				{
+					for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+						Application.OpenForms[i].Close();
+				});
+			}, null, 20000, Timeout.Infinite);
+			Application.Run(form);
+			watchdog.Dispose();
+
+			Assert.True(waitShown);
+			Assert.False(valid);
+			Assert.Equal("Port must not contain the characters a." + Environment.NewLine
+				+ "Proxy server must not contain blanks." + Environment.NewLine
+				+ "Proxy server has a wrong format." + Environment.NewLine, boxText);
+		}
+	}
+}
