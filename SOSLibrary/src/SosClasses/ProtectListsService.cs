@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Data;
+using LanriVo;
+
+namespace SOSLibrary.SosClasses
+{
+	/// <summary>
+	/// The protected and the live-protected files and folders of each login, kept in the local
+	/// database: files in tbl_protect, folders in tbl_dirlist, bLive = 1 for the live lists.
+	/// </summary>
+	public sealed class ProtectListsService
+	{
+		/// <summary>
+		/// A protected folder and its size in bytes as last recorded in tbl_dirlist (nSize);
+		/// SizeIsNull while no size is recorded.
+		/// </summary>
+		public class FolderSize
+		{
+			public string FolderName;
+			public long Size;
+			public bool SizeIsNull;
+		}
+
+		private static List<IOverlayObserver> _observers = new List<IOverlayObserver>();
+
+		private ProtectListsService()
+		{
+		}
+
+		public static StringCollection GetProtectFiles(string login)
+		{
+			return GetList("SELECT tFileName FROM tbl_protect WHERE tUserName = ? AND bLive = 0 ORDER BY id", login);
+		}
+
+		public static StringCollection GetProtectFolders(string login)
+		{
+			return GetList("SELECT tDirName FROM tbl_dirlist WHERE tUserName = ? AND bLive = 0 ORDER BY id", login);
+		}
+
+		/// <summary>
+		/// The protected folders with their recorded sizes (the main window's list).
+		/// </summary>
+		public static FolderSize[] GetProtectFoldersWithSize(string login)
+		{
+			DataTable table = DBManager.GetDataTable("SELECT tDirName, nSize FROM tbl_dirlist WHERE tUserName = ? AND bLive = 0 ORDER BY id", login);
+			if (table == null)
+				return new FolderSize[0];
+			FolderSize[] result = new FolderSize[table.Rows.Count];
+			for (int i = 0; i < result.Length; i++)
+			{
+				DataRow row = table.Rows[i];
+				result[i] = new FolderSize();
+				result[i].FolderName = (string)row["tDirName"];
+				result[i].SizeIsNull = row["nSize"] == DBNull.Value;
+				if (!result[i].SizeIsNull)
+					result[i].Size = Convert.ToInt64(row["nSize"]);
+			}
+			return result;
+		}
+
+		public static StringCollection GetLiveProtectFiles(string login)
+		{
+			return GetList("SELECT tFileName FROM tbl_protect WHERE tUserName = ? AND bLive = 1 ORDER BY id", login);
+		}
+
+		public static StringCollection GetLiveProtectFolders(string login)
+		{
+			return GetList("SELECT tDirName FROM tbl_dirlist WHERE tUserName = ? AND bLive = 1 ORDER BY id", login);
+		}
+
+		public static void AddToProtectLists(string login, StringCollection files, StringCollection folders)
+		{
+			Add(login, files, folders, false);
+		}
+
+		public static void RemoveFromProtectLists(string login, StringCollection files, StringCollection folders)
+		{
+			Remove(login, files, folders, false);
+		}
+
+		public static void AddToLiveProtectLists(string login, StringCollection files, StringCollection folders)
+		{
+			Add(login, files, folders, true);
+		}
+
+		public static void RemoveFromLiveProtectLists(string login, StringCollection files, StringCollection folders)
+		{
+			Remove(login, files, folders, true);
+		}
+
+		/// <summary>
+		/// The observer is notified (UPDATE_CACHE) after each change of the lists.
+		/// </summary>
+		public static void Register(IOverlayObserver observer)
+		{
+			lock (_observers)
+				_observers.Add(observer);
+		}
+
+		private static StringCollection GetList(string sql, string login)
+		{
+			StringCollection list = new StringCollection();
+			DataTable table = DBManager.GetDataTable(sql, login);
+			if (table != null)
+			{
+				foreach (DataRow row in table.Rows)
+					list.Add((string)row[0]);
+			}
+			return list;
+		}
+
+		private static void Add(string login, StringCollection files, StringCollection folders, bool live)
+		{
+			if (files != null)
+			{
+				foreach (string file in files)
+					DBManager.ExecuteNonQuery(
+						@"INSERT INTO tbl_protect (tUserName, tFileName, bLive) SELECT ?, ?, ?
+						WHERE NOT EXISTS (SELECT 1 FROM tbl_protect WHERE tUserName = ? AND tFileName = ? AND bLive = ?)",
+						login, file, live, login, file, live);
+			}
+			if (folders != null)
+			{
+				foreach (string folder in folders)
+					DBManager.ExecuteNonQuery(
+						@"INSERT INTO tbl_dirlist (tUserName, tDirName, bLive) SELECT ?, ?, ?
+						WHERE NOT EXISTS (SELECT 1 FROM tbl_dirlist WHERE tUserName = ? AND tDirName = ? AND bLive = ?)",
+						login, folder, live, login, folder, live);
+			}
+			NotifyObservers();
+		}
+
+		private static void Remove(string login, StringCollection files, StringCollection folders, bool live)
+		{
+			if (files != null)
+			{
+				foreach (string file in files)
+					DBManager.ExecuteNonQuery("DELETE FROM tbl_protect WHERE tUserName = ? AND tFileName = ? AND bLive = ?", login, file, live);
+			}
+			if (folders != null)
+			{
+				foreach (string folder in folders)
+					DBManager.ExecuteNonQuery("DELETE FROM tbl_dirlist WHERE tUserName = ? AND tDirName = ? AND bLive = ?", login, folder, live);
+			}
+			NotifyObservers();
+		}
+
+		private static void NotifyObservers()
+		{
+			IOverlayObserver[] observers;
+			lock (_observers)
+				observers = _observers.ToArray();
+			foreach (IOverlayObserver observer in observers)
+			{
+				try
+				{
+					observer.Notify(OverlayMessage.UPDATE_CACHE);
+				}
+				catch (Exception ex)
+				{
+					SysLog.LogError(ex, "Overlay observer failed");
+				}
+			}
+		}
+	}
+}
