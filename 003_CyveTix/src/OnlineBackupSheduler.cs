@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using VALSAFENLibrary;
-using VALSAFENLibrary.TaskSheduler;
+using SOSLibrary;
+using SOSLibrary.TaskSheduler;
 using LanriVo;
 using NordaRix;
 using CyveTix.Properties;
@@ -70,7 +70,7 @@ namespace CyveTix
 			this.grpAllow = new System.Windows.Forms.GroupBox();
 			this.chkAllow = new NordaRix.PictureCheckBox();
 			this.lblScheduleDescription = new NordaRix.InfoBox();
-			this.ucSheduleEdit = VALSAFENLibrary.TaskSheduler.ScheduleFactory.Instance.CreateSheduleEdit();
+			this.ucSheduleEdit = SOSLibrary.TaskSheduler.ScheduleFactory.Instance.CreateSheduleEdit();
 			this.ucValidationSummary = new NordaRix.ValidatorControls.ValidationSummary();
 			this.SuspendLayout();
 			// 
@@ -294,7 +294,7 @@ namespace CyveTix
 			this.chkAllowToRun.Checked = false;
 		}
 
-		public void Apply(VALSAFENLibrary.Account account)
+		public void Apply(SOSLibrary.Account account)
 		{
 			try
 			{

@@ -3,9 +3,9 @@ namespace VALSAFEN.ShellIntegration
 	using System;
 	using System.Runtime.InteropServices;
 
-	using VALSAFENLibrary;
-	using VALSAFENInterProcessComm;
-	using VALSAFENNamedPipes;
+	using SOSLibrary;
+	using SOSInterProcessComm;
+	using SOSNamedPipes;
     using LanriVo;
 
     /// <summary>

@@ -6,10 +6,9 @@ namespace VALSAFEN.ShellIntegration
 	using System.Xml.Serialization;
 	using System.Runtime.InteropServices;
 
-	using VALSAFENLibrary;
+	using SOSLibrary;
 	using LanriVo;
-	using VALSAFENLibrary.ValsafenClasses;
-	using VALSAFENLibrary.DataModel;
+	using SOSLibrary.SosClasses;
 
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [Guid("F5E5979F-E278-4342-BFC3-1630FFD796E5")]

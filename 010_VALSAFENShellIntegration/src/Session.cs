@@ -4,8 +4,8 @@ namespace VALSAFEN.ShellIntegration
     using System.IO;
     using System.Xml.Serialization;
 
-    using VALSAFENLibrary;
-    using VALSAFENLibrary.ValsafenClasses;
+    using SOSLibrary;
+    using SOSLibrary.SosClasses;
     using LanriVo;
 
     /// <summary>

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.Windows.Forms;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 
 namespace EvriTro
 {
@@ -67,7 +67,7 @@ namespace EvriTro
                 var account = new Account(Program.Login);
 
                 foreach (string file in _filesToProtect)
-                    ValsafenClasses.LiveProtect.WriteFileIntoLiveBackup(file, account);
+                    LiveProtect.WriteFileIntoLiveBackup(file, account);
 
                 LanriVo.SysLog.Trace(LanriVo.TypeLog.VALSAFENUploadAgent, "Clear FilesToProtect list");
                 // Cleared only after every file has been written. An exception while writing
@@ -76,7 +76,7 @@ namespace EvriTro
             }
             
             LanriVo.SysLog.Trace(LanriVo.TypeLog.VALSAFENUploadAgent, "Call ExportDataFromtbl_liveBackupFilesToBeProcessed");
-            ValsafenClasses.LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
+            LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
 
             Process p = new Process();
             string path = Application.StartupPath + "\\sosuploadagent.exe";

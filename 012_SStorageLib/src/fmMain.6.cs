@@ -450,7 +450,7 @@ namespace SStorageLib
 				flProtected = true;
 				SysLog.Trace("Fill protected folders list...");
 				ProtectListsService.FolderSize[] folderProtectRecords =
-					ProtectListsService.GetProtectFolders(Global._Account.Login);
+					ProtectListsService.GetProtectFoldersWithSize(Global._Account.Login);
 				
 				foreach (ProtectListsService.FolderSize folderEl in folderProtectRecords)
 				{

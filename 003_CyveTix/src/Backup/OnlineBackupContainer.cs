@@ -7,9 +7,9 @@ using PrinoVik.FSProviders;
 
 using NordaRix;
 using NordaRix.LinkedLabel;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
-using VALSAFENLibrary.TaskSheduler;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
+using SOSLibrary.TaskSheduler;
 
 using LanriVo;
 using LanriVo.Properties;

@@ -5,19 +5,19 @@ namespace CyveTix.Backup
 	using System.Drawing;
 	using System.Data;
 	using System.Windows.Forms;
-	using VALSAFENLibrary;
+	using SOSLibrary;
 	using LanriVo;
 	using System.Collections.Specialized;
 	using System.Diagnostics;
 	using PrinoVik;
-	using VALSAFENLibrary.ValsafenClasses;
+	using SOSLibrary.SosClasses;
 	using PrinoVik.FSProviders;
 	using NordaRix;
 	using CyveTix.Properties;
 	/// <summary>
 	/// Summary description for Step1.
 	/// </summary>
-	public class OnlineBackupStep1 : CyveTix.BaseWizardStep, VALSAFENLibrary.ISOSWizardStep
+	public class OnlineBackupStep1 : CyveTix.BaseWizardStep, ISOSWizardStep
 	{
 		private System.ComponentModel.IContainer components;
 
@@ -94,9 +94,9 @@ namespace CyveTix.Backup
 			}
 		}
 
-		private VALSAFENLibrary.Account _account;
+		private SOSLibrary.Account _account;
 
-		public VALSAFENLibrary.Account Account
+		public SOSLibrary.Account Account
 		{
 			get
 			{
@@ -129,7 +129,7 @@ namespace CyveTix.Backup
 			}
 		}
 
-		private void _account_OnUsedSpaceCalculated(object sender, VALSAFENLibrary.ValsafenClasses.DiskSpace usedSpace)
+		private void _account_OnUsedSpaceCalculated(object sender, SOSLibrary.SosClasses.DiskSpace usedSpace)
 		{
 			ucUltraProgress.UsedSpace = 0;
 		}
@@ -393,7 +393,7 @@ namespace CyveTix.Backup
 
 			// Lists are keyed by the account login, so Account must be set first or the getter
 			// throws.
-			VALSAFENLibrary.ValsafenClasses.ProtectListsService.LoadToManager(Account.Login, ucDirsAndFilesProtect.ProtectManager, ucDirsAndFilesProtect.LiveProtectManager);
+			SOSLibrary.SosClasses.ProtectListsService.LoadToManager(Account.Login, ucDirsAndFilesProtect.ProtectManager, ucDirsAndFilesProtect.LiveProtectManager);
 			
 			timerProgress.Elapsed += new System.Timers.ElapsedEventHandler(timerProgress_Elapsed);
 			_fsCacheProcess.FinishAsyncCalculate += new EventHandler(FSCacheProcess_FinishAsyncCalculate);
@@ -408,7 +408,7 @@ namespace CyveTix.Backup
 		public void SaveProtectedList()
 		{
 			SysLog.Trace("Start SaveProtectedList");
-			VALSAFENLibrary.ValsafenClasses.ProtectListsService.SaveProtectLists(Account.Login,
+			SOSLibrary.SosClasses.ProtectListsService.SaveProtectLists(Account.Login,
 				ucDirsAndFilesProtect.ProtectManager,
 				ucDirsAndFilesProtect.LiveProtectManager);
 		}

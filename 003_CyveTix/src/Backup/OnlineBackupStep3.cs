@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using VALSAFENLibrary;
+using SOSLibrary;
 using LanriVo;
 using CyveTix.Properties;
 

@@ -18,7 +18,7 @@ namespace CyveTix.Backup
         private System.ComponentModel.IContainer components;
         private PrinoVik.ProtectManager _protectManager1;
         protected NordaRix.UltraProgress ucUltraProgress;
-        private VALSAFENLibrary.Account _account;
+        private SOSLibrary.Account _account;
 
         public event EventHandler SizeOverflow
         {
@@ -210,7 +210,7 @@ namespace CyveTix.Backup
 		}
 		#endregion
 
-        public VALSAFENLibrary.Account CurrentAccount
+        public SOSLibrary.Account CurrentAccount
         {
             set
             {

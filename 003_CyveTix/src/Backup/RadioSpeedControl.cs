@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using NordaRix;
-using VALSAFENLibrary;
+using SOSLibrary;
 using CyveTix.Additional;
 
 namespace CyveTix.Backup
@@ -300,20 +300,20 @@ namespace CyveTix.Backup
 			switch (SelectedRadio)
 			{
 				case 0: // Dialup
-					VALSAFENLibrary.Global.WriteNumberOfAsyncThreads(_login, 7);
+					SOSLibrary.Global.WriteNumberOfAsyncThreads(_login, 7);
 					break;
 				case 1: // Cable
-					VALSAFENLibrary.Global.WriteNumberOfAsyncThreads(_login, 15);
+					SOSLibrary.Global.WriteNumberOfAsyncThreads(_login, 15);
 					break;
 				default: // Corporate
-					VALSAFENLibrary.Global.WriteNumberOfAsyncThreads(_login, 20);
+					SOSLibrary.Global.WriteNumberOfAsyncThreads(_login, 20);
 					break;
 			}
 		}
 
 		public void ReadConnectionSpeed()
 		{
-			Int32 Amount = VALSAFENLibrary.Global.ReadNumberOfAsyncThreads(Login);
+			Int32 Amount = SOSLibrary.Global.ReadNumberOfAsyncThreads(Login);
 			// Any stored count other than 7 or 15, such as 20 or a hand-set value, shows as
 			// corporate.
 			switch (Amount)

@@ -11,8 +11,8 @@ using LanriVo.ToolsDB;
 using LanriVo.BackupRestore;
 using LanriVo.SOSAPI;
 using NordaRix;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 
 using CyveTix.Properties;
 

@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using NordaRix;
 using LanriVo;
 using LanriVo.ToolsDB;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 
 using CyveTix.Properties;
 

@@ -13,13 +13,13 @@ using PrinoVik.RecoveryProviders;
 using LanriVo;
 using LanriVo.SOSAPI;
 using LanriVo.ToolsDB;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 
 using CyveTix.Properties;
 using System.Collections.Specialized;
 using System.Diagnostics;
-using VALSAFENLibrary.Delete;
+using SOSLibrary.Delete;
 
 #endregion
 

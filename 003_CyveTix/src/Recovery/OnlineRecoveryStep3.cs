@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using NordaRix;
-using VALSAFENLibrary;
-using VALSAFENLibrary.Recovery;
+using SOSLibrary;
+using SOSLibrary.Recovery;
 using CyveTix.Properties;
 using PrinoVik;
 using LanriVo;

@@ -5,7 +5,7 @@ using System.Resources;
 using System.Windows.Forms;
 
 using NordaRix;
-using VALSAFENLibrary;
+using SOSLibrary;
 using CyveTix.Properties;
 using LanriVo;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using NordaRix;
 using NordaRix.VALSAFENWebControls;
-using VALSAFENLibrary.Misc;
 using LanriVo;
 using CyveTix.Properties;
 
