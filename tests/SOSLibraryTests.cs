@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Specialized;
 using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using SOSInterProcessComm;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
+using SOSNamedPipes;
 using Xunit;
 
 namespace Tests
@@ -44,6 +49,32 @@ namespace Tests
 			Assert.Equal(3, (int)table.Rows[0]["tSpace"]);
 
 			Assert.Null(DBManager.GetDataTable("SELECT * FROM no_such_table"));
+		}
+
+		[Fact]
+		public void RecoveryCatalogueIsSearchedWithLiteralUserText()
+		{
+			int accountId = new Random().Next(100000, int.MaxValue);
+			DateTime date = new DateTime(2021, 3, 4, 10, 0, 0);
+			foreach (string file in new string[] { @"c:\d\my_report.doc", @"c:\d\myXreport.doc", @"c:\d\John's.doc" })
+				DBManager.ExecuteNonQuery(
+					"INSERT INTO tbl_Recover (id_account, tSysName, tClientFname, nVer, tDateClient, tSpace) VALUES (?, ?, ?, ?, ?, ?)",
+					accountId, "PC", file, 1, date, 2);
+			Filter filter = new Filter();
+			filter.LastDate = date.AddDays(1);
+
+			StringCollection found = RecoverDB.GetFilesForSystemFiltered("PC", accountId, filter, "%" + DBManager.WrapedLike("MY_report") + "%");
+			Assert.Equal(new string[] { @"c:\d\my_report.doc" }, Array(found));
+			found = RecoverDB.GetFilesForSystemFiltered("PC", accountId, filter, "%" + DBManager.WrapedLike("john's") + "%.doc");
+			Assert.Equal(new string[] { @"c:\d\John's.doc" }, Array(found));
+
+			DataTable versions = RecoverDB.GetFileVersions("PC", @"c:\d\John's.doc", accountId);
+			Assert.Equal(date, (DateTime)versions.Rows[0]["tDateClient"]);
+			DataTable names = new DataTable();
+			names.Columns.Add("filename", typeof(string));
+			names.Rows.Add("John's");
+			names.Rows.Add("Johns");
+			Assert.Single(names.Select(string.Format("filename LIKE '%{0}%'", DBManager.WrapedLike("n's"))));
 			foreach (string name in new string[] { "tbl_protect", "tbl_dirlist", "tbl_historymaster", "tbl_liveBackupFilesToBeProcessed" })
 				Assert.NotNull(DBManager.GetDataTable("SELECT * FROM " + name));
 		}
@@ -53,6 +84,8 @@ namespace Tests
 		{
 			string login = NewLogin();
 			string other = NewLogin();
+			CountingObserver observer = new CountingObserver();
+			ProtectListsService.Register(observer);
 			ProtectListsService.AddToProtectLists(login, List(@"c:\a.txt"), List(@"c:\docs"));
 			ProtectListsService.AddToLiveProtectLists(login, List(@"c:\live.txt"), new StringCollection());
 
@@ -66,6 +99,57 @@ namespace Tests
 			Assert.Empty(ProtectListsService.GetProtectFiles(login));
 			Assert.Empty(ProtectListsService.GetProtectFolders(login));
 			Assert.Single(ProtectListsService.GetLiveProtectFiles(login));
+			Assert.Equal(3, observer.Count);
+		}
+
+		[Fact]
+		public void LiveProtectQueueIsExportedForTheUploadAgent()
+		{
+			string login = NewLogin();
+			LiveProtect.WriteFileIntoLiveBackup(@"c:.txt", login);
+			LiveProtect.WriteFileIntoLiveBackup(@"c:.txt", new Account(login));
+			LiveProtect.WriteFileIntoLiveBackup(@"c:.txt", login);
+			LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(login);
+			LiveProtect.WriteFileIntoLiveBackup(@"c:\c.txt", login);
+			LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(login);
+
+			string exportFile = LiveProtect.GetExportFileName(login);
+			Assert.Equal(new string[] { @"c:.txt", @"c:.txt", @"c:\c.txt" }, File.ReadAllLines(exportFile));
+			Assert.Equal(0, DBManager.GetDataTable("SELECT * FROM tbl_liveBackupFilesToBeProcessed WHERE tUserName = ?", login).Rows.Count);
+			File.Delete(exportFile);
+		}
+
+		[Fact]
+		public void PipeMessageReachesThePipeManager()
+		{
+			string pipeName = "{" + Guid.NewGuid().ToString() + "}";
+			string received = null;
+			ManualResetEvent arrived = new ManualResetEvent(false);
+			PipeManager.RequestHandler handler = delegate(string message) { received = message; arrived.Set(); };
+			PipeManager.Request += handler;
+			try
+			{
+				PipeManager manager = new PipeManager();
+				manager.PipeName = pipeName;
+				manager.Initialize();
+				using (IInterProcessConnection client = new ClientPipeConnection(pipeName, "."))
+				{
+					client.Connect();
+					client.Write("StatusChanged|Uploading");
+					client.Close();
+				}
+				Assert.True(arrived.WaitOne(5000));
+				Assert.Equal("StatusChanged|Uploading", received);
+
+				Stopwatch watch = Stopwatch.StartNew();
+				using (IInterProcessConnection client = new ClientPipeConnection("{no-listener-" + Guid.NewGuid() + "}", "."))
+					Assert.Throws<NamedPipeIOException>(() => client.Connect());
+				Assert.True(watch.ElapsedMilliseconds < 5000);
+			}
+			finally
+			{
+				PipeManager.Request -= handler;
+			}
 		}
 
 		[Fact]
@@ -88,6 +172,22 @@ namespace Tests
 			Assert.False(read.IsFirstLaunchBackupWizard);
 			Assert.Equal("secret", Account.GetAccountPassword(login));
 			Assert.Equal("", Account.GetAccountPassword(NewLogin()));
+
+			Assert.Equal(15, SOSLibrary.Global.ReadNumberOfAsyncThreads(login));
+			SOSLibrary.Global.WriteNumberOfAsyncThreads(login, 7);
+			Assert.Equal(7, SOSLibrary.Global.ReadNumberOfAsyncThreads(login));
+			Assert.Equal(15, SOSLibrary.Global.ReadNumberOfAsyncThreads(NewLogin()));
+		}
+
+		private class CountingObserver : IOverlayObserver
+		{
+			public int Count;
+
+			public void Notify(OverlayMessage message)
+			{
+				if (message == OverlayMessage.UPDATE_CACHE)
+					Count++;
+			}
 		}
 
 		private static string[] Array(StringCollection list)

@@ -20,7 +20,8 @@ namespace SOSLibrary.SosClasses
 		/// server gives one); tbl_protect and tbl_dirlist the protected files and folders per
 		/// login (bLive = 1 for the live-protect lists; nSize a folder's size in bytes once known); tbl_Recover the recovery catalogue and
 		/// tbl_historymaster the backup history, both written from the server side;
-		/// tbl_liveBackupFilesToBeProcessed the files LiveProtect saw change.
+		/// tbl_liveBackupFilesToBeProcessed the files LiveProtect saw change; tbl_RecoveryMax when
+		/// the recovery catalogue of a login was last refreshed.
 		/// </summary>
 		private static readonly string[] Schema = new string[]
 		{
@@ -70,7 +71,10 @@ namespace SOSLibrary.SosClasses
 				id INTEGER PRIMARY KEY AUTOINCREMENT,
 				tUserName TEXT NOT NULL,
 				tFileName TEXT NOT NULL,
-				dAdded DATETIME)"
+				dAdded DATETIME)",
+			@"CREATE TABLE IF NOT EXISTS tbl_RecoveryMax (
+				tUserName TEXT PRIMARY KEY NOT NULL,
+				dLastRecovery DATETIME)"
 		};
 
 		private DBFileManager()

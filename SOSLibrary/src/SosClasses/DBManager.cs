@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
+using System.Text.RegularExpressions;
 using LanriVo;
 using Mono.Data.Sqlite;
 
@@ -16,8 +17,33 @@ namespace SOSLibrary.SosClasses
 		private static bool _checked = false;
 		private static object _lock = new object();
 
+		static DBManager()
+		{
+			SqliteFunction.RegisterFunction(typeof(BracketLike));
+		}
+
 		private DBManager()
 		{
+		}
+
+		/// <summary>
+		/// The user's text as a literal part of a LIKE pattern: each of [ ] % _ * ' stands in
+		/// brackets (' doubled, for the quoted patterns of DataTable.Select). The database's LIKE
+		/// (BracketLike) and DataTable.Select both read [x] as the character x. "a_b" gives "a[_]b".
+		/// </summary>
+		public static string WrapedLike(string text)
+		{
+			StringBuilder result = new StringBuilder();
+			foreach (char c in text)
+			{
+				if (c == '\'')
+					result.Append("['']");
+				else if ("[]%_*".IndexOf(c) >= 0)
+					result.Append('[').Append(c).Append(']');
+				else
+					result.Append(c);
+			}
+			return result.ToString();
 		}
 
 		/// <summary>
@@ -130,6 +156,59 @@ namespace SOSLibrary.SosClasses
 			{
 				if (!_checked)
 					_checked = DBFileManager.CheckExistDBFile();
+			}
+		}
+	}
+
+	/// <summary>
+	/// LIKE of the local database with the brackets of the engines the code's patterns were
+	/// written for: % any text, _ any one character, [abc] one of the characters in brackets;
+	/// case-insensitive, as SQLite's own LIKE.
+	/// </summary>
+	[SqliteFunction(Name = "like", Arguments = 2, FuncType = FunctionType.Scalar)]
+	internal class BracketLike : SqliteFunction
+	{
+		private static Dictionary<string, Regex> _patterns = new Dictionary<string, Regex>();
+
+		public override object Invoke(object[] args)
+		{
+			// x LIKE y calls like(y, x): the pattern comes first
+			if (args[0] == null || args[0] == DBNull.Value || args[1] == null || args[1] == DBNull.Value)
+				return null;
+			return GetRegex(Convert.ToString(args[0])).IsMatch(Convert.ToString(args[1])) ? 1 : 0;
+		}
+
+		private static Regex GetRegex(string pattern)
+		{
+			lock (_patterns)
+			{
+				Regex regex;
+				if (_patterns.TryGetValue(pattern, out regex))
+					return regex;
+				StringBuilder expression = new StringBuilder("^");
+				for (int i = 0; i < pattern.Length; i++)
+				{
+					char c = pattern[i];
+					int close = c == '[' ? pattern.IndexOf(']', i + 2) : -1;
+					if (c == '%')
+						expression.Append(".*");
+					else if (c == '_')
+						expression.Append('.');
+					else if (close > 0)
+					{
+						expression.Append('[');
+						for (int j = i + 1; j < close; j++)
+							expression.Append(Regex.Escape(pattern[j].ToString()).Replace("]", "\\]").Replace("-", "\\-"));
+						expression.Append(']');
+						i = close;
+					}
+					else
+						expression.Append(Regex.Escape(c.ToString()));
+				}
+				expression.Append('$');
+				regex = new Regex(expression.ToString(), RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant);
+				_patterns[pattern] = regex;
+				return regex;
 			}
 		}
 	}
