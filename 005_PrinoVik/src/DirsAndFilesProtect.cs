@@ -807,12 +807,12 @@ namespace PrinoVik
 				// results are discarded.
 				if (node.Nodes.Count == 1 && node.Nodes[0].Tag.ToString() == "+")
 				{
-					ArrayList child=DataProvider.GetChildsForNode(node.Tag);
+					System.Collections.Specialized.StringCollection child=DataProvider.GetChildsForNode(node.Tag);
 					foreach (string itemTag in child)
 					{
 						string tag=itemTag;
 						tag = RecursiveFSTreeView.ConvertSpecial(itemTag);
-						ArrayList nodeData = DataProvider.GetChildsForNode(tag);
+						System.Collections.Specialized.StringCollection nodeData = DataProvider.GetChildsForNode(tag);
 						// Pump messages between provider calls so the UI stays responsive during
 						// the fill and a new AsyncCacheData can clear runFill.
 						Application.DoEvents();

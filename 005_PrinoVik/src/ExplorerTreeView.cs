@@ -186,6 +186,9 @@ namespace PrinoVik
                     // The node text uses the SeppRemove form of the path and the Tag uses the
                     // SeppAdd form. Lookups in _tagNode go by the Tag form.
                     TreeNode node = Nodes.Add(ProtectManager.SeppRemove(str2));
+                    // The root "\" of Linux has no name of its own.
+                    if (node.Text.Length == 0)
+                        node.Text = "/";
                     string path = ProtectManager.SeppAdd(str2);                                        
                     CheckState state = protectManager.StateDir(path);
                     SetImageIndex(state, node, path);

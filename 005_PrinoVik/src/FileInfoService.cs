@@ -70,6 +70,8 @@ namespace PrinoVik
             Kbytes,
             Mbyte,
             GBytes,
+            GB = GBytes,
+            Long = Bytes,
         }
         /// <summary>
         /// Scales by 1024 to the largest unit that keeps the value below 1024. For example, 1536

@@ -236,12 +236,15 @@ namespace PrinoVik
 			{
 				protect_files.Remove(remove_path);
 			}
+			// A folder path (ending in a backslash) takes everything under it, a file path only
+			// itself: removing "C:\A\f.txt" keeps "C:\A\f.txt.bak".
+			bool isFolder = remove_path.EndsWith("\\");
 			// The index steps back after each removal so the item that slides into slot i is not
 			// skipped.
 			for (int i = 0; i < this.protect_dirs.Count; i++)
 			{
 				string removingPath = this.protect_dirs[i];
-				if (removingPath.IndexOf(remove_path) == 0)
+				if (removingPath == remove_path || (isFolder && removingPath.IndexOf(remove_path) == 0))
 				{
 					this.protect_dirs.Remove(removingPath);
 					i--;
@@ -250,7 +253,7 @@ namespace PrinoVik
 			for (int i = 0; i < this.protect_files.Count; i++)
 			{
 				string removingPath = this.protect_files[i];
-				if (removingPath.IndexOf(remove_path) == 0)
+				if (removingPath == remove_path || (isFolder && removingPath.IndexOf(remove_path) == 0))
 				{
 					this.protect_files.Remove(removingPath);
 					i--;

@@ -33,6 +33,12 @@ namespace PrinoVik
                 if (stateImageList != value)
                 {
                     stateImageList = value;
+                    // No native tree off Windows: the managed tree draws the state images.
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    {
+                        base.StateImageList = value;
+                        return;
+                    }
                     IntPtr wParam = IntPtr.Zero;
                     if (stateImageList != null)
                     {
@@ -54,6 +60,11 @@ namespace PrinoVik
                 if (stateImageList != value)
                 {
                     imageList = value;
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    {
+                        base.ImageList = value;
+                        return;
+                    }
                     IntPtr wParam = IntPtr.Zero;
                     if (imageList != null)
                     {
@@ -72,6 +83,12 @@ namespace PrinoVik
         {
             if (node == null)
                 return;
+            // Off Windows the state image index is kept by the managed node.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                node.StateImageIndex = (int)state;
+                return;
+            }
             IntPtr hItem = node.Handle;
             TVITEM item = new TVITEM();
             item.mask = MaskFlag.TVIF_HANDLE | MaskFlag.TVIF_STATE;
@@ -96,6 +113,8 @@ namespace PrinoVik
         {
             if (node == null)
                 return 0;
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return node.StateImageIndex < 0 ? 0 : (uint)node.StateImageIndex;
             IntPtr hItem = node.Handle;
             TVITEM item = new TVITEM();
             item.mask = MaskFlag.TVIF_HANDLE | MaskFlag.TVIF_STATE;
@@ -262,6 +281,15 @@ namespace PrinoVik
         {
             base.OnClick(e);
             /// Check state icon clicked
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                TreeViewHitTestInfo hit = HitTest(this.PointToClient(Control.MousePosition));
+                if (hit.Node != null && hit.Location == TreeViewHitTestLocations.StateImage)
+                {
+                    OnClickStateIcon(hit.Node);
+                }
+                return;
+            }
             TV_HITTESTINFO info = new TV_HITTESTINFO();
             info.pt = this.PointToClient(Control.MousePosition);
             SendMessage(Handle, Messages.TVM_HITTEST, 0, ref info);

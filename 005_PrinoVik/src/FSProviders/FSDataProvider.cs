@@ -33,7 +33,7 @@ namespace PrinoVik.FSProviders
 
             foreach (Environment.SpecialFolder folder in folders)
 			{
-              string dirname =  Environment.GetFolderPath(folder);
+              string dirname =  Environment.GetFolderPath(folder).Replace(System.IO.Path.DirectorySeparatorChar, '\\');
 			  if (dirname != null && dirname.Length > 0 && !ss.Contains(dirname))
 			  {
 				ss.Add(dirname);

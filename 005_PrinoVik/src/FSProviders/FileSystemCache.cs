@@ -239,7 +239,8 @@ namespace PrinoVik.FSProviders
                 {
                     // Child paths always end with a backslash. GetParentDir and RemoveDirFromCache
                     // depend on this form.
-                    string fullpath = dir.FullName + '\\';
+                    // Off Windows the path is written in the same backslash form (MONO_IOMAP reads it).
+                    string fullpath = dir.FullName.Replace(Path.DirectorySeparatorChar, '\\') + '\\';
 
                     result.list.Add(fullpath);
 
@@ -272,6 +273,18 @@ namespace PrinoVik.FSProviders
                 return _logicalAndNetworkDisks;
             }
             StringCollection scdisks = new StringCollection();
+            // No WMI off Windows: DriveInfo lists the drives (on Linux the root "/", as "\").
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                foreach (DriveInfo drive in DriveInfo.GetDrives())
+                {
+                    if (drive.DriveType == DriveType.Fixed || drive.DriveType == DriveType.Network)
+                    {
+                        scdisks.Add(drive.Name.Replace(Path.DirectorySeparatorChar, '\\'));
+                    }
+                }
+            }
+            else
             try
             {
                 ManagementClass mClass = new ManagementClass("Win32_LogicalDisk");

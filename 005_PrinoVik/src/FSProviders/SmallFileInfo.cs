@@ -20,7 +20,7 @@ namespace PrinoVik.FSProviders
 
         public void SetValues(System.IO.FileInfo fi)
         {
-            _fullName = fi.FullName;
+            _fullName = fi.FullName.Replace(System.IO.Path.DirectorySeparatorChar, '\\');
             try
             {
                 // A file that is gone or unreadable keeps length 0.

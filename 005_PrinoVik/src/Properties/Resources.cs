@@ -117,27 +117,26 @@ namespace PrinoVik.Properties {
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на DateTime: {0}&#13;&#10;FullPath: {1}&#13;&#10;ObjectType: {2}&#13;&#10;ActionType: {3}&#13;&#10;ActionResult: {4}&#13;&#10;ExtraInfoType: {5}&#13;&#10;ExtraInfo: {6}.
+        ///   Ищет локализованную строку, похожую на Version {0} - {1} ({2}).
         /// </summary>
         internal static string RecoveryInfoFormat {
-            // Format arguments {0} to {6} are, in order: date, full path, object type, action
-            // type, result, extra info type, extra info.
+            // Format arguments, as VersionInfo.ToString passes them: {0} version number, {1} upload
+            // date and time, {2} size.
             get {
                 return Resources.ResourceManager.GetString("RecoveryInfoFormat", _resCulture);
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на FullPath: {1}&#13;&#10;ActionType: {3}&#13;&#10;ActionResult: {4}&#13;&#10;ExtraInfo: {6}.
+        ///   Ищет локализованную строку, похожую на Version {0}.
         /// </summary>
         internal static string RecoveryInfoShortFormat {
-            // Uses the same argument numbers as RecoveryInfoFormat but only {1}, {3}, {4} and {6},
-            // so both take the same argument list.
+            // VersionInfo.ToStringShort passes only {0}, the version number.
             get {
                 return Resources.ResourceManager.GetString("RecoveryInfoShortFormat", _resCulture);
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на {0} b.
+        ///   Ищет локализованную строку, похожую на b.
         /// </summary>
         internal static string size_bytes {
             get {
@@ -145,7 +144,7 @@ namespace PrinoVik.Properties {
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на {0} Gb.
+        ///   Ищет локализованную строку, похожую на Gb.
         /// </summary>
         internal static string size_Gb {
             get {
@@ -153,7 +152,7 @@ namespace PrinoVik.Properties {
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на {0} Kb.
+        ///   Ищет локализованную строку, похожую на Kb.
         /// </summary>
         internal static string size_Kb {
             get {
@@ -161,7 +160,7 @@ namespace PrinoVik.Properties {
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на {0} Mb.
+        ///   Ищет локализованную строку, похожую на Mb.
         /// </summary>
         internal static string size_Mb {
             get {
@@ -169,7 +168,7 @@ namespace PrinoVik.Properties {
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на {0} Tb.
+        ///   Ищет локализованную строку, похожую на Tb.
         /// </summary>
         internal static string size_Tb {
             get {

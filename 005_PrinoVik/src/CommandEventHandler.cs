@@ -1,0 +1,4 @@
+namespace PrinoVik
+{
+	public delegate void CommandEventHandler(object sender, CommandEventArgs e);
+}
