@@ -262,12 +262,12 @@ namespace PrinoVik.EditingListView
 		}
 
 		/// <summary>
-		/// In the details view the cells are drawn one by one in OnDrawSubItem. Windows skips the
-		/// cell events of a row drawn by default; Mono draws nothing of a row not drawn by default.
+		/// In the details view the cells are drawn one by one in OnDrawSubItem: a row drawn by
+		/// default would raise no cell events.
 		/// </summary>
 		protected override void OnDrawItem(DrawListViewItemEventArgs e)
 		{
-			e.DrawDefault = View != View.Details || Environment.OSVersion.Platform != PlatformID.Win32NT;
+			e.DrawDefault = View != View.Details;
 			base.OnDrawItem(e);
 		}
 
@@ -278,7 +278,10 @@ namespace PrinoVik.EditingListView
 			if (CustomDraw != null)
 			{
 				args.Cancel = false;
+				// The handler may clip the graphics; the next cells are drawn with the same one.
+				System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
 				CustomDraw(this, args);
+				e.Graphics.Restore(state);
 			}
 			e.DrawDefault = args.Cancel;
 			base.OnDrawSubItem(e);

@@ -127,7 +127,7 @@ namespace PrinoVik.Properties {
             }
         }
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Version {0}.
+        ///   Ищет локализованную строку, похожую на {0}.
         /// </summary>
         internal static string RecoveryInfoShortFormat {
             // VersionInfo.ToStringShort passes only {0}, the version number.
