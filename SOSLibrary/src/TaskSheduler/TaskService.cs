@@ -274,7 +274,7 @@ namespace SOSLibrary.TaskSheduler
 				task.Flags = TaskFlags.RunOnlyIfLoggedOn | (hide ? TaskFlags.Hidden : 0);
 				task.Triggers.Add(new OnLogonTrigger());
 				new Scheduler().SaveTask(task);
-				if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(LiveProtectProgram)).Length == 0)
+				if (LiveProtectProcesses().Length == 0)
 					task.Run();
 				return true;
 			}
@@ -291,7 +291,7 @@ namespace SOSLibrary.TaskSheduler
 		public static void StopLiveProtect(IWin32Window owner, Account account)
 		{
 			DeleteSOSScheduleTask(LiveProtectTaskName);
-			foreach (Process p in Process.GetProcessesByName(Path.GetFileNameWithoutExtension(LiveProtectProgram)))
+			foreach (Process p in LiveProtectProcesses())
 			{
 				try
 				{
@@ -303,6 +303,38 @@ namespace SOSLibrary.TaskSheduler
 					SysLog.LogError(ex, "StopLiveProtect({0})", account.Login);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The running LiveProtect programs. Under Mono a managed program's process is named after
+		/// the runtime, so its program file is looked for in the process's command line.
+		/// </summary>
+		private static Process[] LiveProtectProcesses()
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				return Process.GetProcessesByName(Path.GetFileNameWithoutExtension(LiveProtectProgram));
+			System.Collections.ArrayList found = new System.Collections.ArrayList();
+			foreach (Process p in Process.GetProcesses())
+			{
+				string commandLine;
+				try
+				{
+					commandLine = File.ReadAllText("/proc/" + p.Id + "/cmdline");
+				}
+				catch (Exception)
+				{
+					continue;
+				}
+				foreach (string arg in commandLine.Split('\0'))
+				{
+					if (arg.Substring(arg.LastIndexOfAny(new char[] { '/', '\\' }) + 1) == LiveProtectProgram)
+					{
+						found.Add(p);
+						break;
+					}
+				}
+			}
+			return (Process[])found.ToArray(typeof(Process));
 		}
 
 		#endregion

@@ -6,21 +6,21 @@ namespace TaskScheduler
 {
 	public class TaskCollection : IEnumerable
 	{
-		private ArrayList _tasks;
+		private Task[] _tasks;
 
-		internal TaskCollection(ArrayList tasks)
+		public TaskCollection(Task[] tasks)
 		{
 			_tasks = tasks;
 		}
 
 		public int Count
 		{
-			get { return _tasks.Count; }
+			get { return _tasks.Length; }
 		}
 
 		public Task this[int index]
 		{
-			get { return (Task)_tasks[index]; }
+			get { return _tasks[index]; }
 		}
 
 		public IEnumerator GetEnumerator()

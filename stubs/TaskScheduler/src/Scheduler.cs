@@ -59,7 +59,7 @@ namespace TaskScheduler
 					foreach (string file in files)
 						tasks.Add(Task.Read(file));
 				}
-				return new TaskCollection(tasks);
+				return new TaskCollection((Task[])tasks.ToArray(typeof(Task)));
 			}
 		}
 	}

@@ -13,9 +13,12 @@ namespace TaskScheduler
 	{
 		private DateTime _beginDate;
 
+		/// <summary>
+		/// Like the Windows scheduler, a trigger keeps its time to the minute.
+		/// </summary>
 		protected Trigger(DateTime beginDate)
 		{
-			_beginDate = beginDate;
+			_beginDate = beginDate.AddTicks(-(beginDate.Ticks % TimeSpan.TicksPerMinute));
 		}
 
 		public DateTime BeginDate
