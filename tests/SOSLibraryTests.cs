@@ -95,11 +95,22 @@ namespace Tests
 			Assert.Empty(ProtectListsService.GetProtectFiles(other));
 			Assert.True(new Account(login).HasProtectedFiles);
 
+			PrinoVik.ProtectManager protect = new PrinoVik.ProtectManager();
+			PrinoVik.ProtectManager live = new PrinoVik.ProtectManager();
+			ProtectListsService.LoadToManager(login, protect, live);
+			Assert.True(protect.IsProtectFile(@"c:\docs\x.doc"));
+			Assert.True(live.IsProtectFile(@"c:\live.txt"));
+			protect.AddProtectFile(@"c:\b.txt");
+			ProtectListsService.SaveProtectLists(login, protect, live);
+			Assert.Equal(new string[] { @"c:\a.txt", @"c:\b.txt" }, Array(ProtectListsService.GetProtectFiles(login)));
+			Assert.Equal(new string[] { @"c:\docs" }, Array(ProtectListsService.GetProtectFolders(login)));
+			ProtectListsService.RemoveFromProtectLists(login, List(@"c:\b.txt"), new StringCollection());
+
 			ProtectListsService.RemoveFromProtectLists(login, List(@"c:\a.txt"), List(@"c:\docs"));
 			Assert.Empty(ProtectListsService.GetProtectFiles(login));
 			Assert.Empty(ProtectListsService.GetProtectFolders(login));
 			Assert.Single(ProtectListsService.GetLiveProtectFiles(login));
-			Assert.Equal(3, observer.Count);
+			Assert.Equal(5, observer.Count);
 		}
 
 		[Fact]

@@ -124,6 +124,34 @@ namespace SOSLibrary.SosClasses
 			}
 		}
 
+		/// <summary>
+		/// Runs the statement once for each set of values, all in one transaction; false on
+		/// failure (nothing is changed then).
+		/// </summary>
+		internal static bool ExecuteNonQueryForEach(string sql, List<object[]> rows)
+		{
+			try
+			{
+				EnsureDatabase();
+				using (SqliteConnection connection = OpenConnection())
+				using (SqliteTransaction transaction = connection.BeginTransaction())
+				{
+					foreach (object[] args in rows)
+					{
+						using (SqliteCommand command = CreateCommand(connection, sql, args))
+							command.ExecuteNonQuery();
+					}
+					transaction.Commit();
+				}
+				return true;
+			}
+			catch (Exception ex)
+			{
+				SysLog.LogError(ex, "ExecuteNonQuery failed: {0}", sql);
+				return false;
+			}
+		}
+
 		internal static SqliteConnection OpenConnection()
 		{
 			SqliteConnection connection = new SqliteConnection("Data Source=" + DBFileManager.DBFilePath + ";Version=3;");

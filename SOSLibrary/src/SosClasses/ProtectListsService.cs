@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
 using LanriVo;
+using PrinoVik;
 
 namespace SOSLibrary.SosClasses
 {
@@ -91,6 +92,42 @@ namespace SOSLibrary.SosClasses
 		}
 
 		/// <summary>
+		/// Puts the login's lists into the managers of the protect tree (what was in them goes).
+		/// </summary>
+		public static void LoadToManager(string login, ProtectManager protect, ProtectManager live)
+		{
+			protect.Clear();
+			protect.AddProtectDirs(GetProtectFolders(login));
+			protect.AddProtectFiles(GetProtectFiles(login));
+			live.Clear();
+			live.AddProtectDirs(GetLiveProtectFolders(login));
+			live.AddProtectFiles(GetLiveProtectFiles(login));
+		}
+
+		/// <summary>
+		/// Makes the login's lists what the managers hold (a folder's recorded size stays while
+		/// the folder stays protected).
+		/// </summary>
+		public static void SaveProtectLists(string login, ProtectManager protect, ProtectManager live)
+		{
+			Replace(login, protect.ProtectedFilesNotSorted, FolderNames(protect.ProtectedDirsNotSorted), false);
+			Replace(login, live.ProtectedFilesNotSorted, FolderNames(live.ProtectedDirsNotSorted), true);
+			NotifyObservers();
+		}
+
+		/// <summary>
+		/// The managers end each folder in a backslash; the lists keep folders as the other
+		/// callers give them, without it ("c:\docs\" is kept as "c:\docs", a drive "c:\" stays).
+		/// </summary>
+		private static StringCollection FolderNames(StringCollection dirs)
+		{
+			StringCollection folders = new StringCollection();
+			foreach (string dir in dirs)
+				folders.Add(dir.EndsWith(":\\") ? dir : ProtectManager.SeppRemove(dir));
+			return folders;
+		}
+
+		/// <summary>
 		/// The observer is notified (UPDATE_CACHE) after each change of the lists.
 		/// </summary>
 		public static void Register(IOverlayObserver observer)
@@ -111,40 +148,70 @@ namespace SOSLibrary.SosClasses
 			return list;
 		}
 
+		private static void Replace(string login, StringCollection files, StringCollection folders, bool live)
+		{
+			StringCollection oldFiles = live ? GetLiveProtectFiles(login) : GetProtectFiles(login);
+			StringCollection oldFolders = live ? GetLiveProtectFolders(login) : GetProtectFolders(login);
+			StringCollection goneFiles = new StringCollection();
+			StringCollection goneFolders = new StringCollection();
+			foreach (string file in oldFiles)
+			{
+				if (!files.Contains(file))
+					goneFiles.Add(file);
+			}
+			foreach (string folder in oldFolders)
+			{
+				if (!folders.Contains(folder))
+					goneFolders.Add(folder);
+			}
+			Delete(login, goneFiles, goneFolders, live);
+			Insert(login, files, folders, live);
+		}
+
 		private static void Add(string login, StringCollection files, StringCollection folders, bool live)
 		{
-			if (files != null)
-			{
-				foreach (string file in files)
-					DBManager.ExecuteNonQuery(
-						@"INSERT INTO tbl_protect (tUserName, tFileName, bLive) SELECT ?, ?, ?
-						WHERE NOT EXISTS (SELECT 1 FROM tbl_protect WHERE tUserName = ? AND tFileName = ? AND bLive = ?)",
-						login, file, live, login, file, live);
-			}
-			if (folders != null)
-			{
-				foreach (string folder in folders)
-					DBManager.ExecuteNonQuery(
-						@"INSERT INTO tbl_dirlist (tUserName, tDirName, bLive) SELECT ?, ?, ?
-						WHERE NOT EXISTS (SELECT 1 FROM tbl_dirlist WHERE tUserName = ? AND tDirName = ? AND bLive = ?)",
-						login, folder, live, login, folder, live);
-			}
+			Insert(login, files, folders, live);
 			NotifyObservers();
 		}
 
 		private static void Remove(string login, StringCollection files, StringCollection folders, bool live)
 		{
-			if (files != null)
-			{
-				foreach (string file in files)
-					DBManager.ExecuteNonQuery("DELETE FROM tbl_protect WHERE tUserName = ? AND tFileName = ? AND bLive = ?", login, file, live);
-			}
-			if (folders != null)
-			{
-				foreach (string folder in folders)
-					DBManager.ExecuteNonQuery("DELETE FROM tbl_dirlist WHERE tUserName = ? AND tDirName = ? AND bLive = ?", login, folder, live);
-			}
+			Delete(login, files, folders, live);
 			NotifyObservers();
+		}
+
+		private static void Insert(string login, StringCollection files, StringCollection folders, bool live)
+		{
+			DBManager.ExecuteNonQueryForEach(
+				@"INSERT INTO tbl_protect (tUserName, tFileName, bLive) SELECT ?, ?, ?
+				WHERE NOT EXISTS (SELECT 1 FROM tbl_protect WHERE tUserName = ? AND tFileName = ? AND bLive = ?)",
+				Values(login, files, live, true));
+			DBManager.ExecuteNonQueryForEach(
+				@"INSERT INTO tbl_dirlist (tUserName, tDirName, bLive) SELECT ?, ?, ?
+				WHERE NOT EXISTS (SELECT 1 FROM tbl_dirlist WHERE tUserName = ? AND tDirName = ? AND bLive = ?)",
+				Values(login, folders, live, true));
+		}
+
+		private static void Delete(string login, StringCollection files, StringCollection folders, bool live)
+		{
+			DBManager.ExecuteNonQueryForEach("DELETE FROM tbl_protect WHERE tUserName = ? AND tFileName = ? AND bLive = ?",
+				Values(login, files, live, false));
+			DBManager.ExecuteNonQueryForEach("DELETE FROM tbl_dirlist WHERE tUserName = ? AND tDirName = ? AND bLive = ?",
+				Values(login, folders, live, false));
+		}
+
+		/// <summary>
+		/// The values of one statement per path: login, path, live (twice over for the inserts).
+		/// </summary>
+		private static List<object[]> Values(string login, StringCollection paths, bool live, bool twice)
+		{
+			List<object[]> rows = new List<object[]>();
+			if (paths != null)
+			{
+				foreach (string path in paths)
+					rows.Add(twice ? new object[] { login, path, live, login, path, live } : new object[] { login, path, live });
+			}
+			return rows;
 		}
 
 		private static void NotifyObservers()
