@@ -31,6 +31,10 @@ namespace VSBackup
 		FailIfDestinationExists = 1,
 		Restartable = 2,
 		AllowDecryptedDestination = 8,
+		DisableEncryption = AllowDecryptedDestination,
+		NoBuffering = 0x1000,
+		OVERWRITE_IF_EXISTS = None,
+		FAIL_IF_EXISTS = FailIfDestinationExists,
 		All = FailIfDestinationExists | Restartable | AllowDecryptedDestination
 	}
 }

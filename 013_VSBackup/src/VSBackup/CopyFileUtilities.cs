@@ -38,6 +38,14 @@ namespace VSBackup
 				throw new ArgumentOutOfRangeException("options");
 			}
 
+			// Mono has no CopyFileEx: off Windows the file is copied by streams, and the callback
+			// is called after each chunk as CopyFileEx does.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				CopyFileByStreams(source, destination, options, callback);
+				return;
+			}
+
 			// The cancel flag is local and never set, so the copy can be stopped only through the
 			// callback's return value.
 			bool cancel = false;
@@ -46,6 +54,39 @@ namespace VSBackup
 				// Win32Exception() with no arguments reads the last Win32 error, which
 				// SetLastError = true keeps for this call.
 				throw new IOException(new Win32Exception().Message);
+			}
+		}
+
+		/// <summary>
+		/// Fails if the destination exists when asked to. A cancelled copy deletes what it wrote
+		/// and throws, as a cancelled CopyFileEx fails and leaves no file.
+		/// </summary>
+		private static void CopyFileByStreams(string source, string destination, CopyFileOptions options, CopyProgressRoutine callback)
+		{
+			FileMode mode = (options & CopyFileOptions.FailIfDestinationExists) != 0 ? FileMode.CreateNew : FileMode.Create;
+			bool cancelled = false;
+			using (FileStream input = new FileStream(source, FileMode.Open, FileAccess.Read, FileShare.Read))
+			using (FileStream output = new FileStream(destination, mode, FileAccess.Write))
+			{
+				long total = input.Length;
+				long copied = 0;
+				byte[] buffer = new byte[64 * 1024];
+				int read;
+				while ((read = input.Read(buffer, 0, buffer.Length)) > 0)
+				{
+					output.Write(buffer, 0, read);
+					copied += read;
+					if (callback != null && callback(total, copied, total, copied, 1, 0, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero) == CopyFileCallbackAction.Cancel)
+					{
+						cancelled = true;
+						break;
+					}
+				}
+			}
+			if (cancelled)
+			{
+				File.Delete(destination);
+				throw new IOException("The request was aborted.");
 			}
 		}
 

@@ -301,7 +301,10 @@ namespace VSBackup
 			}
 			try
 			{
-				_copyThread.Resume();
+				// CancelCopy calls this on a copy that is not paused too, and only a suspended
+				// thread can be resumed.
+				if ((_copyThread.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) != 0)
+					_copyThread.Resume();
 				if (_currentFileProcess != null)
 				{
 					_currentFileProcess.Resume();
