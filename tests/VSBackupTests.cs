@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	public class VSBackupTests
+	public class VSBackupTests : IDisposable
 	{
 		// The events of one copy job, in order; Complete and Error end the job.
 		private readonly List<string> events = new List<string>();
@@ -22,6 +22,11 @@ namespace Tests
 			backup.OnCopyProgress += delegate(string s, string d, int kb, int sizeKB) { lock (events) events.Add("progress " + sizeKB); };
 			backup.OnCopyComplete += delegate(string s, string d, CopyResult r) { lock (events) events.Add("complete " + r); finished.Set(); };
 			backup.OnCopyError += delegate(string s, string d, CopyError e, string m) { lock (events) events.Add("error " + e + ": " + m); finished.Set(); };
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(folder, true);
 		}
 
 		private string WriteSource(int size)
