@@ -35,5 +35,19 @@ namespace SOSLibrary
 			DBManager.ExecuteNonQuery("INSERT OR IGNORE INTO tbl_account (tUserName) VALUES (?)", login);
 			DBManager.ExecuteNonQuery("UPDATE tbl_account SET nAsyncThreads = ? WHERE tUserName = ?", numberOfAsyncThreads, login);
 		}
+
+		/// <summary>
+		/// Starts the upload agent's backup of the login now; a missing agent or a running backup is
+		/// shown to the owner.
+		/// </summary>
+		public static void StartFullBackup(System.Windows.Forms.Control owner, string login)
+		{
+			TaskSheduler.TaskService.StartFullBackup(owner, login);
+		}
+
+		public static void StartPMUBackup(System.Windows.Forms.Control owner, string login)
+		{
+			TaskSheduler.TaskService.StartPMUBackup(owner, login);
+		}
 	}
 }
