@@ -39,7 +39,8 @@ namespace SOSLibrary.TaskSheduler
 			cmbFrequency.SetBounds(35, 5, 85, 21);
 			lblAt = NewLabel("at", 125, 8, 20);
 			dtpTime = new DateTimePicker();
-			dtpTime.Format = DateTimePickerFormat.Time;
+			dtpTime.Format = DateTimePickerFormat.Custom;
+			dtpTime.CustomFormat = "HH:mm";
 			dtpTime.ShowUpDown = true;
 			dtpTime.SetBounds(145, 5, 95, 21);
 			lblFrom = NewLabel("from", 245, 8, 35);
