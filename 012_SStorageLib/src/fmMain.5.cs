@@ -192,9 +192,9 @@ namespace SStorageLib
 			{
 				SysLog.Trace("There is no computers.");
 				ListViewItem item;
-				if (SOSLibrary.RecoveryInfo.LoadRecoveryDataService.LastError.Length > 0)
+				if (SOSLibrary.RecoveryInfo.LoadRecoveryDataService.LastRefreshError.Length > 0)
 				{
-					SOSMessageBox.Show(this, string.Format(SR.SS_MAIN_ERROR_REFRESH_FROM_SERVER + SOSLibrary.RecoveryInfo.LoadRecoveryDataService.LastError, AppSettings.ApplicationName), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					SOSMessageBox.Show(this, string.Format(SR.SS_MAIN_ERROR_REFRESH_FROM_SERVER + SOSLibrary.RecoveryInfo.LoadRecoveryDataService.LastRefreshError, AppSettings.ApplicationName), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
 					item = new ListViewItem();
 					item.SubItems.Add(string.Format(SR.SS_MAIN_LVI_ERROR_REFRESH, AppSettings.ApplicationName));
@@ -267,7 +267,7 @@ namespace SStorageLib
 			// the tree.
 			lock(SOSLibrary.RecoveryInfo.LoadRecoveryDataService.RuningSection)
 			{
-				if(SOSLibrary.RecoveryInfo.LoadRecoveryDataService.IsRuning)
+				if(SOSLibrary.RecoveryInfo.LoadRecoveryDataService.IsAnyRuning)
 					LoadRecoveryDataService_Finish(this, EventArgs.Empty);
 			}
 		}

@@ -724,9 +724,9 @@ namespace SStorageLib
 			LoadRecoveryDataService.GetRecoverData(this, Global._Account);
 			// A non-empty LastError leaves the tree and history cleared, but the controls are
 			// enabled again.
-			if (LoadRecoveryDataService.LastError.Length > 0)
+			if (LoadRecoveryDataService.LastRefreshError.Length > 0)
 			{
-				SOSMessageBox.Show(this, SR.SS_MAIN_ERROR_REFRESHING_DATA + LoadRecoveryDataService.LastError,
+				SOSMessageBox.Show(this, SR.SS_MAIN_ERROR_REFRESHING_DATA + LoadRecoveryDataService.LastRefreshError,
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				tcAll.Enabled = true;
 				EnableControls(true);

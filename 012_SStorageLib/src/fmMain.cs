@@ -540,7 +540,7 @@ namespace SStorageLib
 
             // Subscribed at the end of construction, after every control it may touch has been
             // created.
-            LoadRecoveryDataService.Finish += new EventHandler(LoadRecoveryDataService_Finish);
+            LoadRecoveryDataService.RefreshFinish += new EventHandler(LoadRecoveryDataService_Finish);
 
             #endregion
         }
