@@ -236,6 +236,16 @@ namespace BackupServer
 		}
 
 		/// <summary>
+		/// The hash that the store keeps of a content (StoredVersion.Hash).
+		/// </summary>
+		public static string HashOf(string file)
+		{
+			using (FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+			using (MD5 md5 = MD5.Create())
+				return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "");
+		}
+
+		/// <summary>
 		/// Opens the content of a stored version of the account's file (download).
 		/// </summary>
 		public Stream Download(int accountId, long fileId, long versionId)
