@@ -385,7 +385,7 @@ namespace CyveTix
 		{
 			get
 			{ 
-				string s = @"{\rtf1 \b " + this.PrefixScheduleDescription + " " + this.ucSheduleEdit.Value.ToString() + ". \b0 }";
+				string s = @"{\rtf1 \b " + this.PrefixScheduleDescription + " " + this.ucSheduleEdit.Value.ToString() + @". \b0 }";
 				 
 				return  s;
 			}

@@ -13,6 +13,19 @@ namespace NordaRix
 			this.ReadOnly = true;
 			this.TabStop = false;
 			this.SetStyle(ControlStyles.Selectable, false);
+			// The wizards show it on their background with a transparent BackColor.
+			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			// Mono wraps text set before the box got its size at the old width: wrap it anew.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT && WordWrap)
+			{
+				WordWrap = false;
+				WordWrap = true;
+			}
 		}
 	}
 }
