@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using TaskScheduler;
 using System.Reflection;
 using AxLocalBackupLib;
-using LocalBackup.tools;
 using CyveTix;
 using LanriVo;
-using CyveTix;
 using System.Resources;
 using SOSLibrary.TaskSheduler;
 using NordaRix;
@@ -55,6 +53,7 @@ namespace LocalBackup
             set{_startControl = value;}
         }
         private StartEnum _startControl;
+        private StepControlEnum _stepControl;
 
         /// <summary>
         /// Setting this property does more than store a value: it switches which child control is
@@ -454,11 +453,12 @@ namespace LocalBackup
             // instead of returning to the schedule list.
             _loadEditWizardStepFromExternalCode = true;
         }
-        public void LoadEditBackupSet(TaskScheduler.Task  task,string fileName)
+        public bool LoadEditBackupSet(TaskScheduler.Task  task,string fileName)
         {
             _editScheduler = task;
-            EditLocalBackupFileSet(fileName);
+            bool loaded = EditLocalBackupFileSet(fileName);
             _loadEditWizardStepFromExternalCode = true;
+            return loaded;
         }
 
         #region EventHandlings Button-Press-Events - Tasks
@@ -885,7 +885,7 @@ namespace LocalBackup
             StepControlValue = StepControlEnum.EditSchedule;
             OnNextButtonFocus();
         }
-        private void EditLocalBackupFileSet(string fileName)
+        private bool EditLocalBackupFileSet(string fileName)
         {
             // A zero result leaves the step unchanged; on success the Next button is refreshed as
             // if the component had reported a button change at position 2.
@@ -894,7 +894,9 @@ namespace LocalBackup
                 StepControlValue = StepControlEnum.EditFileSet;
                 LocalBackup_WizardButtonStateChanged(null, new AxLocalBackupLib._DAxLocalBackupEvents_WizardButtonStateChangedEvent(2));
                 OnNextButtonFocus();
+                return true;
             }
+            return false;
         }
 
         private void ucScheduleSet_PressButton(object sender, LocalBackup.ScheduleSet.ButtonEventArgs args)

@@ -115,10 +115,11 @@ namespace LocalBackup
 			ucBaseWizardContainer.BackButton.Visible = false;
 			ucBaseWizardContainer.NextButton.Focus(); 
 		}
-		public void LoadEditBackupSet( TaskScheduler.Task task, string fileName ) 
+		public bool LoadEditBackupSet( TaskScheduler.Task task, string fileName ) 
 		{
-			ucLocalBackupContainer.LoadEditBackupSet( task, fileName ); 
+			bool loaded = ucLocalBackupContainer.LoadEditBackupSet( task, fileName ); 
 			ucBaseWizardContainer.NextButton.Focus(); 
+			return loaded;
 		}
 		public void LoadEditBackupSchedule( TaskScheduler.Task task ) 
 		{
@@ -828,7 +829,8 @@ namespace LocalBackup
 		private void ucBaseWizardContainer_OnProcessCmdKey(object sender, BaseWizardContainer.ProcessCmdKeyEventArgs e)
 		{
 			// Pass up the message to the OnPreTranslate
-			SendMessage( ucLocalBackupContainer.ucAxAxLocalBackup.Handle, ( uint )(e.Msg.Msg), e.Msg.WParam, e.Msg.LParam );
+			if( Environment.OSVersion.Platform == PlatformID.Win32NT )
+				SendMessage( ucLocalBackupContainer.ucAxAxLocalBackup.Handle, ( uint )(e.Msg.Msg), e.Msg.WParam, e.Msg.LParam );
 		}
 
 		#endregion
