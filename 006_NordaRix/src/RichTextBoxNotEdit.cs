@@ -13,6 +13,8 @@ namespace NordaRix
 			this.ReadOnly = true;
 			this.TabStop = false;
 			this.SetStyle(ControlStyles.Selectable, false);
+			// InfoBox lets its background show through the text.
+			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 		}
 	}
 }

@@ -137,7 +137,7 @@ namespace AxLocalBackupLib
 
 			p = AddPage(_WizardPageEnum.LocalRestoreFilesetPage, "Files to restore:");
 			clbRestoreFiles = new CheckedListBox { Width = 460, Height = 220, CheckOnClick = true };
-			clbRestoreFiles.ItemCheck += delegate { BeginInvoke(new MethodInvoker(UpdateButtons)); };
+			clbRestoreFiles.ItemCheck += delegate { if (IsHandleCreated) BeginInvoke(new MethodInvoker(UpdateButtons)); };
 			p.Controls.Add(clbRestoreFiles);
 
 			p = AddPage(_WizardPageEnum.LocalRestoreDestPage, "Restore to:");
