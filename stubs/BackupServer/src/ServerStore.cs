@@ -346,7 +346,14 @@ namespace BackupServer
 				using (SqliteDataReader reader = command.ExecuteReader())
 				{
 					DataTable table = new DataTable();
-					table.Load(reader);
+					for (int i = 0; i < reader.FieldCount; i++)
+						table.Columns.Add(reader.GetName(i), typeof(object));
+					object[] values = new object[reader.FieldCount];
+					while (reader.Read())
+					{
+						reader.GetValues(values);
+						table.Rows.Add(values);
+					}
 					return table;
 				}
 			}
