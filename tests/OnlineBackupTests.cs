@@ -120,17 +120,21 @@ namespace Tests
 				Assert.Equal("second", File.ReadAllText(Path.Combine(restored, "a.txt")));
 				Assert.Equal(new string[] { Path.Combine(restored, "a.txt") }, asked.ToArray());
 
-				// the confirmation is answered Yes
+				// the confirmation is answered Yes; any other dialog (an error) is closed
 				System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer();
 				yes.Interval = 200;
 				yes.Tick += delegate
 				{
-					Form question = null;
+					List<Form> open = new List<Form>();
 					foreach (Form form in Application.OpenForms)
+						open.Add(form);
+					foreach (Form form in open)
+					{
 						if (form is DeleteForm)
-							question = form;
-					if (question != null)
-						((Button)question.AcceptButton).PerformClick();
+							((Button)form.AcceptButton).PerformClick();
+						else
+							form.Close();
+					}
 				};
 				yes.Start();
 				FileVersion bVersion = FindFile(files, "b.txt").FileVersions[0];
@@ -140,11 +144,12 @@ namespace Tests
 				files = proxy.GetFilesList(account, folder, machine);
 				Assert.Single(files);
 				Assert.Equal("a.txt", files[0].FileName);
+				Assert.True(proxy.DeleteAccount(null, login, "secret"));
 			}
 			finally
 			{
 				ProtectListsService.RemoveFromProtectLists(login, List(a, b), new StringCollection());
-				proxy.DeleteAccount(null, login, "secret");
+				BackupServer.ServerStore.Open().DeleteAccount(login, "secret");
 				Directory.Delete(folder, true);
 			}
 		}

@@ -79,7 +79,7 @@ namespace EvriTro
             LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
 
             Process p = new Process();
-            string path = Application.StartupPath + "\\sosuploadagent.exe";
+            string path = System.IO.Path.Combine(Application.StartupPath, "sosuploadagent.exe");
             // For example, a login "abc" gives "backupnow abc liveprotect".
             string args = string.Format("backupnow {0} liveprotect", Program.Login);
 

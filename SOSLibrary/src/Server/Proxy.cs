@@ -29,7 +29,7 @@ namespace SOSLibrary.SosClasses
 	public class Proxy : IProxy
 	{
 		/// <summary>
-		/// While a PMU backup has not finished, this file lies in the program folder and the
+		/// While a PMU backup has not finished, this file lies in the program's pmu folder and the
 		/// account's stored files are locked.
 		/// </summary>
 		public const string PMULockFileName = "pmu.lock";
@@ -51,7 +51,7 @@ namespace SOSLibrary.SosClasses
 
 		public static string PMULockFile
 		{
-			get { return Path.Combine(Services.VALSAFENApplicationPath, PMULockFileName); }
+			get { return Path.Combine(Path.Combine(Services.VALSAFENApplicationPath, "pmu"), PMULockFileName); }
 		}
 
 		public bool ExistLockPMUFile

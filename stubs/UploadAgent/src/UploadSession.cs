@@ -105,7 +105,10 @@ namespace UploadAgent
 			ServerStore store = ServerStore.Open();
 			AccountRecord account = store.SignIn(_login, password);
 			if (_pmu)
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(Proxy.PMULockFile));
 				File.WriteAllText(Proxy.PMULockFile, _login);
+			}
 
 			List<string> files = _liveProtect ? TakeLiveProtectQueue() : GetProtectedFiles();
 			string computer = Environment.MachineName;
