@@ -77,18 +77,18 @@ namespace EvriTro
 					}
 				}
 
-				// Keys are copied first so UnwatchFile is never called while the watcher's own
-				// list is being enumerated.
+				// Keys are copied first (the watcher's own key as the value) so UnwatchFile is never
+				// called while the watcher's own list is being enumerated.
 				foreach (string fileName in _axFileWatcher.GetWatchFileList.Keys)
 				{
-					filesFromWatcher.Add(fileName.ToLower(), null);
+					filesFromWatcher.Add(fileName.ToLower(), fileName);
 				}
 
 				foreach (string fileName in filesFromWatcher.Keys)
 				{
 					if (!filesFromList.ContainsKey(fileName))
 					{
-						_axFileWatcher.UnwatchFile(fileName);
+						_axFileWatcher.UnwatchFile((string)filesFromWatcher[fileName]);
 					}
 				}
 

@@ -4,7 +4,6 @@ using LanriVo;
 using System.IO;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
-using SOSLibraryLocalhost;
 
 namespace EvriTro
 {

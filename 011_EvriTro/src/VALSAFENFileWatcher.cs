@@ -13,7 +13,6 @@ namespace EvriTro
 	public delegate void FolderCreatedEventHandler(FolderCreatedEventArgs args);
 	public delegate void FolderDeletedEventHandler(FolderDeletedEventArgs args);
 	public delegate void FolderMovedEventHandler(FolderMovedEventArgs args);
-	public delegate void MessageEventHandler();
 
 	/// <summary>
 	/// Wraps one FileSystemWatcher per watched file and turns raw events into delayed events. For a
@@ -21,7 +20,7 @@ namespace EvriTro
 	/// thread-pool thread. Later events for that path during the wait are dropped, and one event is
 	/// raised after it. Handlers therefore run on thread-pool threads, not the caller's.
 	/// </summary>
-	public class VALSAFENFileWatcher
+	public class SOSFileWatcher
 	{			
 
 		public event FileCreatedEventHandler FileCreated;
@@ -50,7 +49,7 @@ namespace EvriTro
 		}
 
 		/// <summary>
-		/// Keys are stored lowercased by WatchFile. Each value is the watcher for that file.
+		/// Keys are stored lowercased by WatchFile on Windows, in their own case elsewhere. Each value is the watcher for that file.
 		/// </summary>
 		private Hashtable _watchedFiles = new Hashtable();
 		private Hashtable _watchedFolders = new Hashtable();
@@ -73,7 +72,7 @@ namespace EvriTro
 	    /// </summary>
 	    private int _changeSpan = 6000;
 
-		public VALSAFENFileWatcher()
+		public SOSFileWatcher()
 		{
 	        _officeExtensions.Add(".doc", null);
 			_officeExtensions.Add(".docx", null);
@@ -100,12 +99,13 @@ namespace EvriTro
 		}
 
 		/// <summary>
-		/// A second call for the same path, in any case, does nothing. Excel files are also
+		/// A second call for the same path (in any case on Windows) does nothing. Excel files are also
 		/// recorded so their delete and rename events go through a delayed existence check.
 		/// </summary>
 		public void WatchFile(string fileName)
 		{
-            fileName = fileName.ToLower();
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                fileName = fileName.ToLower();
 
 			if (_watchedFiles.ContainsKey(fileName))
 				return;
@@ -141,7 +141,8 @@ namespace EvriTro
 		/// </summary>
 		public void UnwatchFile(string fileName)
 		{
-			fileName = fileName.ToLower();
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				fileName = fileName.ToLower();
 			FileSystemWatcher fsw = (FileSystemWatcher)_watchedFiles[fileName];
 
 			if (fsw != null)
@@ -244,9 +245,10 @@ namespace EvriTro
 			r.fileName = args.FullPath;
 
 			// An Excel save can delete the original before the new file is in place. Waiting and
-			// then checking existence tells a save from a real delete.
+			// then checking existence tells a save from a real delete. Off Windows a rename arrives
+			// as a delete, so office files take the same check.
 			FileInfo newFileInfo =  new FileInfo(args.FullPath);
-			if (_excelFiles.ContainsKey(newFileInfo.FullName))
+			if (_excelFiles.ContainsKey(newFileInfo.FullName) || (Environment.OSVersion.Platform != PlatformID.Win32NT && _officeExtensions.Contains(newFileInfo.Extension)))
 			{
 				FileModifiedEventArgs m = new FileModifiedEventArgs();
 				m.fileName = newFileInfo.FullName;

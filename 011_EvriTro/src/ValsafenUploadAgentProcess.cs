@@ -7,13 +7,13 @@ using SOSLibrary.SosClasses;
 
 namespace EvriTro
 {
-    public class ValsafenUploadAgentProcess
+    public class SosUploadAgentProcess
     {
         /// <summary>
         /// Scans every process and compares its name, which has no extension, case-insensitively
         /// with the agent's name. Any failure while scanning is logged and reported as not running.
         /// </summary>
-        public static bool ValsafenUploadAgentIsRuning
+        public static bool SosUploadAgentIsRuning
         {
             get
             {
@@ -50,7 +50,7 @@ namespace EvriTro
         /// Keeps the caller's collection, not a copy, so files the caller adds later are seen by
         /// Start and OnExited.
         /// </summary>
-        public ValsafenUploadAgentProcess(StringCollection filesToProtect)
+        public SosUploadAgentProcess(StringCollection filesToProtect)
         {
             LanriVo.SysLog.Trace(LanriVo.TypeLog.VALSAFENUploadAgent, string.Format("Init ValsafenUploadAgent Process: {0} files to protect.", filesToProtect.Count));
             _filesToProtect = filesToProtect;          
