@@ -20,6 +20,9 @@ namespace EvriTro
                 try
                 {
                     LanriVo.SysLog.Trace(LanriVo.TypeLog.VALSAFENUploadAgent, "Setect wether ValsafenUploadAgent is runing");
+                    // Off Windows the agent runs as "mono sosuploadagent.exe": ProcessManager also reads the command line.
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                        return ProcessManager.IsSOSUARunning();
 
                     foreach (Process curPrs in Process.GetProcesses())
                     {
