@@ -115,6 +115,8 @@ namespace Tests
 			}
 
 			// No agent: the change is written, and the agent start hands over the queued file too.
+			for (int i = 0; i < 100 && SosUploadAgentProcess.SosUploadAgentIsRuning; i++)
+				Thread.Sleep(100);
 			try
 			{
 				engine.WriteFileAndStartLiveProtect(later);
