@@ -7,19 +7,22 @@ using SOSLibrary.SosClasses;
 
 namespace EvriTro
 {
-    public class ValsafenUploadAgentProcess
+    public class SosUploadAgentProcess
     {
         /// <summary>
         /// Scans every process and compares its name, which has no extension, case-insensitively
         /// with the agent's name. Any failure while scanning is logged and reported as not running.
         /// </summary>
-        public static bool ValsafenUploadAgentIsRuning
+        public static bool SosUploadAgentIsRuning
         {
             get
             {
                 try
                 {
                     LanriVo.SysLog.Trace(LanriVo.TypeLog.VALSAFENUploadAgent, "Setect wether ValsafenUploadAgent is runing");
+                    // Off Windows the agent runs as "mono sosuploadagent.exe": ProcessManager also reads the command line.
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                        return ProcessManager.IsSOSUARunning();
 
                     foreach (Process curPrs in Process.GetProcesses())
                     {
@@ -50,7 +53,7 @@ namespace EvriTro
         /// Keeps the caller's collection, not a copy, so files the caller adds later are seen by
         /// Start and OnExited.
         /// </summary>
-        public ValsafenUploadAgentProcess(StringCollection filesToProtect)
+        public SosUploadAgentProcess(StringCollection filesToProtect)
         {
             LanriVo.SysLog.Trace(LanriVo.TypeLog.VALSAFENUploadAgent, string.Format("Init ValsafenUploadAgent Process: {0} files to protect.", filesToProtect.Count));
             _filesToProtect = filesToProtect;          
@@ -79,7 +82,14 @@ namespace EvriTro
             LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
 
             Process p = new Process();
+<<<<<<< HEAD
             string path = System.IO.Path.Combine(Application.StartupPath, "sosuploadagent.exe");
+=======
+            string path = Application.StartupPath + "\\sosuploadagent.exe";
+            // Under Mono the program's folder, where it finds its libraries, is taken from the path as given.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                path = System.IO.Path.Combine(Application.StartupPath, "sosuploadagent.exe");
+>>>>>>> liveprotect
             // For example, a login "abc" gives "backupnow abc liveprotect".
             string args = string.Format("backupnow {0} liveprotect", Program.Login);
 
