@@ -149,9 +149,8 @@ namespace Tests
 			return pgrep.ExitCode == 0;
 		}
 
-		// Needs bin/LiveProtect.exe (011_EvriTro) beside the program: TaskService starts it from the
-		// program folder. Drop the Skip once 011 builds into bin/.
-		[Fact(Skip = "needs bin/LiveProtect.exe from 011_EvriTro")]
+		// Uses bin/LiveProtect.exe (011_EvriTro): TaskService starts it from the program folder.
+		[Fact]
 		public void LiveProtectIsStartedAndStopped()
 		{
 			Account account = new Account(NewName("user"));

@@ -82,14 +82,7 @@ namespace EvriTro
             LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
 
             Process p = new Process();
-<<<<<<< HEAD
             string path = System.IO.Path.Combine(Application.StartupPath, "sosuploadagent.exe");
-=======
-            string path = Application.StartupPath + "\\sosuploadagent.exe";
-            // Under Mono the program's folder, where it finds its libraries, is taken from the path as given.
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                path = System.IO.Path.Combine(Application.StartupPath, "sosuploadagent.exe");
->>>>>>> liveprotect
             // For example, a login "abc" gives "backupnow abc liveprotect".
             string args = string.Format("backupnow {0} liveprotect", Program.Login);
 
