@@ -13,7 +13,7 @@ namespace NordaRix
 			this.ReadOnly = true;
 			this.TabStop = false;
 			this.SetStyle(ControlStyles.Selectable, false);
-			// The wizards show it on their background with a transparent BackColor.
+			// InfoBox lets its background show through the text.
 			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 		}
 
