@@ -20,6 +20,9 @@ namespace SOSLibrary.SosClasses
 		/// </summary>
 		public static DateTime[] GetBackupDates(Account account)
 		{
+			// The recovery wizard's first step asks before its account is set.
+			if (account == null)
+				return new DateTime[0];
 			DataTable table = DBManager.GetDataTable("SELECT DISTINCT tDateClient FROM tbl_Recover WHERE id_account = ?", account.id);
 			List<DateTime> dates = new List<DateTime>();
 			if (table != null)
