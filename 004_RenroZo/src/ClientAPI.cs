@@ -5,13 +5,11 @@ using System.Threading;
 using System.Windows.Forms;
 
 using System.Data;
-using SChecker;
 
 using SOSLibrary;
 using SOSLibrary.AuthenticationUser;
 using SOSLibrary.RecoveryInfo;
 using SOSLibrary.SosClasses;
-using SOSLibrary.WSClientService;
 using SOSLibrary.WSUserServices;
 using SOSLibrary.TaskSheduler;
 
@@ -795,7 +793,7 @@ namespace RenroZo
                 }
                 // The enum member name is used as the resource key, so each ResultCode name needs
                 // a resource with the same name.
-                errorMessage = Resources.GetResourceByName(errorMessage);
+                errorMessage = Properties.Resources.GetResourceByName(errorMessage);
                 SysLog.Trace("GetStatusMessage(long statusID = {0}, out string errorMessage = {1}) = ResultCode.Success", statusID, errorMessage);
                 return ResultCode.Success;
             }
@@ -1248,7 +1246,7 @@ namespace RenroZo
         /// caller's thread, with GeneralError. A null callback is only allowed in that case, and it
         /// is passed on to Start otherwise.
         /// </summary>
-        public void StartRefreshDataFromServer(RefreshDataFromServerFinishEventHandler callback)
+        public void StartRefreshDataFromServer(SOSLibrary.RecoveryInfo.RefreshDataFromServerFinishEventHandler callback)
         {
             LoadRecoveryDataService service = LoadRecoveryDataService.GetService(_account);
             bool cb = service.IsRuning;

@@ -15,5 +15,10 @@ namespace RenroZo
 			: base(message, innerException)
 		{
 		}
+
+		internal SosApiException(string message)
+			: base(message)
+		{
+		}
 	}
 }

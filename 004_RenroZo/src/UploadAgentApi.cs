@@ -4,6 +4,7 @@ using NordaRix;
 using SOSLibrary;
 using LanriVo;
 using RefreshDataResult = SOSLibrary.RecoveryInfo.RefreshDataResult;
+using AuthenticationUser = SOSLibrary.AuthenticationUser;
 
 namespace RenroZo
 {

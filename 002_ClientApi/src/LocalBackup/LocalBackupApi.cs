@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Runtime.InteropServices;
 
-using ClientApi.Constants;
 using ClientApi.LocalBackup.BOs;
 using ClientApi.LocalBackup.TOs;
 using ClientApi.LocalBackup.HelperFunctionality;
@@ -80,7 +79,7 @@ namespace ClientApi.LocalBackup
 				// A fresh ClientAPI replaces the one from the constructor, so proxy settings set
 				// on the old instance before login do not carry over to it.
 				this.clientApi					= new ClientAPI();
-				ResultCode	result				= this.clientApi.Authenticate(username, password);
+				ResultCode	result				= (ResultCode)this.clientApi.Authenticate(username, password);
 				this.LogReturnedResultCode("Login", result);
 			
 				return result;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Collections;
-using Interop.LocalBackupAPILib;
 using RenroZo;
 using ClientApi.LocalBackup.TOs;
 using ClientApi.LocalBackup.BOs;
@@ -89,7 +88,7 @@ namespace ClientApi.LocalBackup
                 // A new ClientAPI is created before authenticating, so a failed attempt also
                 // discards the previous instance and any proxy settings applied to it.
                 clientApi = new ClientAPI();
-                ResultCode rc = clientApi.Authenticate(username, password);
+                ResultCode rc = (ResultCode)clientApi.Authenticate(username, password);
 
 				LogReturnedResultCode("Login", rc);
 				return rc;

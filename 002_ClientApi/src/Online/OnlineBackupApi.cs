@@ -86,7 +86,7 @@ namespace ClientApi.Online
                 _clientApi = new RenroZo.ClientAPI();
 
 
-				return _clientApi.Authenticate(username, password);
+				return (ResultCode)_clientApi.Authenticate(username, password);
 			}
 			catch(Exception ex)
 			{
@@ -515,7 +515,7 @@ namespace ClientApi.Online
 
                     case SOSLibrary.TaskSheduler.TaskService.SOSUARunResult.SOSUAProgramNotFound:
                         SysLog.Trace("RunOnlineBackup(bool sendEmailReport) = ResultCode.SOSUploadagentNotFound");
-                        return ResultCode.SOSUploadagentNotFound;
+                        return ResultCode.VALSAFENUploadagentNotFound;
 
                     case SOSLibrary.TaskSheduler.TaskService.SOSUARunResult.BackupAlreadyRunning:
                         SysLog.Trace("RunOnlineBackup(bool sendEmailReport) = ResultCode.BackupAlreadyRunning");

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Runtime.InteropServices;
 
-using SosLib3;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
-using SOSLibrary.SosClasses.Backup;
 using SOSLibrary.RecoveryInfo;
 using SOSLibrary.Recovery;
 using RenroZo;
@@ -160,7 +158,7 @@ namespace ClientApi.Online
                 // A fresh ClientAPI is created before authenticating, so no state from an earlier
                 // session is carried into the new attempt.
                 this._clientApi = new ClientAPI();
-                ResultCode result = this._clientApi.Authenticate(username, password);
+                ResultCode result = (ResultCode)this._clientApi.Authenticate(username, password);
                 SysLog.Trace(result.ToString());
                 return result;
             }
@@ -484,7 +482,7 @@ namespace ClientApi.Online
 
                 // Run returns only after recovery ends. The Finish event is raised through
                 // recoverProcess_Finish as well as the result being mapped below.
-                RecoverResult result = this.recoveryProcessor.Run();
+                RecoverResult result = (RecoverResult)this.recoveryProcessor.Run();
 
                 switch (result)
                 {
@@ -702,7 +700,7 @@ namespace ClientApi.Online
         /// </summary>
         private void recoverProcess_RecoveryError(object sender, RecoveryErrorEventArgs args)
         {
-            OnRecoveryError(args.ErrorType, args.Message);
+            OnRecoveryError((RecoveryErrorType)args.ErrorType, args.Message);
         }
 
         /// <summary>System event handler to transfer it as COM event.
@@ -725,7 +723,7 @@ namespace ClientApi.Online
         /// </summary>
         private void recoverProcess_RecoveryProgress(object sender, RecoveryProgressEventArgs args)
         {
-            OnRecoveryProgress(args.Step, args.ItemType, args.ByteProcessed,
+            OnRecoveryProgress((RecoveryProgressStep)args.Step, (RecoveryItemType)args.ItemType, args.ByteProcessed,
                                args.ByteTotal, args.StepProcessed, args.StepTotal);
         }
 
@@ -733,7 +731,7 @@ namespace ClientApi.Online
         /// </summary>
         private void recoverProcess_Finish(object sender, FinishRecoverEventArgs args)
         {
-            OnFinish(args.Result);
+            OnFinish((RecoverResult)args.Result);
         }
 
         #endregion // RecoveryProcessor delegates

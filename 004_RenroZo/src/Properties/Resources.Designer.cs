@@ -47,6 +47,15 @@ namespace RenroZo.Properties {
         }
         
         /// <summary>
+        ///   Return resource string by key
+        /// </summary>
+        /// <param name="resourceName">Resource name</param>
+        /// <returns>Resource string</returns>
+        internal static string GetResourceByName(string resourceName) {
+            return ResourceManager.GetString(resourceName, resourceCulture);
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Error occurred while protecting selected backup items..
         /// </summary>
         internal static string MB_ErrorProtected {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Interop.LocalBackupAPILib;
 
 using ClientApi.LocalBackup;
 using ClientApi.LocalBackup.TOs;
