@@ -80,8 +80,8 @@ namespace ClientApi.LocalBackup.HelperFunctionality
 			if (numberOfChildren > 0)
 			{
 				// Starts from an empty path, so the root's own name never becomes part of a
-				// returned path.
-				result = GetItemsToBackup(root, ref folders, ref files, "");
+				// returned path. Off Windows the top names lie in the root directory "/".
+				result = GetItemsToBackup(root, ref folders, ref files, Environment.OSVersion.Platform != PlatformID.Win32NT ? "/" : "");
 				if (result != ResultCode.Success)
 					return result;
 			}
