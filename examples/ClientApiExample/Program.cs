@@ -68,7 +68,10 @@ namespace ClientApiExample
 			Console.WriteLine("RunOnlineBackup: " + result);
 			if (result == ResultCode.Success && !ended.WaitOne(120000))
 				Console.WriteLine("The upload agent did not finish within two minutes.");
+			// the agent's process ends soon after its last message
 			OnlineBackupStatus backupStatus;
+			for (int i = 0; i < 100 && backup.GetOnlineBackupStatus(out backupStatus) == ResultCode.Success && backupStatus == OnlineBackupStatus.RunningBackup; i++)
+				Thread.Sleep(100);
 			Console.WriteLine("GetOnlineBackupStatus: " + backup.GetOnlineBackupStatus(out backupStatus) + ", " + backupStatus);
 			DateTime last;
 			Console.WriteLine("GetLastOnlineBackupTime: " + backup.GetLastOnlineBackupTime(out last) + ", " + last);
@@ -92,7 +95,7 @@ namespace ClientApiExample
 			if (versions == null || versions.Length == 0)
 				return false;
 			foreach (FileVersion version in versions)
-				Console.WriteLine("  version {0}, {1}, {2} bytes", version.FileVersionID, version.VersionDate, version.Size);
+				Console.WriteLine("  version {0}, {1}, size {2}", version.FileVersionID, version.VersionDate, version.Size);
 
 			string target = Path.Combine(work, "RecoveredOnline");
 			Directory.CreateDirectory(target);
