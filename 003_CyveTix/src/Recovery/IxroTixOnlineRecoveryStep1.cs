@@ -7,9 +7,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using LanriVo;
-using LanriVo.ToolsDB;
-using LanriVo.BackupRestore;
-using LanriVo.SOSAPI;
 using NordaRix;
 using SOSLibrary;
 using SOSLibrary.SosClasses;

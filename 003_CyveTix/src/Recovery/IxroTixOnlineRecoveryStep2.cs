@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using NordaRix;
 using LanriVo;
-using LanriVo.ToolsDB;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
 

@@ -11,8 +11,6 @@ using NordaRix;
 using PrinoVik;
 using PrinoVik.RecoveryProviders;
 using LanriVo;
-using LanriVo.SOSAPI;
-using LanriVo.ToolsDB;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
 
