@@ -134,18 +134,18 @@ namespace SStorageLib
 			this.sbpnAccountSize.Text = "";
 			this.sbpnSpace.Text = "";
 			this.sbpnCommon.Text = "";
-			if (SOSLibrary.Config.IsFirstLaunch)
+			if (LanriVo.Config.IsFirstLaunch)
 			{
 				this.FormPosition();
-				SOSLibrary.Config.IsFirstLaunch = false;
+				LanriVo.Config.IsFirstLaunch = false;
 			}
 			else
-				if (SOSLibrary.Config.IsMaximized)
+				if (LanriVo.Config.IsMaximized)
 				this.WindowState = FormWindowState.Maximized;
 			else
 			{
-				this.Width = SOSLibrary.Config.FormWidth;
-				this.Height = SOSLibrary.Config.FormHeight;
+				this.Width = LanriVo.Config.FormWidth;
+				this.Height = LanriVo.Config.FormHeight;
 				this.WindowState = FormWindowState.Normal;
 				this.StartPosition = FormStartPosition.Manual;
 			}
@@ -172,10 +172,10 @@ namespace SStorageLib
 				this.Visible = true;
 			// The wizard also runs when a _sosFile was passed in; it is cleared afterwards so a
 			// later call does not reopen it.
-			if (Config.ShowWizard || this._sosFile != null)
+			if (Config.ShowWizard || _sosFile != null)
 			{
 				ShowWizard();
-				this._sosFile = null;
+				_sosFile = null;
 			}
 			
 			SysLog.Trace(SysLog.Type.INFO, "Show Main Form");

@@ -61,6 +61,12 @@ namespace SStorageLib
             ItemX = e.X;
             ItemY = e.Y;
         }
+
+        private void tvFiles_MouseDown(object sender, MouseEventArgs e)
+        {
+            ItemX = e.X;
+            ItemY = e.Y;
+        }
         #endregion
 		
         #region Panels show/hide

@@ -596,8 +596,8 @@ namespace SStorageLib
 				else
 					SOSLibrary.Global.StartPMUBackup(this, Global._Account.Login);
 			}
-			// Abort from the PMU dialog opens the order page for this login.
-			if(res == DialogResult.Abort)
+			// Ignore from the PMU dialog opens the order page for this login.
+			if(res == DialogResult.Ignore)
 			{
 				string path = String.Format(AppSettings.UrlPMUOrder,Global._Account.Login);
 				ExplorerProcess proc = new ExplorerProcess(path);

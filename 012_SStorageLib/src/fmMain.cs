@@ -299,6 +299,11 @@ namespace SStorageLib
         /// </summary>
         public static System.Threading.Mutex _mutex;
 
+		/// <summary>
+		/// Local backup file given on the command line; the home page opens its restore once.
+		/// </summary>
+		private static string _sosFile;
+
 		int FlFocused = 1;
 
 		/// <summary>

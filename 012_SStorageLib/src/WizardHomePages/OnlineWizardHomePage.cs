@@ -631,10 +631,10 @@ namespace SStorageLib.WizardHomePages
         private void chbShowOnStartup_Click(object sender, System.EventArgs e)
         {
             // save config
-            SOSLibrary.Config.ShowWizard = chbShowOnStartup.Checked;
+            LanriVo.Config.ShowWizard = chbShowOnStartup.Checked;
             // The choice is saved on every click, so it survives a restart without any separate
             // save step.
-            SOSLibrary.Config.Save();
+            LanriVo.Config.Save();
         }
 
         /// <summary>
