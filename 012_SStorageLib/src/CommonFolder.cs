@@ -1,5 +1,4 @@
 using LanriVo;
-using LanriVo.CommonFolders;
 
 namespace SStorageLib
 {

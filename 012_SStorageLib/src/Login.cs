@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Net.Mail;
 
 using LanriVo;
-using LanriVo.SOSExceptions;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
 

@@ -4,28 +4,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Web;
-using Ini;
 using NordaRix;
-using SOSExceptions;
-using SOSExceptions.eEventArgs;
-using SOSTreeViewControl;
-using SOSWebRequest;
-using SOSTimers;
-using SOSTimers.eEventArgs;
-using SOSLogs.Loggers;
-using SOSFiles;
-using SOSLogs.Loggers.eEventArgs;
 using CyveTix;
-using CyveTix.eEventArgs;
-using SOSCryptography;
-using SOSStopWatch;
-using SOSNET;
-using SOSNET.eEventsArgs;
-using SOSWin32;
-using SOSWin32.eEventArgs;
 using LanriVo;
-using LocalBackupContainer;
-using SOSNotifiers;
 
 namespace SStorageLib
 {

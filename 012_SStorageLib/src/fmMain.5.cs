@@ -16,7 +16,6 @@ using CyveTix;
 using SOSLibrary.Recovery;
 
 using NordaRix;
-using SOSTreeView;
 
 namespace SStorageLib
 {

@@ -11,13 +11,11 @@ using Microsoft.Win32;
 using NordaRix;
 using SOSLibrary;
 using SOSLibrary.Delete;
-using SOSLibrary.RecoverService;
 using SOSLibrary.RecoveryInfo;
 using SOSLibrary.SosClasses;
 using CyveTix.Recovery;
 using LanriVo;
 using PrinoVik;
-using LocalBackupContainer;
 using XPExplorerBar;
 
 namespace SStorageLib

@@ -9,19 +9,14 @@ using System.Collections.Generic;
 
 using NordaRix;
 using SOSLibrary;
-using SOSLibrary.Cryptography;
 using SOSLibrary.TaskSheduler;
 using SOSLibrary.SosClasses;
 using CyveTix;
 using CyveTix.Recovery;
 using LanriVo;
 using NordaRix.Properties;
-using SOSLibrary.Browsing;
 using System.ServiceModel;
-using SOSLibrary.Backup;
-using BackupContainer;
 using SOSLibrary.Events;
-using LocalBackupContainer;
 
 namespace SStorageLib
 {

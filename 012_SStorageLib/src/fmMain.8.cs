@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NordaRix;
 using System.Diagnostics;
 using System.IO;
-using ExplorerBar;
 using System.Threading;
 using TaskScheduler;
 using System.Runtime.Serialization.Formatters.Soap;
@@ -18,7 +17,6 @@ using SOSLibrary.SosClasses;
 using SOSLibrary.TaskSheduler;
 using LanriVo;
 using PrinoVik;
-using SOSLibrary.Trial;
 using CyveTix.Recovery;
 
 

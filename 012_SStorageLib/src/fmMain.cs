@@ -12,8 +12,6 @@ using System.Diagnostics;
 using XPExplorerBar;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
-using SOSLibrary.SosClasses.Objects;
-using SOSLibrary.HotPlug;
 using SOSLibrary.RecoveryInfo;
 
 using NordaRix;
@@ -27,9 +25,6 @@ using LanriVo;
 using Microsoft.Win32;
 
 using SStorageLib;
-using SOSLibrary.SosClasses.Collections;
-using SOSLibrary.Service;
-using SOSLibrary.Extensions.AppUpdate;
 
 
 namespace SStorageLib

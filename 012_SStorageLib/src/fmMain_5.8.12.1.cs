@@ -16,7 +16,6 @@ using NordaRix;
 using SOSLibrary;
 using LanriVo;
 using CyveTix;
-using LocalBackupContainer;
 
 namespace SStorageLib
 {

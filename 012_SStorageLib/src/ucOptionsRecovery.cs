@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using NordaRix;
 using SOSLibrary;
+using LanriVo;
 
 namespace SStorageLib
 {

@@ -8,6 +8,7 @@ namespace SStorageLib.WizardHomePages
 
     using NordaRix;
     using SOSLibrary;
+    using Global = SStorageLib.Global;
     using CyveTix;
     using CyveTix.Backup;
     using LanriVo;

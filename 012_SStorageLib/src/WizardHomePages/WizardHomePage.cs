@@ -8,7 +8,6 @@ using SOSLibrary;
 using NordaRix;
 using CyveTix;
 using CyveTix.Backup;
-using LocalBackupContainer;
 
 namespace SStorageLib.WizardHomePages
 {
