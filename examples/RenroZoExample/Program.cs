@@ -56,6 +56,9 @@ namespace RenroZoExample
 
 			string[] sets;
 			Console.WriteLine("EnumerateLocalBackupSets: " + api.EnumerateLocalBackupSets(out sets) + ", " + string.Join(", ", sets));
+			// sets are made with the local backup wizard (LaunchLocalBackupWizard, or the main program)
+			if (sets.Length > 0)
+				Console.WriteLine("BackupNowLocal(" + sets[0] + "): " + api.BackupNowLocal(sets[0]));
 			BackupStatus status;
 			Console.WriteLine("GetLocalBackupStatus: " + api.GetLocalBackupStatus(out status) + ", " + status);
 
