@@ -17,7 +17,6 @@ namespace CyveTix
 		Finish = GoToHomePage,
 		Backup = GoToHomePage,
 		OK = GoToHomePage,
-		ShowMainForm = GoToHomePage,
 
 		// The application is closed.
 		CloseApplication = 2,
@@ -29,6 +28,7 @@ namespace CyveTix
 		// The wizard ended and the main window is shown.
 		GoToClassicView = 3,
 		ClassicView = GoToClassicView,
+		ShowMainForm = GoToClassicView,
 		FinishAndView = GoToClassicView,
 		BackupWithFinalScreen = GoToClassicView,
 
