@@ -87,6 +87,8 @@ namespace SOSLibrary.AuthenticationUser
 				if (record == null)
 					return LoginResult.Fail;
 				_accountStatus = Account.StatusOf(record);
+				// A first sign-in on this client has no record yet: it gets one, so the id is kept.
+				DBManager.ExecuteNonQuery("INSERT OR IGNORE INTO tbl_account (tUserName) VALUES (?)", login);
 				DBManager.ExecuteNonQuery("UPDATE tbl_account SET id_account = ? WHERE tUserName = ?", record.Id, login);
 				return LoginResult.OK;
 			}
