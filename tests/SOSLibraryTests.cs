@@ -134,23 +134,25 @@ namespace Tests
 		public void PipeMessageReachesThePipeManager()
 		{
 			string pipeName = "{" + Guid.NewGuid().ToString() + "}";
-			string received = null;
+			StringCollection received = new StringCollection();
 			ManualResetEvent arrived = new ManualResetEvent(false);
-			PipeManager.RequestHandler handler = delegate(string message) { received = message; arrived.Set(); };
+			PipeManager.RequestHandler handler = delegate(string message) { received.Add(message); if (received.Count == 3) arrived.Set(); };
 			PipeManager.Request += handler;
 			try
 			{
 				PipeManager manager = new PipeManager();
 				manager.PipeName = pipeName;
 				manager.Initialize();
-				using (IInterProcessConnection client = new ClientPipeConnection(pipeName, "."))
-				{
-					client.Connect();
-					client.Write("StatusChanged|Uploading");
-					client.Close();
-				}
+				// one connection a message, sent back to back, as UAApi sends its commands
+				foreach (string command in new string[] { "SOSUAPauseResume", "SOSUAPauseResume", "SOSUACancel" })
+					using (IInterProcessConnection client = new ClientPipeConnection(pipeName, "."))
+					{
+						client.Connect();
+						client.Write(command);
+						client.Close();
+					}
 				Assert.True(arrived.WaitOne(5000));
-				Assert.Equal("StatusChanged|Uploading", received);
+				Assert.Equal("SOSUACancel", received[2]);
 
 				Stopwatch watch = Stopwatch.StartNew();
 				using (IInterProcessConnection client = new ClientPipeConnection("{no-listener-" + Guid.NewGuid() + "}", "."))

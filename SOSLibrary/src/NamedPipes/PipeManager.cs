@@ -59,12 +59,18 @@ namespace SOSNamedPipes
 		{
 			while (true)
 			{
+				NamedPipeServerStream connected = null;
 				try
 				{
 					if (_server == null)
 						_server = CreateServer();
 					_server.WaitForConnection();
-					using (StreamReader reader = new StreamReader(_server, new UTF8Encoding(false)))
+					connected = _server;
+					// The next instance listens while this client is read, so a client that
+					// connects in between is not lost.
+					_server = null;
+					_server = CreateServer();
+					using (StreamReader reader = new StreamReader(connected, new UTF8Encoding(false)))
 					{
 						string message;
 						while ((message = reader.ReadLine()) != null)
@@ -78,9 +84,13 @@ namespace SOSNamedPipes
 				}
 				finally
 				{
-					if (_server != null)
+					if (connected != null)
+						connected.Dispose();
+					else if (_server != null)
+					{
 						_server.Dispose();
-					_server = null;
+						_server = null;
+					}
 				}
 			}
 		}
