@@ -4,13 +4,11 @@ using RenroZo;
 using SOSLibrary;
 using SOSLibrary.Recovery;
 using SOSLibrary.SosClasses;
-using SOSLibrary.SosClasses.User;
 using SOSLibrary.TaskSheduler;
 using CyveTix;
 using CyveTix.Backup;
 using CyveTix.Recovery;
 using LanriVo;
-using SOSLibrary.ProductInfo;
 
 namespace RenroZo
 {
@@ -72,8 +70,8 @@ namespace RenroZo
             try
             {
                 SetCulture();
-                AuthenticationUser.LoginResult result = _clientApi.Login(username, password);
-                if (result == AuthenticationUser.LoginResult.SUCCESS)
+                SOSLibrary.AuthenticationUser.LoginResult result = _clientApi.Login(username, password);
+                if (result == SOSLibrary.AuthenticationUser.LoginResult.SUCCESS)
                 {
                     return SUCCESS;
                 }
@@ -415,10 +413,9 @@ namespace RenroZo
         private void GetNumberOfBackups(DateTime startDate, DateTime endDate, string successString, out int numOfBackups, out int numSuccessfulBackups)
         {
             string query = "select tStatus, dStarted from tbl_historymaster where dStarted >= ? and dStarted <= ?";
-            // Dates are sent as "G"-formatted strings in the current culture, which SetCulture has
-            // just set, so the comparison depends on the stored dStarted values being in the same
-            // text form.
-            System.Data.DataTable dataTable = DBManager.GetDataTable(query, startDate.ToString("G"), endDate.ToString("G"));
+            // Dates are passed as dates: the database compares them in the sortable form in which
+            // dStarted is stored (a "G"-formatted string never matched it).
+            System.Data.DataTable dataTable = DBManager.GetDataTable(query, startDate, endDate);
             try
             {
                 numOfBackups = dataTable.Rows.Count;

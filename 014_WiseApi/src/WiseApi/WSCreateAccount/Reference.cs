@@ -397,6 +397,7 @@ namespace WiseApi.WSCreateAccount {
         }
     }
 
+#if false // left out of the build: the service answers with WSCreateAccount/ReturnCode.cs
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
     [System.SerializableAttribute()]
@@ -470,6 +471,7 @@ namespace WiseApi.WSCreateAccount {
         /// <remarks/>
         E_CANCEL_ACCOUNT_IN_BILLING_URL,
     }
+#endif
 
     /// <remarks/>
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.dorbevex.com/UMS/AccountManagementService")]
