@@ -9,19 +9,14 @@ using System.Collections.Generic;
 
 using NordaRix;
 using SOSLibrary;
-using SOSLibrary.Cryptography;
 using SOSLibrary.TaskSheduler;
 using SOSLibrary.SosClasses;
 using CyveTix;
 using CyveTix.Recovery;
 using LanriVo;
 using NordaRix.Properties;
-using SOSLibrary.Browsing;
 using System.ServiceModel;
-using SOSLibrary.Backup;
-using BackupContainer;
 using SOSLibrary.Events;
-using LocalBackupContainer;
 
 namespace SStorageLib
 {
@@ -58,6 +53,12 @@ namespace SStorageLib
         private void lvFiles_MouseDown(object sender, MouseEventArgs e)
         {
             // Save the point of the last mouse press on the file list for later use.
+            ItemX = e.X;
+            ItemY = e.Y;
+        }
+
+        private void tvFiles_MouseDown(object sender, MouseEventArgs e)
+        {
             ItemX = e.X;
             ItemY = e.Y;
         }

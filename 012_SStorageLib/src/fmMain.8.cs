@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NordaRix;
 using System.Diagnostics;
 using System.IO;
-using ExplorerBar;
 using System.Threading;
 using TaskScheduler;
 using System.Runtime.Serialization.Formatters.Soap;
@@ -18,7 +17,6 @@ using SOSLibrary.SosClasses;
 using SOSLibrary.TaskSheduler;
 using LanriVo;
 using PrinoVik;
-using SOSLibrary.Trial;
 using CyveTix.Recovery;
 
 
@@ -596,8 +594,8 @@ namespace SStorageLib
 				else
 					SOSLibrary.Global.StartPMUBackup(this, Global._Account.Login);
 			}
-			// Abort from the PMU dialog opens the order page for this login.
-			if(res == DialogResult.Abort)
+			// Ignore from the PMU dialog opens the order page for this login.
+			if(res == DialogResult.Ignore)
 			{
 				string path = String.Format(AppSettings.UrlPMUOrder,Global._Account.Login);
 				ExplorerProcess proc = new ExplorerProcess(path);

@@ -12,8 +12,6 @@ using System.Diagnostics;
 using XPExplorerBar;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
-using SOSLibrary.SosClasses.Objects;
-using SOSLibrary.HotPlug;
 using SOSLibrary.RecoveryInfo;
 
 using NordaRix;
@@ -27,9 +25,6 @@ using LanriVo;
 using Microsoft.Win32;
 
 using SStorageLib;
-using SOSLibrary.SosClasses.Collections;
-using SOSLibrary.Service;
-using SOSLibrary.Extensions.AppUpdate;
 
 
 namespace SStorageLib
@@ -298,6 +293,11 @@ namespace SStorageLib
         /// Static, so it is shared by every instance of this form in the process.
         /// </summary>
         public static System.Threading.Mutex _mutex;
+
+		/// <summary>
+		/// Local backup file given on the command line; the home page opens its restore once.
+		/// </summary>
+		private static string _sosFile;
 
 		int FlFocused = 1;
 
