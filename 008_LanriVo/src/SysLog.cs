@@ -225,7 +225,8 @@ namespace LanriVo
 					if (assembly.GlobalAssemblyCache)
 						sb.Append("  GAC");
 					sb.Append(" ");
-					sb.Append(assembly.Location);
+					// A dynamic assembly (Mono's XmlSerializer makes one) has no Location: it throws.
+					sb.Append(assembly.IsDynamic ? "(dynamic)" : assembly.Location);
 					sb.Append(" ");
 					sb.Append(assembly.ToString());
 					bool isDefined = Attribute.IsDefined(assembly, typeof(AssemblyFileVersionAttribute));
