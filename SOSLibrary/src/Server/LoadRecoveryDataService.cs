@@ -210,6 +210,7 @@ namespace SOSLibrary.RecoveryInfo
 				}
 				transaction.Commit();
 			}
+			RecoveryMax.WriteLastRecoveryDate(account, DateTime.Now);
 			return true;
 		}
 
