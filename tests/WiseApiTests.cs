@@ -13,7 +13,24 @@ using Xunit;
 
 namespace Tests
 {
-	public class WiseApiTests
+	/// <summary>
+	/// Signing in through ClientAPI turns on AutoLogin for that login (Config, beside the program);
+	/// these tests put the settings back so that the program's own start still asks for a login.
+	/// </summary>
+	public abstract class SignInSettingsKept : IDisposable
+	{
+		private readonly bool _autoLogin = Config.AutoLogin;
+		private readonly string _lastLogin = Config.LastLogin;
+
+		public void Dispose()
+		{
+			Config.AutoLogin = _autoLogin;
+			Config.LastLogin = _lastLogin;
+			Config.Save();
+		}
+	}
+
+	public class WiseApiTests : SignInSettingsKept
 	{
 		internal static string NewLogin(string prefix)
 		{
@@ -129,7 +146,7 @@ namespace Tests
 		}
 	}
 
-	public class ObnoVelTests
+	public class ObnoVelTests : SignInSettingsKept
 	{
 		[Fact]
 		public void BackupStatusCountsSuccessfulBackupsAndScheduledRunsOfTheLastDays()
