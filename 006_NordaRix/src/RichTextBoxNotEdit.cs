@@ -16,5 +16,16 @@ namespace NordaRix
 			// InfoBox lets its background show through the text.
 			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			// Mono wraps text set before the box got its size at the old width: wrap it anew.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT && WordWrap)
+			{
+				WordWrap = false;
+				WordWrap = true;
+			}
+		}
 	}
 }
