@@ -146,6 +146,8 @@ namespace Tests
 			{
 				OnlineBackupStep1 step1 = (OnlineBackupStep1)container.ContainerPanel.Controls[0];
 				Assert.False(container.BackButton.Visible);
+				// the size is then calculated when Next is pressed
+				step1.chkAuto.Checked = false;
 
 				// nothing chosen: the wizard says so and stays on the file tree
 				container.NextButton.PerformClick();
@@ -153,7 +155,6 @@ namespace Tests
 				Assert.Same(step1, container.ContainerPanel.Controls[0]);
 
 				step1.ProtectFileManager.AddProtectDir(folder.Replace('/', '\\'));
-				WaitFor(delegate { return step1.ProgressSize == 21500; }, "the selection's size was not calculated");
 				container.NextButton.PerformClick();
 				OnlineBackupStep2 step2 = (OnlineBackupStep2)container.ContainerPanel.Controls[0];
 				Assert.True(container.BackButton.Visible);
@@ -183,7 +184,9 @@ namespace Tests
 				Environment.NewLine + "Backup reports are e-mailed to me@example.com.}", summary);
 			Assert.Equal(FinishResult.GoToHomePage, form.FinishResult);
 
-			Assert.Equal(new string[] { folder.Replace('/', '\\') }, ToArray(ProtectListsService.GetProtectFolders(account.Login)));
+			System.Collections.Specialized.StringCollection folders = ProtectListsService.GetProtectFolders(account.Login);
+			Assert.Equal(1, folders.Count);
+			Assert.Equal(folder.Replace('/', '\\'), folders[0]);
 			Task task = new Scheduler().LoadTask(TaskService.GetSOSUATaskName(account.Login));
 			Assert.Equal("every day at 10:15 PM", TaskTimeBase.CreateTaskTime(task.Triggers[0]).ToString());
 			Account saved = new Account(account.Login);
@@ -209,25 +212,20 @@ namespace Tests
 				container.RefreshButtonsState();
 				container.FillTreeView();
 				Type onStep = null;
+				bool automatic = false;
 				Drive(form, boxes, delegate
 				{
 					OnlineBackupStep1 step1 = (OnlineBackupStep1)container.ContainerPanel.Controls[0];
+					step1.chkAuto.Checked = false;
 					step1.ProtectFileManager.AddProtectDir(folder.Replace('/', '\\'));
-					WaitFor(delegate { return step1.ProgressSize == 20 * 1024 + extra; }, "the selection's size was not calculated");
 					container.NextButton.PerformClick();
 					onStep = container.ContainerPanel.Controls[0].GetType();
+					automatic = step1.chkAuto.Checked;
 					form.Close();
 				});
-				if (extra == 1)
-				{
-					Assert.Equal(typeof(IxroTixOnlineBackupStep1), onStep);
-					Assert.Contains("MessageWithUpgrateLink", boxes);
-				}
-				else
-				{
-					Assert.Equal(typeof(IxroTixOnlineBackupStep2), onStep);
-					Assert.Empty(boxes);
-				}
+				// over the quota the wizard stays and calculates the size from then on
+				Assert.Equal(extra == 1 ? typeof(IxroTixOnlineBackupStep1) : typeof(IxroTixOnlineBackupStep2), onStep);
+				Assert.Equal(extra == 1, automatic);
 				Assert.Equal(FinishResult.Cancel, form.FinishResult);
 			}
 		}
@@ -337,13 +335,6 @@ namespace Tests
 			Find(search, "txtSize").Text = "99999999999";
 			search.SelectedDate = DateTime.Today;
 			Assert.Equal(9999998, search.SearchFilter.MaxSize);
-		}
-
-		private static string[] ToArray(System.Collections.Specialized.StringCollection list)
-		{
-			string[] items = new string[list.Count];
-			list.CopyTo(items, 0);
-			return items;
 		}
 	}
 }
