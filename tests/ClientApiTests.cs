@@ -21,7 +21,7 @@ namespace Tests
 	/// The API parts 002 (ClientApi) and 004 (RenroZo) as a calling program uses them, against the
 	/// local backup engine, backup server and upload agent stand-ins.
 	/// </summary>
-	public class ClientApiTests
+	public class ClientApiTests : SignInSettingsKept
 	{
 		const string Password = "secret1";
 		static string login;
