@@ -67,7 +67,7 @@ namespace SStorageLib.WizardHomePages
 			this.pcbBackGround.Image = LanriVo.ImageResource.Belnetia.HomePage.BelnetiaBackground;
 
 			// The checkbox starts from the stored setting; chkAutoLogon_Click writes it back.
-			this.chkAutoLogon.Checked = LanriVo.Config.AutoLogin;
+			this.chkAutoLogon.Checked = VALSAFENLibrary.Config.AutoLogin;
 
 			this.lblWelcome.Text = string.Format(SR.SSONLINEWIZARD_WELCOME, LanriVo.AppSettings.ApplicationCaption);
 			this.lblWhatYouLike.Text = string.Format(SR.SSONLINEWIZARD_BELNETIA_INTRODUCTION, LanriVo.AppSettings.ApplicationName);
@@ -571,8 +571,8 @@ namespace SStorageLib.WizardHomePages
 		/// </summary>
 		private void chkAutoLogon_Click(object sender, System.EventArgs e)
 		{
-			LanriVo.Config.AutoLogin = this.chkAutoLogon.Checked;
-			LanriVo.Config.Save();
+			VALSAFENLibrary.Config.AutoLogin = this.chkAutoLogon.Checked;
+			VALSAFENLibrary.Config.Save();
 		}
 
 		private void btnBackupOnline_Click(object sender, System.EventArgs e)
@@ -666,19 +666,19 @@ namespace SStorageLib.WizardHomePages
 
 		private void btnHelp_Click(object sender, System.EventArgs e)
 		{
-			SOSLibrary.ExplorerProcess myProcess = new SOSLibrary.ExplorerProcess(LanriVo.AppSettings.UrlOnlineHelp);
+			VALSAFENLibrary.ExplorerProcess myProcess = new VALSAFENLibrary.ExplorerProcess(LanriVo.AppSettings.UrlOnlineHelp);
 			myProcess.Start();
 		}
 
 		private void lnkOnlineSupport_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			SOSLibrary.ExplorerProcess myProcess = new SOSLibrary.ExplorerProcess(LanriVo.AppSettings.UrlOnlineSupport);
+			VALSAFENLibrary.ExplorerProcess myProcess = new VALSAFENLibrary.ExplorerProcess(LanriVo.AppSettings.UrlOnlineSupport);
 			myProcess.Start();
 		}
 
 		private void lnkUpgradeSubscription_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			SOSLibrary.SosClasses.Proxy.UpgradeAccountSpace(Global._Account);
+			VALSAFENLibrary.ValsafenClasses.Proxy.UpgradeAccountSpace(Global._Account);
 		}
 
 		private void btnChangePassword_Click(object sender, System.EventArgs e)
