@@ -486,7 +486,9 @@ namespace SStorageLib
 			if(b.Pushed)
 			{
 				tvFiles.Dock = DockStyle.Top;
-				tvFiles.Height = 0;
+				// Mono takes a height of 0 as none set and gives the tree its former height back,
+				// which hides the search panel; one pixel is the least it keeps.
+				tvFiles.Height = Environment.OSVersion.Platform != PlatformID.Win32NT ? 1 : 0;
 				btnFolders.Pushed = false;
 				pnLeft.Width = LastWidth;
 			}
