@@ -2,13 +2,157 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using SStorageLib;
 using Xunit;
 
 namespace Tests
 {
-	public class SStorageTests
+	public class SStorageTests : IClassFixture<SStorageTests.MainWindow>
 	{
+		/// <summary>
+		/// One main window for the rule tests (never shown, so its closing never ends the process).
+		/// </summary>
+		public class MainWindow : IDisposable
+		{
+			public fmMain Form = new fmMain();
+
+			public object Call(string method, params object[] args)
+			{
+				return typeof(fmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, args);
+			}
+
+			public T Field<T>(string name)
+			{
+				return (T)typeof(fmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+			}
+
+			public void Dispose()
+			{
+				// the window listens to the refresh service's static event: take it off again
+				typeof(SOSLibrary.RecoveryInfo.LoadRecoveryDataService).GetEvent("RefreshFinish").RemoveEventHandler(null,
+					Delegate.CreateDelegate(typeof(EventHandler), Form, "LoadRecoveryDataService_Finish"));
+				SOSLibrary.SosClasses.Proxy.ParentForm = null;
+				Form.Dispose();
+			}
+		}
+
+		private readonly MainWindow main;
+
+		public SStorageTests(MainWindow main)
+		{
+			this.main = main;
+		}
+
+		[Fact]
+		public void SizesAndArraysOfGlobal()
+		{
+			Global.nfi = System.Globalization.NumberFormatInfo.InvariantInfo;
+			Assert.Equal("1023 bytes", Global.GetSize(1023));
+			Assert.Equal("1 Kb", Global.GetSize(2047));
+			Assert.Equal("999 Kb", Global.GetSize(1023999));
+			Assert.Equal("0.98 Mb", Global.GetSize(1024000));
+			Assert.EndsWith(" Gb", Global.GetSize(1048576000L * 2));
+			Assert.True(Global.StringsAreIdentical("abc", "abc"));
+			Assert.False(Global.StringsAreIdentical("abc", "abd"));
+			Assert.Equal(1, Global.Attach(null, 5, typeof(int)).Length);
+			Assert.Equal(new int[] { 2 }, (int[])Global.Remove(new int[] { 1, 2, 1 }, 1, typeof(int)));
+
+			// folder sizes are in Kb, each file truncated on its own
+			string dir = NewFolder();
+			File.WriteAllBytes(Path.Combine(dir, "a"), new byte[600]);
+			File.WriteAllBytes(Path.Combine(dir, "b"), new byte[600]);
+			File.WriteAllBytes(Path.Combine(dir, "c"), new byte[600]);
+			Assert.Equal(0, Global.GetDirectorySize(new DirectoryInfo(dir), 0));
+			Directory.CreateDirectory(Path.Combine(dir, "sub"));
+			File.WriteAllBytes(Path.Combine(dir, "sub", "d"), new byte[2048]);
+			Assert.Equal(2, Global.GetDirectorySize(new DirectoryInfo(dir), 0));
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void StoredFilesTreeGivesPathsComputerAndRestoreList()
+		{
+			TreeNode pc = new TreeNode("PC1");
+			pc.ImageIndex = 0;
+			TreeNode disk = new TreeNode("C");
+			disk.ImageIndex = 1;
+			disk.Tag = "C";
+			TreeNode docs = new TreeNode("Docs");
+			docs.ImageIndex = 2;
+			docs.Tag = "C\\Docs";
+			pc.Nodes.Add(disk);
+			disk.Nodes.Add(docs);
+			Assert.Equal("[PC1] C\\Docs\\", main.Call("GetResultPath", docs, ""));
+			Assert.Equal("PC1", main.Call("GetComputerName", docs));
+
+			// a selected file row stands for its version: "VlistPK|VersionNumber"
+			ListView list = new ListView();
+			list.CreateControl();
+			ListViewItem row = new ListViewItem();
+			row.ImageIndex = 3;
+			SOSLibrary.SosClasses.FileVersion version = new SOSLibrary.SosClasses.FileVersion();
+			version.VlistPK = "17";
+			version.VersionNumber = 2;
+			row.Tag = version;
+			list.Items.Add(row);
+			row.Selected = true;
+			Assert.Equal(new string[] { "17|2" }, Global.GetSelectedFiles("PC1", list).Cast<string>().ToArray());
+		}
+
+		[Fact]
+		public void LocalFilesOfATypeAreFoundByTheirExtension()
+		{
+			string dir = NewFolder();
+			File.WriteAllBytes(Path.Combine(dir, "report.doc"), new byte[2047]);
+			File.WriteAllBytes(Path.Combine(dir, "notes.txt"), new byte[10]);
+			File.WriteAllBytes(Path.Combine(dir, "README"), new byte[10]);
+			Directory.CreateDirectory(Path.Combine(dir, "sub"));
+			File.WriteAllBytes(Path.Combine(dir, "sub", "sheet.xls"), new byte[5000]);
+
+			// the search runs while the button reads Stop
+			main.Field<Button>("btnSearchFiles").Text = "Stop";
+			ListView found = main.Field<ListView>("lvSearchedFiles");
+			found.Items.Clear();
+			main.Call("GetListOfFilesByExtension", new DirectoryInfo(dir), ".docx, *.xls");
+
+			string[] names = found.Items.Cast<ListViewItem>().Select(i => Path.GetFileName(i.SubItems[1].Text)).OrderBy(n => n).ToArray();
+			Assert.Equal(new string[] { "report.doc", "sheet.xls" }, names);
+			ListViewItem doc = found.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text.EndsWith("report.doc"));
+			Assert.Equal("1", doc.SubItems[2].Text);
+			Assert.Equal(DateTime.Now.ToString("dd.MM.yyyy"), doc.SubItems[4].Text);
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void TaskGroupsMoveTheGroupsBelowThem()
+		{
+			XPExplorerBar.Expando online = main.Field<XPExplorerBar.Expando>("gbOnline");
+			XPExplorerBar.Expando other = main.Field<XPExplorerBar.Expando>("gbOther");
+			XPExplorerBar.Expando details = main.Field<XPExplorerBar.Expando>("gbDetails");
+			int otherTop = other.Top, detailsTop = details.Top;
+
+			online.Collapsed = true;
+			Assert.Equal(otherTop - 142, other.Top);
+			Assert.Equal(detailsTop - 142, details.Top);
+			other.Collapsed = true;
+			Assert.Equal(detailsTop - 142 - 105, details.Top);
+
+			other.Collapsed = false;
+			online.Collapsed = false;
+			Assert.Equal(otherTop, other.Top);
+			Assert.Equal(detailsTop, details.Top);
+		}
+
+		private static string NewFolder()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "sstorage" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			return dir;
+		}
+
 		/// <summary>
 		/// SStorage.exe's own start (Main → fmMain.ApplicationStart → main window → Login) runs up to
 		/// the login dialog, which then waits for the user; the program is ended by the test.
