@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -33,14 +34,22 @@ namespace SOSLibrary.SosClasses
 
 		private static bool IsRunning(string programName)
 		{
+			return GetProcesses(programName).Length > 0;
+		}
+
+		/// <summary>
+		/// The running processes of a program, named by its file name without extension.
+		/// </summary>
+		internal static Process[] GetProcesses(string programName)
+		{
+			ArrayList found = new ArrayList();
 			foreach (Process process in Process.GetProcesses())
 			{
 				try
 				{
-					if (string.Compare(process.ProcessName, programName, true) == 0)
-						return true;
-					if (Environment.OSVersion.Platform != PlatformID.Win32NT && CommandLineRuns(process.Id, programName))
-						return true;
+					if (string.Compare(process.ProcessName, programName, true) == 0
+						|| (Environment.OSVersion.Platform != PlatformID.Win32NT && CommandLineRuns(process.Id, programName)))
+						found.Add(process);
 				}
 				catch (Exception ex)
 				{
@@ -48,7 +57,7 @@ namespace SOSLibrary.SosClasses
 					SysLog.Trace(TypeLog.Debug, "Process check: {0}", ex.Message);
 				}
 			}
-			return false;
+			return (Process[])found.ToArray(typeof(Process));
 		}
 
 		/// <summary>

@@ -306,35 +306,11 @@ namespace SOSLibrary.TaskSheduler
 		}
 
 		/// <summary>
-		/// The running LiveProtect programs. Under Mono a managed program's process is named after
-		/// the runtime, so its program file is looked for in the process's command line.
+		/// The running LiveProtect programs.
 		/// </summary>
 		private static Process[] LiveProtectProcesses()
 		{
-			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-				return Process.GetProcessesByName(Path.GetFileNameWithoutExtension(LiveProtectProgram));
-			System.Collections.ArrayList found = new System.Collections.ArrayList();
-			foreach (Process p in Process.GetProcesses())
-			{
-				string commandLine;
-				try
-				{
-					commandLine = File.ReadAllText("/proc/" + p.Id + "/cmdline");
-				}
-				catch (Exception)
-				{
-					continue;
-				}
-				foreach (string arg in commandLine.Split('\0'))
-				{
-					if (arg.Substring(arg.LastIndexOfAny(new char[] { '/', '\\' }) + 1) == LiveProtectProgram)
-					{
-						found.Add(p);
-						break;
-					}
-				}
-			}
-			return (Process[])found.ToArray(typeof(Process));
+			return ProcessManager.GetProcesses(Path.GetFileNameWithoutExtension(LiveProtectProgram));
 		}
 
 		#endregion
