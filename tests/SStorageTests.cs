@@ -146,6 +146,30 @@ namespace Tests
 			Assert.Equal(detailsTop, details.Top);
 		}
 
+		/// <summary>
+		/// The size of a folder under protection (tab "Select folders") with a link back to itself inside,
+		/// as /proc/self/root leads back to "/": the link is not walked, the sum ends and counts each file once.
+		/// </summary>
+		[Fact]
+		public void FolderSizeEndsAtALinkBackToTheFolder()
+		{
+			string dir = NewFolder();
+			File.WriteAllBytes(Path.Combine(dir, "a"), new byte[100]);
+			Directory.CreateDirectory(Path.Combine(dir, "sub"));
+			File.WriteAllBytes(Path.Combine(dir, "sub", "b"), new byte[50]);
+			Process.Start("ln", "-s \"" + dir + "\" \"" + Path.Combine(dir, "sub", "loop") + "\"").WaitForExit();
+			System.Collections.Specialized.StringCollection dirs = new System.Collections.Specialized.StringCollection();
+			dirs.Add(dir);
+
+			long size = -1;
+			Thread calc = new Thread(delegate() { size = new PrinoVik.FSProviders.FSCacheProcess().Calc(dirs, new System.Collections.Specialized.StringCollection()); });
+			calc.Start();
+			Assert.True(calc.Join(30000));
+			Assert.Equal(150, size);
+			File.Delete(Path.Combine(dir, "sub", "loop"));
+			Directory.Delete(dir, true);
+		}
+
 		private static string NewFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "sstorage" + Guid.NewGuid().ToString("N"));

@@ -233,6 +233,12 @@ namespace PrinoVik.FSProviders
                     SysLog.LogError(null, "Unsupported folder name: " + dir.Name + " in " + dirname);
                     continue;
                 }
+                // Off Windows a symbolic link to a folder is seen as a ReparsePoint (/proc/self/root
+                // leads back to "/"): it is not listed, so no walk goes round in it without end.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT && (dir.Attributes & FileAttributes.ReparsePoint) != 0)
+                {
+                    continue;
+                }
 
                
                 try
