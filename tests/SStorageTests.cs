@@ -147,6 +147,52 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Files and a folder dropped on the list of tab "Drag and drop" (the list's own DragDrop event with a
+		/// FileDrop) join the account's protect lists, each as a file or a folder, and show in the list.
+		/// </summary>
+		[Fact]
+		public void DroppedFilesAndFolderJoinTheProtectLists()
+		{
+			SOSLibrary.SosClasses.DBFileManager.CheckExistDBFile();
+			string login = "drop" + Guid.NewGuid().ToString("N").Substring(0, 10);
+			Assert.Equal(SOSLibrary.WSUserServices.ReturnCode.Ok, new SOSLibrary.WSUserServices.UserService().CreateAccount("Drop", login, "secret", "drop@example.com"));
+			string error;
+			Assert.Equal(SOSLibrary.SosClasses.AuthenticationResult.Authenticated, new SOSLibrary.SosClasses.Proxy().AuthenticationUser(login, "secret", null, out error));
+			SOSLibrary.SosClasses.Proxy proxy = Global.Proxy;
+			SOSLibrary.Account account = Global._Account;
+			Global.Proxy = new SOSLibrary.SosClasses.Proxy();
+			Global._Account = new SOSLibrary.Account(login, "secret");
+
+			string dir = NewFolder();
+			string file = Path.Combine(dir, "report.doc");
+			File.WriteAllBytes(file, new byte[3000]);
+			string folder = Path.Combine(dir, "photos");
+			Directory.CreateDirectory(folder);
+			File.WriteAllBytes(Path.Combine(folder, "a.jpg"), new byte[4096]);
+			ListView list = main.Field<ListView>("lvBackFiles");
+			list.Items.Clear();
+			try
+			{
+				DataObject data = new DataObject(DataFormats.FileDrop, new string[] { file, folder });
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list,
+					new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+
+				Assert.Equal(new string[] { file }, SOSLibrary.SosClasses.ProtectListsService.GetProtectFiles(login).Cast<string>().ToArray());
+				Assert.Equal(new string[] { folder }, SOSLibrary.SosClasses.ProtectListsService.GetProtectFolders(login).Cast<string>().ToArray());
+				// a file row has image 1 and its size, a folder row image 0 and its size in whole Kb
+				Assert.Equal(new string[] { "1 " + file + " 2 Kb", "0 " + folder + " 4 Kb" },
+					list.Items.Cast<ListViewItem>().Select(i => i.ImageIndex + " " + i.SubItems[1].Text + " " + i.SubItems[2].Text).ToArray());
+			}
+			finally
+			{
+				list.Items.Clear();
+				Global.Proxy = proxy;
+				Global._Account = account;
+				Directory.Delete(dir, true);
+			}
+		}
+
+		/// <summary>
 		/// The size of a folder under protection (tab "Select folders") with a link back to itself inside,
 		/// as /proc/self/root leads back to "/": the link is not walked, the sum ends and counts each file once.
 		/// </summary>
