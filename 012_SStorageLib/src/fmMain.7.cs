@@ -39,7 +39,7 @@ namespace SStorageLib
                 Width = Math.Max(936, Width);
 				
                 pnMainPanel.Height = Height - 100;
-                tcBackupModeExtra.Height = tpBackup.Height - gbBackupSchedule.Height - 14;
+                tcBackupModeExtra.Height = tpBackup.Height - gbBackupSchedule.Height - gbLiveProtect.Height;
                 Update();
                 Invalidate();
                 Resize += new EventHandler(fmMain_Resize);
