@@ -14,11 +14,8 @@ namespace LocalBackupAPILib
 	/// code for each file it could not read (the backup goes on); IsCancelled is asked before each
 	/// file.
 	/// </summary>
-	public class BackupClass
+	public class BackupClass : ProgressEvents
 	{
-		public event _IProgressEvents_OnProgressEventHandler OnProgress;
-		public event _IProgressEvents_OnFailedProgressEventHandler OnFailedProgress;
-		public event _IProgressEvents_IsCancelledEventHandler IsCancelled;
 
 		/// <summary>
 		/// Backs the set up into a new archive, whose path comes back in backupFile. BackupTypeFull
@@ -142,26 +139,6 @@ namespace LocalBackupAPILib
 				Failed(ex, file.FullName);
 				return false;
 			}
-		}
-
-		bool Cancelled()
-		{
-			bool cancelled = false;
-			if (IsCancelled != null)
-				IsCancelled(out cancelled);
-			return cancelled;
-		}
-
-		void Progress(uint current, uint total, bool init, string item)
-		{
-			if (OnProgress != null)
-				OnProgress(current, total, init, item);
-		}
-
-		void Failed(Exception ex, string item)
-		{
-			if (OnFailedProgress != null)
-				OnFailedProgress(BackupSetFile.Win32Code(ex), item);
 		}
 	}
 }

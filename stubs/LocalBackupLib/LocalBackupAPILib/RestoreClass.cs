@@ -15,11 +15,8 @@ namespace LocalBackupAPILib
 	/// files newer than the stored ones, and the stored file times. Save restores, reporting
 	/// through the events as BackupClass does.
 	/// </summary>
-	public class RestoreClass
+	public class RestoreClass : ProgressEvents
 	{
-		public event _IProgressEvents_OnProgressEventHandler OnProgress;
-		public event _IProgressEvents_OnFailedProgressEventHandler OnFailedProgress;
-		public event _IProgressEvents_IsCancelledEventHandler IsCancelled;
 
 		BackupSetFile set;
 		string archiveFile;
@@ -174,23 +171,8 @@ namespace LocalBackupAPILib
 			{
 				if (!(ex is IOException || ex is UnauthorizedAccessException))
 					throw;
-				if (OnFailedProgress != null)
-					OnFailedProgress(BackupSetFile.Win32Code(ex), entry.Path);
+				Failed(ex, entry.Path);
 			}
-		}
-
-		bool Cancelled()
-		{
-			bool cancelled = false;
-			if (IsCancelled != null)
-				IsCancelled(out cancelled);
-			return cancelled;
-		}
-
-		void Progress(uint current, uint total, bool init, string item)
-		{
-			if (OnProgress != null)
-				OnProgress(current, total, init, item);
 		}
 	}
 }
