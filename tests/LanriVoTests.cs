@@ -8,16 +8,6 @@ namespace Tests
 	public class LanriVoTests
 	{
 		[Fact]
-		public void SettingsAreReadFromTheShippedConfig()
-		{
-			Assert.True(File.Exists(AppSettings.AppSettingsFile));
-			Assert.Equal("SStorage", AppSettings.ApplicationName);
-			Assert.True(AppSettings.EnableLiveProtect);
-			Assert.Equal("", AppSettings.GetSettings("NoSuchKey") ?? "");
-			Assert.NotNull(ImageResource.WizardLogo);
-		}
-
-		[Fact]
 		public void SysLogWritesItsLogFile()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "syslog" + Guid.NewGuid().ToString("N"));

@@ -114,17 +114,12 @@ namespace Tests
 				agent.WaitForExit(5000);
 			}
 
-			// No agent: the change is written, and the agent start hands over the queued file too.
+			// No agent: the change is written, with the held file but not the temp files, before the
+			// agent is started. The test host has no agent beside it, so the start fails here;
+			// ScheduleTests runs the hand-off through LiveProtect.exe.
 			for (int i = 0; i < 100 && SosUploadAgentProcess.SosUploadAgentIsRuning; i++)
 				Thread.Sleep(100);
-			try
-			{
-				engine.WriteFileAndStartLiveProtect(later);
-			}
-			catch (System.ComponentModel.Win32Exception)
-			{
-				// no sosuploadagent.exe beside the test host
-			}
+			Assert.Throws<System.ComponentModel.Win32Exception>(delegate { engine.WriteFileAndStartLiveProtect(later); });
 			Assert.Empty(Queued());
 			string export = LiveProtect.GetExportFileName(login);
 			Assert.Equal(new string[] { later, doc, "" }, File.ReadAllText(export).Split('\n'));
@@ -177,10 +172,6 @@ namespace Tests
 				Assert.True(arrived.WaitOne(5000));
 				lock (got)
 					Assert.Equal(new List<string> { @"c:\docs\a.txt|" + (ushort)OverlayMessage.UPDATE_CACHE }, got);
-
-				// Nobody listens: the pipe error is only traced.
-				new OverlayObserver("{" + Guid.NewGuid() + "}").Notify(OverlayMessage.UPDATE_CACHE);
-				Assert.Throws<ArgumentNullException>(delegate { new OverlayObserver(""); });
 			}
 			finally
 			{

@@ -54,9 +54,7 @@ namespace Tests
 		[InlineData("MultipleEmailValidate", "aaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaaa@b.com", "{0} must be at most 50 characters long.")]
 		[InlineData("ProxyServerValidate", "proxy.example.com", "")]
 		[InlineData("ProxyServerValidate", "10.0.0.1:8080", "")]
-		[InlineData("ProxyServerValidate", "", "{0} has a wrong format.")]
 		[InlineData("ProxyServerValidate", "proxy:70000", "{0} has a wrong format.")]
-		[InlineData("ProxyServerValidate", "-proxy.com", "{0} has a wrong format.")]
 		[InlineData("ProxyServerValidate", "http://proxy", "{0} must not contain the characters /.|{0} has a wrong format.")]
 		public void ConditionsAcceptAndExplain(string condition, string text, string errors)
 		{

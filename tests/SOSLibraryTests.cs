@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Specialized;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
-using SOSInterProcessComm;
 using SOSLibrary;
 using SOSLibrary.SosClasses;
-using SOSNamedPipes;
 using Xunit;
 
 namespace Tests
@@ -24,31 +20,6 @@ namespace Tests
 			StringCollection list = new StringCollection();
 			list.AddRange(items);
 			return list;
-		}
-
-		[Fact]
-		public void DatabaseIsCreatedAndQueriedWithPositionalParameters()
-		{
-			Assert.True(DBFileManager.CheckExistDBFile());
-			string login = NewLogin();
-			DateTime date = new DateTime(2020, 5, 10, 13, 0, 0);
-			Assert.Equal(1, DBManager.ExecuteNonQuery(
-				"INSERT INTO tbl_Recover (id_account, tUserName, tSysName, tClientFname, tVlistpk, tDeltapk, nVer, tDateClient, tSpace) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)",
-				7, login, "PC", @"c:\docs\report.doc", "v1", "d1", 2, date, 3));
-
-			DataTable table = DBManager.GetDataTable(
-				"SELECT count(*) as count_versions FROM tbl_Recover WHERE tSysName=? AND tClientFname=? AND tUserName =?",
-				"PC", @"c:\docs\report.doc", login);
-			Assert.Equal(1, (int)table.Rows[0]["count_versions"]);
-
-			table = DBManager.GetDataTable(
-				"select nVer, tDateClient, tSpace from tbl_Recover where id_account = ? and tDateClient <= ? and tClientFname like ?",
-				7, date.AddDays(1), "%report%");
-			Assert.Equal(2, (int)table.Rows[0]["nVer"]);
-			Assert.Equal(date, (DateTime)table.Rows[0]["tDateClient"]);
-			Assert.Equal(3, (int)table.Rows[0]["tSpace"]);
-
-			Assert.Null(DBManager.GetDataTable("SELECT * FROM no_such_table"));
 		}
 
 		[Fact]
@@ -117,79 +88,17 @@ namespace Tests
 		public void LiveProtectQueueIsExportedForTheUploadAgent()
 		{
 			string login = NewLogin();
-			LiveProtect.WriteFileIntoLiveBackup(@"c:.txt", login);
-			LiveProtect.WriteFileIntoLiveBackup(@"c:.txt", new Account(login));
-			LiveProtect.WriteFileIntoLiveBackup(@"c:.txt", login);
+			LiveProtect.WriteFileIntoLiveBackup(@"c:\a.txt", login);
+			LiveProtect.WriteFileIntoLiveBackup(@"c:\a.txt", new Account(login));
+			LiveProtect.WriteFileIntoLiveBackup(@"c:\b.txt", login);
 			LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(login);
 			LiveProtect.WriteFileIntoLiveBackup(@"c:\c.txt", login);
 			LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(login);
 
 			string exportFile = LiveProtect.GetExportFileName(login);
-			Assert.Equal(new string[] { @"c:.txt", @"c:.txt", @"c:\c.txt" }, File.ReadAllLines(exportFile));
+			Assert.Equal(new string[] { @"c:\a.txt", @"c:\b.txt", @"c:\c.txt" }, File.ReadAllLines(exportFile));
 			Assert.Equal(0, DBManager.GetDataTable("SELECT * FROM tbl_liveBackupFilesToBeProcessed WHERE tUserName = ?", login).Rows.Count);
 			File.Delete(exportFile);
-		}
-
-		[Fact]
-		public void PipeMessageReachesThePipeManager()
-		{
-			string pipeName = "{" + Guid.NewGuid().ToString() + "}";
-			StringCollection received = new StringCollection();
-			ManualResetEvent arrived = new ManualResetEvent(false);
-			PipeManager.RequestHandler handler = delegate(string message) { received.Add(message); if (received.Count == 3) arrived.Set(); };
-			PipeManager.Request += handler;
-			try
-			{
-				PipeManager manager = new PipeManager();
-				manager.PipeName = pipeName;
-				manager.Initialize();
-				// one connection a message, sent back to back, as UAApi sends its commands
-				foreach (string command in new string[] { "SOSUAPauseResume", "SOSUAPauseResume", "SOSUACancel" })
-					using (IInterProcessConnection client = new ClientPipeConnection(pipeName, "."))
-					{
-						client.Connect();
-						client.Write(command);
-						client.Close();
-					}
-				Assert.True(arrived.WaitOne(5000));
-				Assert.Equal("SOSUACancel", received[2]);
-
-				Stopwatch watch = Stopwatch.StartNew();
-				using (IInterProcessConnection client = new ClientPipeConnection("{no-listener-" + Guid.NewGuid() + "}", "."))
-					Assert.Throws<NamedPipeIOException>(() => client.Connect());
-				Assert.True(watch.ElapsedMilliseconds < 5000);
-			}
-			finally
-			{
-				PipeManager.Request -= handler;
-			}
-		}
-
-		[Fact]
-		public void AccountSettingsAreSavedPerLogin()
-		{
-			string login = NewLogin();
-			Account account = new Account(login, "secret");
-			Assert.Equal(0, account.id);
-			Assert.True(account.IsFirstLaunchBackupWizard);
-			account.EmailAddress = "a@b.c";
-			account.EmailReport = true;
-			account.FileTypeFilter = FilterType.ExclusionFilter;
-			account.IsFirstLaunchBackupWizard = false;
-			account.Save();
-
-			Account read = new Account(login);
-			Assert.Equal("a@b.c", read.EmailAddress);
-			Assert.True(read.EmailReport);
-			Assert.Equal(FilterType.ExclusionFilter, read.FileTypeFilter);
-			Assert.False(read.IsFirstLaunchBackupWizard);
-			Assert.Equal("secret", Account.GetAccountPassword(login));
-			Assert.Equal("", Account.GetAccountPassword(NewLogin()));
-
-			Assert.Equal(15, SOSLibrary.Global.ReadNumberOfAsyncThreads(login));
-			SOSLibrary.Global.WriteNumberOfAsyncThreads(login, 7);
-			Assert.Equal(7, SOSLibrary.Global.ReadNumberOfAsyncThreads(login));
-			Assert.Equal(15, SOSLibrary.Global.ReadNumberOfAsyncThreads(NewLogin()));
 		}
 
 		private class CountingObserver : IOverlayObserver

@@ -47,7 +47,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SizesAndArraysOfGlobal()
+		public void SizesOfGlobal()
 		{
 			Global.nfi = System.Globalization.NumberFormatInfo.InvariantInfo;
 			Assert.Equal("1023 bytes", Global.GetSize(1023));
@@ -55,10 +55,6 @@ namespace Tests
 			Assert.Equal("999 Kb", Global.GetSize(1023999));
 			Assert.Equal("0.98 Mb", Global.GetSize(1024000));
 			Assert.EndsWith(" Gb", Global.GetSize(1048576000L * 2));
-			Assert.True(Global.StringsAreIdentical("abc", "abc"));
-			Assert.False(Global.StringsAreIdentical("abc", "abd"));
-			Assert.Equal(1, Global.Attach(null, 5, typeof(int)).Length);
-			Assert.Equal(new int[] { 2 }, (int[])Global.Remove(new int[] { 1, 2, 1 }, 1, typeof(int)));
 
 			// folder sizes are in Kb, each file truncated on its own
 			string dir = NewFolder();

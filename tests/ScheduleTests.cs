@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -10,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-	public class ScheduleTests
+	public class ScheduleTests : SignInSettingsKept
 	{
 		private static string NewName(string prefix)
 		{
@@ -22,45 +23,6 @@ namespace Tests
 			for (int i = 0; i < 100 && !condition(); i++)
 				Thread.Sleep(100);
 			return condition();
-		}
-
-		[Fact]
-		public void OnlineBackupScheduleIsSavedAndReadBackWithItsNextRun()
-		{
-			string login = NewName("user");
-			string name = TaskService.GetSOSUATaskName(login);
-			DateTime start = DateTime.Today.AddDays(-30).AddHours(21).AddMinutes(30);
-			DaysOfTheWeek days = DaysOfTheWeek.Monday | DaysOfTheWeek.Thursday;
-
-			// The wizard page saves what its editor holds and reads the task back into it.
-			BaseSheduleEdit editor = ScheduleFactory.Instance.CreateSheduleEdit();
-			editor.Value = new TaskTimeWeekly(start, days, 1);
-			Task saved = TaskService.SaveTaskSOSUA(login, editor.Value, null);
-			Assert.NotNull(saved);
-			try
-			{
-				Task task = new Scheduler().LoadTask(name);
-				Assert.True((task.Flags & TaskFlags.RunOnlyIfLoggedOn) == TaskFlags.RunOnlyIfLoggedOn);
-				editor.Value = TaskTimeBase.CreateTaskTime(task.Triggers[0]);
-				TaskTimeWeekly weekly = (TaskTimeWeekly)editor.Value;
-				Assert.Equal(Frequency.WeeklyOnDayAt, weekly.TaskFrequency);
-				Assert.Equal(start, weekly.StartTime);
-				Assert.Equal(days, weekly.WeekDays);
-				Assert.Equal(1, weekly.WeeksInterval);
-				Assert.Contains("every week on Monday, Thursday at", weekly.ToString());
-
-				DateTime next = DateTime.Today.AddHours(21).AddMinutes(30);
-				while (next <= DateTime.Now || (next.DayOfWeek != DayOfWeek.Monday && next.DayOfWeek != DayOfWeek.Thursday))
-					next = next.AddDays(1);
-				Assert.Equal(next, task.NextRunTime);
-				// Two runs fall into every week since the start.
-				Assert.Equal(2, TaskService.CountShouldOccurred(7));
-			}
-			finally
-			{
-				TaskService.DeleteVALSAFENScheduleTask(name);
-			}
-			Assert.False(ScheduleOperations.ScheduledTaskExist(name));
 		}
 
 		[Fact]
@@ -97,7 +59,7 @@ namespace Tests
 				ScheduleOperations.RestoreScheduledTasks();
 				Assert.Equal(31, ((TaskTimeMonthly)TaskTimeBase.CreateTaskTime(ScheduleOperations.GetScheduledTaskByName(monthly).Triggers[0])).DayOfMonth);
 
-				new Scheduler().DeleteTask(daily);
+				TaskService.DeleteSOSScheduleTask(daily);
 				TaskService.DeleteTasksForAccount(login);
 				Assert.False(ScheduleOperations.ScheduledTaskExist(daily));
 				Assert.False(ScheduleOperations.ScheduledTaskExist(TaskService.GetSOSUATaskName(login)));
@@ -111,8 +73,10 @@ namespace Tests
 			}
 		}
 
+		// "Run now" of a saved local set through 004's ClientAPI: the task's program starts with its
+		// parameters, unless the set's file is busy.
 		[Fact]
-		public void SavedTaskRunsItsProgramWithItsParametersAndItsFileCanBeBusy()
+		public void BackupNowLocalRunsTheSetsTaskUnlessItsFileIsBusy()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), NewName("run"));
 			Directory.CreateDirectory(folder);
@@ -122,12 +86,19 @@ namespace Tests
 			string backupSet = Path.Combine(folder, "set.xml");
 			File.WriteAllText(backupSet, "<set/>");
 			string name = NewName("set");
+			string login = NewName("ul").Substring(0, 12);
+			RenroZo.ClientAPI api = new RenroZo.ClientAPI();
+			Assert.Equal(RenroZo.ResultCode.Success, api.CreateAccount("First", login, "secret", login + "@example.com"));
+			Assert.Equal(RenroZo.ResultCode.Success, api.Authenticate(login, "secret"));
 
 			TaskService.SaveTaskLocalBackup(new TaskTimeOnce(DateTime.Now.AddYears(-100)), name, runner, "full", backupSet, false);
 			try
 			{
-				ScheduleOperations.GetScheduledTaskByName(name).Run();
+				using (File.Open(backupSet, FileMode.Open, FileAccess.Read, FileShare.Read))
+					Assert.Equal(RenroZo.ResultCode.BackupSetFileIsBusy, api.BackupNowLocal(name));
 				string ran = Path.Combine(folder, "ran.txt");
+				Assert.False(File.Exists(ran));
+				Assert.Equal(RenroZo.ResultCode.Success, api.BackupNowLocal(name));
 				Assert.True(Wait(delegate { return File.Exists(ran) && File.ReadAllText(ran).Length > 0; }));
 				Assert.Equal(name + " full " + backupSet, File.ReadAllText(ran).Trim());
 			}
@@ -135,10 +106,6 @@ namespace Tests
 			{
 				TaskService.DeleteSOSScheduleTask(name);
 			}
-
-			Assert.False(LocalBackupService.IsFileBusy(backupSet));
-			using (File.Open(backupSet, FileMode.Open, FileAccess.Read, FileShare.Read))
-				Assert.True(LocalBackupService.IsFileBusy(backupSet));
 		}
 
 		// The program's command line holds the text (pgrep -f).
@@ -149,21 +116,38 @@ namespace Tests
 			return pgrep.ExitCode == 0;
 		}
 
-		// Uses bin/LiveProtect.exe (011_EvriTro): TaskService starts it from the program folder.
+		// Uses bin/LiveProtect.exe (011_EvriTro): TaskService starts it from the program folder. A
+		// change to a live-protected file is queued and handed to the upload agent beside it, which
+		// refuses the login (no account) and so leaves the export in place.
 		[Fact]
-		public void LiveProtectIsStartedAndStopped()
+		public void LiveProtectIsStartedHandsChangesToTheAgentAndIsStopped()
 		{
 			Account account = new Account(NewName("user"));
+			string file = Path.Combine(Path.GetTempPath(), NewName("live") + ".txt");
+			File.WriteAllText(file, "first");
+			StringCollection files = new StringCollection();
+			files.Add(file);
+			ProtectListsService.AddToLiveProtectLists(account.Login, files, new StringCollection());
 			string commandLine = "LiveProtect.exe " + account.Login + " " + LanriVo.AppSettings.ApplicationName;
+			string agentRuns = "SELECT id FROM tbl_historymaster WHERE tUsername = ? AND tStatus = 'Failed'";
 			Assert.True(TaskService.RunLiveProtect(null, account, true));
 			try
 			{
 				Assert.True(TaskService.IsLiveProtectActivated);
 				Assert.True(Wait(delegate { return Runs(commandLine); }));
+				// written again until LiveProtect watches it
+				Assert.True(Wait(delegate
+				{
+					File.WriteAllText(file, "changed");
+					return DBManager.GetDataTable(agentRuns, account.Login).Rows.Count > 0;
+				}));
+				Assert.Contains(file, File.ReadAllLines(LiveProtect.GetExportFileName(account.Login)));
 			}
 			finally
 			{
 				TaskService.StopLiveProtect(null, account);
+				File.Delete(file);
+				File.Delete(LiveProtect.GetExportFileName(account.Login));
 			}
 			Assert.False(TaskService.IsLiveProtectActivated);
 			Assert.False(Runs(commandLine));

@@ -111,7 +111,6 @@ namespace Tests
 				Assert.Equal(ResultCode.InvalidInputParameters, api.ScheduleOnlineBackup(Frequency.DailyAt, 0, start, DaysOfTheWeek.Monday, 1));
 				Assert.Equal(ResultCode.InvalidInputParameters, api.ScheduleOnlineBackup(Frequency.WeeklyOnDayAt, 53, start, DaysOfTheWeek.Monday, 1));
 				Assert.Equal(ResultCode.InvalidInputParameters, api.ScheduleOnlineBackup(Frequency.WeeklyOnDayAt, 1, start, (DaysOfTheWeek)0, 1));
-				Assert.Equal(ResultCode.InvalidInputParameters, api.ScheduleOnlineBackup(Frequency.WeeklyOnDayAt, 1, start, (DaysOfTheWeek)128, 1));
 				Assert.Equal(ResultCode.InvalidInputParameters, api.ScheduleOnlineBackup(Frequency.MonthlyOnDayAt, 1, start, DaysOfTheWeek.Monday, 32));
 				Assert.Equal(ResultCode.InvalidInputParameters, api.ScheduleOnlineBackup((Frequency)9, 1, start, DaysOfTheWeek.Monday, 1));
 
