@@ -1,7 +1,11 @@
-// Plays the explorer shell extension: it listens on the overlay pipe that OverlayObserver writes to,
-// prints each command it gets, and asks OverlayServer for the lists whose files get overlay icons.
+// Plays the main program's part of the shell integration (saves the Session of a login, registers an
+// OverlayObserver with ProtectListsService, protects and unprotects files) and the explorer shell
+// extension's: it listens on the overlay pipe that OverlayObserver writes to, prints each command it
+// gets, and asks OverlayServer for the lists whose files get overlay icons.
 using System;
+using System.Collections.Specialized;
 using System.Threading;
+using SOSLibrary.SosClasses;
 using SOSNamedPipes;
 using VALSAFEN.ShellIntegration;
 
@@ -11,21 +15,41 @@ namespace OverlayExample
 	{
 		static int Main(string[] args)
 		{
-			int seconds = args.Length > 0 ? int.Parse(args[0]) : 60;
+			if (args.Length < 2)
+			{
+				Console.WriteLine("usage: OverlayExample.exe login file...");
+				return 2;
+			}
+			string login = args[0];
+			StringCollection files = new StringCollection();
+			for (int i = 1; i < args.Length; i++)
+				files.Add(args[i]);
 
+			AutoResetEvent printed = new AutoResetEvent(false);
 			PipeManager pipe = new PipeManager();
 			pipe.PipeName = new OverlayObserver().PipeName;
 			PipeManager.Request += delegate(string message)
 			{
 				Console.WriteLine("got: " + message);
 				PrintLists();
+				printed.Set();
 			};
 			pipe.Initialize();
-			Console.WriteLine("listening on the overlay pipe for {0} s", seconds);
 
+			Session session = new Session();
+			session.UserLoggedIn = true;
+			session.Login = login;
+			session.Save();
+			ProtectListsService.Register(new OverlayObserver());
 			PrintLists();
-			Thread.Sleep(seconds * 1000);
-			return 0;
+
+			Console.WriteLine("protect {0} file(s) of {1}", files.Count, login);
+			ProtectListsService.AddToProtectLists(login, files, new StringCollection());
+			if (!printed.WaitOne(10000))
+				return 1;
+			Console.WriteLine("unprotect {0} file(s) of {1}", files.Count, login);
+			ProtectListsService.RemoveFromProtectLists(login, files, new StringCollection());
+			return printed.WaitOne(10000) ? 0 : 1;
 		}
 
 		static void PrintLists()
