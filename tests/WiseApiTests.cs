@@ -43,33 +43,28 @@ namespace Tests
 		/// </summary>
 		private static PartnerEndpoint StartPartnerService(string soapUserName, string soapPassword)
 		{
-			PartnerEndpoint endpoint = new PartnerEndpoint(ServerStore.Open(), AppSettings.UrlPartnerCreateAccount, soapUserName, soapPassword);
+			PartnerEndpoint endpoint = new PartnerEndpoint(AppSettings.UrlPartnerCreateAccount, soapUserName, soapPassword);
 			endpoint.Start();
 			return endpoint;
 		}
 
 		[Fact]
-		public void PartnerAccountIsCreatedOverSoapAndSignsIn()
+		public void PartnerLicenceKeyIsRefusedOverSoap()
 		{
 			string login = NewLogin("wa");
 			WiseApi.WiseApi api = new WiseApi.WiseApi();
 			PartnerEndpoint endpoint = StartPartnerService(AppSettings.SoapUserName, AppSettings.SoapPassword);
 			try
 			{
-				Assert.Equal(ResultCode.Success, api.CreateUltraSafeAccount("First", login, "secret", login + "@example.com", "PARTNER", 1, "KEY"));
-				// the server's UserNameAlreadyTaken (14) is 1113
-				Assert.Equal(ResultCode.CreateAccount_UserNameAlreadyTaken, api.CreateInternationalNonUltraSafeAccount("First", login, "other", login + "@example.com", "PARTNER", 1, "q", "a", "KEY", "en-US"));
+				// the server's LicenseKeyIsEmpty (4) is 1103, UnableToValidateLicenseKeyIntegration (70) is 1168
+				Assert.Equal(ResultCode.CreateAccount_LicenseKeyIsEmpty, api.CreateUltraSafeAccount("First", login, "secret", login + "@example.com", "PARTNER", 1, ""));
+				Assert.Equal(ResultCode.CreateAccount_UnableToValidateLicenseKeyIntegration, api.CreateInternationalNonUltraSafeAccount("First", login, "secret", login + "@example.com", "PARTNER", 1, "q", "a", "KEY", "en-US"));
 			}
 			finally
 			{
 				endpoint.Stop();
 			}
-
-			Assert.Equal(ResultCode.LoginWrongLoginOrPassword, api.Login(login, "other"));
-			Assert.Equal(ResultCode.Success, api.Login(login, "secret"));
-			long total;
-			Assert.Equal(ResultCode.Success, api.GetTotalOnlineStorageInBytes(out total));
-			Assert.True(total > 0);
+			Assert.Equal(ResultCode.LoginWrongLoginOrPassword, api.Login(login, "secret"));
 
 			// partner credentials that the service refuses: InvalidSoapCredentials (3) is 1102
 			endpoint = StartPartnerService("someone", "else");

@@ -6,9 +6,11 @@ using WiseApi;
 namespace WiseApiExample
 {
 	/// <summary>
-	/// A program that calls WiseApi as a partner does: creates an account for its customer, signs
-	/// in with it, protects a file and backs it up online, reports the account's used and total
-	/// space, lets the user make a local backup set in the wizard, runs it and reads its schedule.
+	/// A program that calls WiseApi as a partner does: asks for an account for its customer with an
+	/// empty and a non-empty licence key (the server stand-in holds no keys and refuses both), signs in
+	/// with an account made beforehand, protects a file and backs it up online, reports the account's
+	/// used and total space, lets the user make a local backup set in the wizard, runs it and reads its
+	/// schedule.
 	/// </summary>
 	class Program
 	{
@@ -45,7 +47,9 @@ namespace WiseApiExample
 			}
 			string login = args[0], password = args[1];
 
-			Show("CreateUltraSafeAccount", api.CreateUltraSafeAccount("Partner customer", login, password, login + "@example.com", "PARTNER", 1, "PARTNER-LICENSE"));
+			string customer = "partner-" + login;
+			Show("CreateUltraSafeAccount (empty licence key)", api.CreateUltraSafeAccount("Partner customer", customer, password, customer + "@example.com", "PARTNER", 1, ""));
+			Show("CreateUltraSafeAccount (licence key)", api.CreateUltraSafeAccount("Partner customer", customer, password, customer + "@example.com", "PARTNER", 1, "PARTNER-LICENSE"));
 			if (Show("Login", api.Login(login, password)) != ResultCode.Success)
 				return 1;
 

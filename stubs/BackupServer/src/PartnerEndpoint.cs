@@ -1,8 +1,9 @@
 // Stand-in for the server's partner account service (AccountManagementService, SOAP 1.1,
 // document/literal, wrapped; namespace http://www.dorbevex.com/UMS/AccountManagementService):
 // answers the four account-creation calls that 014's generated client makes
-// (WSCreateAccount/Reference.cs) on 127.0.0.1, creating the account in the ServerStore.
-// The AuthHeader must carry the partner credentials (settings SoapUserName, SoapPassword).
+// (WSCreateAccount/Reference.cs) on 127.0.0.1. The AuthHeader must carry the partner credentials
+// (settings SoapUserName, SoapPassword). It holds no licence keys, so it refuses every partner
+// licence key and creates no account.
 using System;
 using System.IO;
 using System.Net;
@@ -18,15 +19,13 @@ namespace BackupServer
 		public const string Namespace = "http://www.dorbevex.com/UMS/AccountManagementService";
 		private const string SoapNamespace = "http://schemas.xmlsoap.org/soap/envelope/";
 
-		private readonly ServerStore store;
 		private readonly string soapUserName;
 		private readonly string soapPassword;
 		private readonly HttpListener listener = new HttpListener();
 		private Thread thread;
 
-		public PartnerEndpoint(ServerStore store, string url, string soapUserName, string soapPassword)
+		public PartnerEndpoint(string url, string soapUserName, string soapPassword)
 		{
-			this.store = store;
 			this.soapUserName = soapUserName;
 			this.soapPassword = soapPassword;
 			listener.Prefixes.Add(url.TrimEnd('/') + "/");
@@ -93,18 +92,7 @@ namespace BackupServer
 						result = "InvalidSoapCredentials";
 						break;
 					}
-					switch (store.CreateAccount(Value(call, "FirstName"), Value(call, "UserName"), Value(call, "Password"), Value(call, "EmailID")))
-					{
-						case CreateAccountResult.Created:
-							result = "Success";
-							break;
-						case CreateAccountResult.LoginTaken:
-							result = "UserNameAlreadyTaken";
-							break;
-						default:
-							result = "InvalidInputParameters";
-							break;
-					}
+					result = string.IsNullOrEmpty(Value(call, "LicenseKey")) ? "LicenseKeyIsEmpty" : "UnableToValidateLicenseKeyIntegration";
 					break;
 				default:
 					Reply(context, 500, "<soap:Fault><faultcode>soap:Client</faultcode><faultstring>"
