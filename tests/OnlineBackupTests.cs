@@ -145,6 +145,8 @@ namespace Tests
 				Assert.Single(files);
 				Assert.Equal("a.txt", files[0].FileName);
 				Assert.True(proxy.DeleteAccount(null, login, "secret"));
+				// the account's saved data on this computer (its tbl_account row, with the password) goes too
+				Assert.Equal(0, DBManager.GetDataTable("SELECT tPassword FROM tbl_account WHERE tUserName = ?", login).Rows.Count);
 			}
 			finally
 			{

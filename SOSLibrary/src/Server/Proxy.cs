@@ -133,14 +133,18 @@ namespace SOSLibrary.SosClasses
 		}
 
 		/// <summary>
-		/// Deletes the account and everything stored for it from the server.
+		/// Deletes the account and everything stored for it from the server, then its saved data
+		/// (tbl_account: settings and password) on this computer.
 		/// </summary>
 		public bool DeleteAccount(Form owner, string login, string password)
 		{
 			try
 			{
 				if (ServerClient.Open().DeleteAccount(login, password))
+				{
+					DBManager.ExecuteNonQuery("DELETE FROM tbl_account WHERE tUserName = ?", login);
 					return true;
+				}
 				SOSMessageBox.Show(owner, string.Format("The server refused the login {0}.", login), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			catch (Exception ex)
