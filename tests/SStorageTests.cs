@@ -216,6 +216,70 @@ namespace Tests
 			Directory.Delete(dir, true);
 		}
 
+		/// <summary>
+		/// The new-account dialog refuses at Create what the login dialog refuses, with the same message naming
+		/// the field, and does not ask the server; a password that the login dialog takes makes the account.
+		/// </summary>
+		[Fact]
+		public void NewAccountDialogRefusesWhatTheLoginDialogRefuses()
+		{
+			string login = "new" + Guid.NewGuid().ToString("N").Substring(0, 10);
+			SOSLibrary.SosClasses.DBFileManager.CheckExistDBFile();
+			SOSLibrary.SosClasses.Proxy proxy = Global.Proxy;
+			Global.Proxy = new SOSLibrary.SosClasses.Proxy();
+			Login signIn = new Login();
+			CreateNewAccount dialog = new CreateNewAccount();
+			signIn.Show();
+			dialog.Show();
+			int boxes = 0;
+			System.Windows.Forms.Timer close = new System.Windows.Forms.Timer();
+			close.Interval = 200;
+			close.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+				{
+					boxes++;
+					form.Close();
+				}
+			};
+			close.Start();
+			MethodInfo create = typeof(CreateNewAccount).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+			try
+			{
+				Field<Control>(signIn, "cmbLogin").Text = login;
+				Field<Control>(dialog, "txtLogin").Text = login;
+				Field<Control>(dialog, "txtEmail").Text = "carol@example.com";
+				Field<Control>(signIn, "txtPassword").Text = "pw-carol9";
+				Field<Control>(dialog, "txtPassword").Text = "pw-carol9";
+				string refused = Field<NordaRix.ValidatorControls.IValidated>(signIn, "txtPassword").GetError();
+				Assert.Equal("Password must not contain the characters -." + Environment.NewLine, refused);
+				Assert.Equal(refused, Field<NordaRix.ValidatorControls.IValidated>(dialog, "txtPassword").GetError());
+				create.Invoke(dialog, new object[] { null, EventArgs.Empty });
+				Assert.Equal(1, boxes);
+				Assert.Null(dialog.GetNewAccount);
+				Assert.Null(BackupServer.ServerStore.Open().SignIn(login, "pw-carol9"));
+
+				Field<Control>(dialog, "txtPassword").Text = "pwcarol9";
+				create.Invoke(dialog, new object[] { null, EventArgs.Empty });
+				Assert.Equal(1, boxes);
+				Assert.Equal(login, dialog.GetNewAccount.Login);
+				Assert.NotNull(BackupServer.ServerStore.Open().SignIn(login, "pwcarol9"));
+			}
+			finally
+			{
+				close.Stop();
+				Global.Proxy = proxy;
+				dialog.Dispose();
+				signIn.Dispose();
+				BackupServer.ServerStore.Open().DeleteAccount(login, "pwcarol9");
+			}
+		}
+
+		private static T Field<T>(Form form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
 		private static string NewFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "sstorage" + Guid.NewGuid().ToString("N"));
@@ -267,7 +331,8 @@ namespace Tests
 		{
 			if (!Directory.Exists(logs))
 				return null;
-			foreach (FileInfo file in new DirectoryInfo(logs).GetFiles("*.log").Where(f => f.LastWriteTime >= started))
+			// the program's own logs only: this test process's log shows a Login dialog too
+			foreach (FileInfo file in new DirectoryInfo(logs).GetFiles("SStorage*.log").Where(f => f.LastWriteTime >= started))
 			{
 				string text;
 				using (StreamReader reader = new StreamReader(new FileStream(file.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 using LanriVo;
 using NordaRix;
+using NordaRix.ValidatorControls;
+using NordaRix.ValidatorControls.ConcreteConditions;
 using SOSLibrary.SosClasses;
 using SOSLibrary.WSUserServices;
 
@@ -11,14 +13,16 @@ namespace SStorageLib
 {
 	/// <summary>
 	/// Makes a new account on the server; on success GetNewAccount holds its login and password
-	/// and the dialog ends with OK.
+	/// and the dialog ends with OK. Login, password and e-mail are checked first with the login
+	/// dialog's conditions.
 	/// </summary>
 	public class CreateNewAccount : NordaRix.SOSForm
 	{
 		private TextBox txtFirstName;
-		private TextBox txtLogin;
-		private TextBox txtPassword;
-		private TextBox txtEmail;
+		private ValidatedTextBox txtLogin;
+		private ValidatedTextBox txtPassword;
+		private ValidatedTextBox txtEmail;
+		private ValidationSummary ucValidationSummary = new ValidationSummary();
 		private SmallAccount newAccount;
 
 		public CreateNewAccount()
@@ -28,13 +32,15 @@ namespace SStorageLib
 			MaximizeBox = false;
 			MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(340, 175);
+			ClientSize = new Size(356, 175);
 
-			txtFirstName = AddField("First name:", 0);
-			txtLogin = AddField("Login:", 1);
-			txtPassword = AddField("Password:", 2);
+			txtFirstName = new TextBox();
+			AddField("First name:", 0, txtFirstName);
+			txtLogin = AddField("Login:", 1, "Login", new LoginInputCondition(), new LoginValidateCondition());
+			txtPassword = AddField("Password:", 2, "Password", new PasswordInputCondition(), new PasswordValidateCondition());
 			txtPassword.PasswordChar = '*';
-			txtEmail = AddField("E-mail:", 3);
+			txtEmail = AddField("E-mail:", 3, "E-mail", new EmailInputCondition(), null);
+			ucValidationSummary.ContainerControl = this;
 
 			Button btnOK = new Button();
 			btnOK.Text = "Create";
@@ -51,21 +57,35 @@ namespace SStorageLib
 			CancelButton = btnCancel;
 		}
 
-		private TextBox AddField(string caption, int row)
+		private void AddField(string caption, int row, Control box)
 		{
 			Label label = new Label();
 			label.Text = caption;
 			label.SetBounds(12, 15 + row * 30, 90, 20);
 			Controls.Add(label);
 
-			TextBox box = new TextBox();
 			box.SetBounds(108, 12 + row * 30, 220, 21);
 			Controls.Add(box);
+		}
+
+		/// <summary>
+		/// A field checked by the validation summary; its messages name it validatingName.
+		/// </summary>
+		private ValidatedTextBox AddField(string caption, int row, string validatingName, BaseCondition input, BaseCondition validating)
+		{
+			ValidatedTextBox box = new ValidatedTextBox();
+			box.ValidatingName = validatingName;
+			box.InputCondition = input;
+			box.ValidatingCondition = validating;
+			AddField(caption, row, box);
 			return box;
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
+			if (!ucValidationSummary.IsValid())
+				return;
+
 			ReturnCode code;
 			try
 			{
