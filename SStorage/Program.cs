@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 
 namespace SStorage
 {
@@ -10,6 +12,9 @@ namespace SStorage
 		[STAThread]
 		static void Main(string[] args)
 		{
+			// The language chosen in Online tasks > Language is the one the resources are read in.
+			if (LanriVo.Config.Culture != "default")
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo(LanriVo.Config.Culture);
 			SStorageLib.fmMain.ApplicationStart(args);
 		}
 	}
