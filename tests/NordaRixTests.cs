@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -66,40 +65,25 @@ namespace Tests
 			Assert.Equal(errors == "", valid);
 		}
 
+		private static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
 		/// <summary>
-		/// A settings page as NetworkSettings builds it: a wait box over the page, then the
-		/// summary check. Both fields are first in their own panel (equal TabIndex); the port
-		/// field has no validating condition and holds text its digit filter refuses (as a paste
-		/// leaves it under Mono). The summary's message box lists both in tab order.
+		/// OK on the network settings with a port that its digit filter refuses (as a paste leaves
+		/// it under Mono; the port has no validating condition) and a proxy with a blank: the
+		/// dialog stays, and the summary's message box lists both fields in tab order.
 		/// </summary>
 		[Fact]
-		public void WaitBoxAndSummaryMessageBoxComeUp()
+		public void NetworkSettingsRefuseInvalidFieldsAndListThemInTabOrder()
 		{
-			Form form = new Form();
-			form.ClientSize = new Size(400, 200);
-			Panel pnPort = new Panel();
-			pnPort.TabIndex = 0;
-			ValidatedTextBox txtPort = new ValidatedTextBox();
-			txtPort.InputCondition = new DigitInputCondition();
-			txtPort.ValidatingCondition = null;
-			txtPort.ValidatingName = "Port";
-			pnPort.Controls.Add(txtPort);
-			Panel pnProxy = new Panel();
-			pnProxy.TabIndex = 1;
-			pnProxy.Top = 50;
-			ValidatedTextBox txtProxy = new ValidatedTextBox();
-			txtProxy.InputCondition = new ProxyServerInputCondition();
-			txtProxy.ValidatingCondition = new ProxyServerValidateCondition();
-			txtProxy.ValidatingName = "Proxy server";
-			pnProxy.Controls.Add(txtProxy);
-			form.Controls.Add(pnPort);
-			form.Controls.Add(pnProxy);
-			ValidationSummary summary = new ValidationSummary();
-			summary.ContainerControl = form;
+			SStorageLib.fmNetworkSettings form = new SStorageLib.fmNetworkSettings();
+			object page = Field<object>(form, "ucNetworkSettings");
+			Field<CheckBox>(page, "chkEnable").Checked = true;
+			Button ok = (Button)form.AcceptButton;
 
 			string boxText = null;
-			bool valid = true;
-			bool waitShown = false;
 			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
 			closer.Interval = 200;
 			closer.Tick += delegate
@@ -117,14 +101,11 @@ namespace Tests
 			};
 			form.Shown += delegate
 			{
-				WaitBox wait = WaitBox.ShowBox("Applying settings...", form);
-				waitShown = wait.Parent == form && wait.Visible;
-				txtPort.Text = "12a3";
-				txtProxy.Text = "proxy host";
+				Field<Control>(page, "txtPort").Text = "12a3";
+				Field<Control>(page, "txtProxy").Text = "proxy host";
 				closer.Start();
-				valid = summary.IsValid();
+				ok.PerformClick();
 				closer.Stop();
-				wait.Dispose();
 				form.Close();
 			};
 			// Never hangs: whatever is still open after 20 s is closed.
@@ -139,11 +120,10 @@ namespace Tests
 			Application.Run(form);
 			watchdog.Dispose();
 
-			Assert.True(waitShown);
-			Assert.False(valid);
+			Assert.NotEqual(DialogResult.OK, form.DialogResult);
 			Assert.Equal("Port must not contain the characters a." + Environment.NewLine
-				+ "Proxy server must not contain blanks." + Environment.NewLine
-				+ "Proxy server has a wrong format." + Environment.NewLine, boxText);
+				+ "Proxy address must not contain blanks." + Environment.NewLine
+				+ "Proxy address has a wrong format." + Environment.NewLine, boxText);
 		}
 	}
 }
