@@ -226,6 +226,9 @@ namespace Tests
 			string big = Path.Combine(folder, "big.log");
 			File.WriteAllText(small, "small file");
 			File.WriteAllText(big, new string('x', 5000));
+			// the lists and the store keep the backslash form
+			small = small.Replace(Path.DirectorySeparatorChar, '\\');
+			big = big.Replace(Path.DirectorySeparatorChar, '\\');
 
 			OnlineBackupApi backup = new OnlineBackupApi();
 			Assert.Equal(ResultCode.Success, backup.Login(Login, Password));

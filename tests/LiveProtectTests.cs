@@ -76,6 +76,9 @@ namespace Tests
 
 				FileWatcherManager manager = new FileWatcherManager(watcher);
 				manager.RefreshProtect();
+				// the list's backslash form is watched, the other spelling of b is dropped
+				a = a.Replace(Path.DirectorySeparatorChar, '\\');
+				b = b.Replace(Path.DirectorySeparatorChar, '\\');
 				Assert.Equal(new List<string> { a, b }, Watched(watcher));
 
 				ProtectListsService.RemoveFromLiveProtectLists(login, List(a), new StringCollection());
@@ -127,7 +130,7 @@ namespace Tests
 			}
 			Assert.Empty(Queued());
 			string export = LiveProtect.GetExportFileName(login);
-			Assert.Equal(new string[] { later, doc, "" }, File.ReadAllText(export).Split('\n'));
+			Assert.Equal(new string[] { later.Replace(Path.DirectorySeparatorChar, '\\'), doc.Replace(Path.DirectorySeparatorChar, '\\'), "" }, File.ReadAllText(export).Split('\n'));
 			File.Delete(export);
 		}
 

@@ -72,6 +72,9 @@ namespace Tests
 			string b = Path.Combine(folder, "b.txt");
 			File.WriteAllText(a, "first");
 			File.WriteAllText(b, "other");
+			// the lists and the store keep the backslash form
+			folder = folder.Replace(Path.DirectorySeparatorChar, '\\');
+			a = Path.Combine(folder, "a.txt").Replace(Path.DirectorySeparatorChar, '\\');
 
 			PipeManager gui = new PipeManager();
 			gui.PipeName = "{A15DBFAD-635B-432b-BF34-B5F0751E7F1D}";

@@ -114,6 +114,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PathsReachTheListsAndTheLiveQueueInBackslashForm()
+		{
+			string login = NewLogin();
+			string folder = Path.Combine("x", "sub"), file = Path.Combine(folder, "a.pdf");
+			ProtectListsService.AddToProtectLists(login, List(file), List(folder));
+			ProtectListsService.AddToLiveProtectLists(login, List(file), new StringCollection());
+			LiveProtect.WriteFileIntoLiveBackup(file, login);
+			LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(login);
+
+			Assert.Equal(new string[] { @"x\sub\a.pdf" }, Array(ProtectListsService.GetProtectFiles(login)));
+			Assert.Equal(new string[] { @"x\sub" }, Array(ProtectListsService.GetProtectFolders(login)));
+			Assert.Equal(new string[] { @"x\sub\a.pdf" }, Array(ProtectListsService.GetLiveProtectFiles(login)));
+			Assert.Equal(new string[] { @"x\sub\a.pdf" }, File.ReadAllLines(LiveProtect.GetExportFileName(login)));
+			File.Delete(LiveProtect.GetExportFileName(login));
+		}
+
+		[Fact]
 		public void LiveProtectQueueIsExportedForTheUploadAgent()
 		{
 			string login = NewLogin();

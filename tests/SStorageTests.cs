@@ -177,8 +177,8 @@ namespace Tests
 				typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list,
 					new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
 
-				Assert.Equal(new string[] { file }, SOSLibrary.SosClasses.ProtectListsService.GetProtectFiles(login).Cast<string>().ToArray());
-				Assert.Equal(new string[] { folder }, SOSLibrary.SosClasses.ProtectListsService.GetProtectFolders(login).Cast<string>().ToArray());
+				Assert.Equal(new string[] { file.Replace(Path.DirectorySeparatorChar, '\\') }, SOSLibrary.SosClasses.ProtectListsService.GetProtectFiles(login).Cast<string>().ToArray());
+				Assert.Equal(new string[] { folder.Replace(Path.DirectorySeparatorChar, '\\') }, SOSLibrary.SosClasses.ProtectListsService.GetProtectFolders(login).Cast<string>().ToArray());
 				// a file row has image 1 and its size, a folder row image 0 and its size in whole Kb
 				Assert.Equal(new string[] { "1 " + file + " 2 Kb", "0 " + folder + " 4 Kb" },
 					list.Items.Cast<ListViewItem>().Select(i => i.ImageIndex + " " + i.SubItems[1].Text + " " + i.SubItems[2].Text).ToArray());

@@ -17,10 +17,12 @@ namespace SOSLibrary.SosClasses
 		}
 
 		/// <summary>
-		/// Queues the file for the login; a file already queued is queued once.
+		/// Queues the file for the login, in backslash form like the protect lists; a file already
+		/// queued is queued once.
 		/// </summary>
 		public static void WriteFileIntoLiveBackup(string file, string login)
 		{
+			file = file.Replace(Path.DirectorySeparatorChar, '\\');
 			DBManager.ExecuteNonQuery(
 				@"INSERT INTO tbl_liveBackupFilesToBeProcessed (tUserName, tFileName, dAdded) SELECT ?, ?, ?
 				WHERE NOT EXISTS (SELECT 1 FROM tbl_liveBackupFilesToBeProcessed WHERE tUserName = ? AND tFileName = ?)",

@@ -202,14 +202,18 @@ namespace SOSLibrary.SosClasses
 
 		/// <summary>
 		/// The values of one statement per path: login, path, live (twice over for the inserts).
+		/// Paths are kept in backslash form (off Windows "/tmp/a.txt" is kept as "\tmp\a.txt").
 		/// </summary>
 		private static List<object[]> Values(string login, StringCollection paths, bool live, bool twice)
 		{
 			List<object[]> rows = new List<object[]>();
 			if (paths != null)
 			{
-				foreach (string path in paths)
+				foreach (string name in paths)
+				{
+					string path = name.Replace(System.IO.Path.DirectorySeparatorChar, '\\');
 					rows.Add(twice ? new object[] { login, path, live, login, path, live } : new object[] { login, path, live });
+				}
 			}
 			return rows;
 		}

@@ -172,9 +172,13 @@ namespace UploadAgent
 			{
 				if (!Directory.Exists(folder))
 					continue;
-				foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+				foreach (string found in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+				{
+					// in the lists' backslash form: off Windows the walk joins names with "/"
+					string file = found.Replace(Path.DirectorySeparatorChar, '\\');
 					if (!files.Contains(file))
 						files.Add(file);
+				}
 			}
 			return files;
 		}
