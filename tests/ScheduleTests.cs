@@ -141,7 +141,7 @@ namespace Tests
 					File.WriteAllText(file, "changed");
 					return DBManager.GetDataTable(agentRuns, account.Login).Rows.Count > 0;
 				}));
-				Assert.Contains(file, File.ReadAllLines(LiveProtect.GetExportFileName(account.Login)));
+				Assert.Contains(file.Replace(Path.DirectorySeparatorChar, '\\'), File.ReadAllLines(LiveProtect.GetExportFileName(account.Login)));
 			}
 			finally
 			{
