@@ -294,10 +294,11 @@ namespace Tests
 			string[] none;
 			Assert.Equal(ResultCode.SystemDoesNotExist, recovery.GetRecoveryItemsForSystem("NoSuchSystem", false, out none, null));
 
+			// a caller names the file in its own path form
 			FileVersion[] versions;
-			Assert.Equal(ResultCode.Success, recovery.GetFileVersionInfo(big, system, out versions));
+			Assert.Equal(ResultCode.Success, recovery.GetFileVersionInfo(Path.Combine(folder, "big.log"), system, out versions));
 			RecoveryFileInfo info = new RecoveryFileInfo();
-			info.FilePath = big;
+			info.FilePath = Path.Combine(folder, "big.log");
 			info.SystemName = system;
 			info.FileVersionID = versions[versions.Length - 1].FileVersionID;
 			string target = NewFolder();

@@ -300,8 +300,8 @@ namespace RenroZo
 					tClientFname=? AND
 					tUserName =?";
             	// Parameters are bound by position and must follow the order of the ?
-            	// placeholders: machine, file path, login.
-            	object[] param = new object[] {Environment.MachineName, filePath, _clientApi.Account.Login};
+            	// placeholders: machine, file path (in the store's backslash form), login.
+            	object[] param = new object[] {Environment.MachineName, filePath.Replace(System.IO.Path.DirectorySeparatorChar, '\\'), _clientApi.Account.Login};
 
             	System.Data.DataTable versionTable = DBManager.GetDataTable(query, param);
             	
@@ -347,7 +347,7 @@ namespace RenroZo
 					nVer = ?";
 				// Only rows for this machine and this account match, so versions of the file
 				// backed up elsewhere cannot be restored here.
-				object[] param = new object[] {Environment.MachineName, sourceFilePath, _clientApi.Account.Login, versionNumber};
+				object[] param = new object[] {Environment.MachineName, sourceFilePath.Replace(System.IO.Path.DirectorySeparatorChar, '\\'), _clientApi.Account.Login, versionNumber};
 
 				System.Data.DataTable recoverTable = DBManager.GetDataTable(query, param);
 

@@ -637,7 +637,8 @@ namespace ClientApi.Online
         {
             // Rows are read by fixed column names. A missing column or a value that will not parse
             // throws, and the public caller reports that as an error.
-            DataTable fileList = RecoverDB.GetFileVersions(systemName, filePath, this.Account.id);
+            // the path in the store's backslash form (off Windows a caller gives "/tmp/a.txt")
+            DataTable fileList = RecoverDB.GetFileVersions(systemName, filePath.Replace(Path.DirectorySeparatorChar, '\\'), this.Account.id);
             if (fileList == null)
             {
                 SysLog.Trace(TypeLog.Debug, "GetFileVersionFromDB(string systemName, string filePath)");
@@ -669,7 +670,7 @@ namespace ClientApi.Online
 
             foreach (RecoveryFileInfo info in filesList)
             {
-                string fileName = info.FilePath;
+                string fileName = info.FilePath.Replace(Path.DirectorySeparatorChar, '\\');
                 string recoverySystemName = info.SystemName;
                 int fileVersionID = info.FileVersionID;
 
