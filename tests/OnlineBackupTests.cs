@@ -108,6 +108,12 @@ namespace Tests
 				Assert.Equal(new int[] { 1, 2 }, Array.ConvertAll(FindFile(files, "a.txt").FileVersions, delegate(FileVersion v) { return v.VersionNumber; }));
 				Assert.Single(FindFile(files, "b.txt").FileVersions);
 				Assert.Equal((long)("first".Length + "second".Length + "other".Length), account.UsedSpace);
+				// the main window's search with "Don't remember" (a new Filter) finds today's files
+				Filter filter = new Filter();
+				filter.FileNamePart = "a.txt";
+				Assert.Single(proxy.GetBackupList(account, filter));
+				filter.FileNamePart = "nomatch";
+				Assert.Empty(proxy.GetBackupList(account, filter));
 
 				// version 1, then version 2 over it: the second asks whether to overwrite
 				List<string> asked = new List<string>();

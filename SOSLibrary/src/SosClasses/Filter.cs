@@ -4,14 +4,15 @@ namespace SOSLibrary.SosClasses
 {
 	/// <summary>
 	/// A search over the backed-up files: part of the name, type (".*" = any), upload dates and
-	/// size in KB. A new Filter matches everything uploaded up to today.
+	/// size in KB. A new Filter bounds no date: its LastDate is the last day a DateTime holds, so a
+	/// caller that moves it to the end of its day stays in range.
 	/// </summary>
 	public class Filter
 	{
 		private string _fileNamePart = string.Empty;
 		private string _fileType = ".*";
 		private DateTime _firstDate = new DateTime(1900, 1, 1);
-		private DateTime _lastDate = DateTime.Today;
+		private DateTime _lastDate = DateTime.MaxValue.Date;
 		private int _minSize = 0;
 		private long _maxSize = long.MaxValue;
 
