@@ -58,6 +58,10 @@ namespace CyveTix.Backup
 			BackColor = Color.FromArgb(0, 0, 0, 0);
 			ucDirsAndFilesProtect.EnableLiveProtect = LanriVo.AppSettings.EnableLiveProtect;
 			this.VisibleChanged += new EventHandler(OnlineBackupStep1_VisibleChanged);
+			// The page is filled while hidden (fmMain's Select folders tab). Without a handle
+			// InvokeRequired is false, so the calculation's end would stop timerProgress on the
+			// worker thread while ReStart starts it on this one.
+			CreateHandle();
 		}
 
 		#endregion
