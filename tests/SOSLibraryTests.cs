@@ -192,6 +192,23 @@ namespace Tests
 			Assert.Equal(15, SOSLibrary.Global.ReadNumberOfAsyncThreads(NewLogin()));
 		}
 
+		[Fact]
+		public void AutoUpdaterFindsTheNewerVersionThatTheServerPublishes()
+		{
+			string published = Path.Combine(BackupServer.ServerStore.Open().Folder, "ClientVersion.txt");
+			Assert.Null(AutoUpdateManager.GetNewerVersion(new Version(1, 0)));
+			File.WriteAllText(published, "2.1.0.0");
+			try
+			{
+				Assert.Equal(new Version(2, 1, 0, 0), AutoUpdateManager.GetNewerVersion(new Version(1, 0)));
+				Assert.Null(AutoUpdateManager.GetNewerVersion(new Version(2, 1, 0, 0)));
+			}
+			finally
+			{
+				File.Delete(published);
+			}
+		}
+
 		private class CountingObserver : IOverlayObserver
 		{
 			public int Count;

@@ -321,7 +321,7 @@ namespace SStorageLib
 		}	
 		private void miUpdateApplication_Click(object sender, System.EventArgs e)
 		{
-			AutoUpdateManager.RunAutoUpdater();
+			AutoUpdateManager.RunAutoUpdater(this);
 		}
 
 		private void miHelp_About_Click(object sender, EventArgs e)

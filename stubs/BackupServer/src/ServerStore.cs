@@ -1,8 +1,9 @@
 // Stand-in for the online backup server's storage: the accounts (login, password, e-mail, expiry
 // date, status, quota), the computers of each account, and the stored file versions (content,
 // size, date, version number) per account, computer and path, with the catalogue of what is
-// stored, download and delete. All of it lives in one folder (the setting BackupServerPath,
-// relative to the program folder): the database server.db and the contents under Content/.
+// stored, download and delete, and the newest client version that it publishes. All of it lives in
+// one folder (the setting BackupServerPath, relative to the program folder): the database server.db,
+// the contents under Content/ and ClientVersion.txt.
 // Sign-in checks the stored login and password; expiry, status and quota are what the record
 // holds, and nothing here upgrades or pays for an account.
 using System;
@@ -302,6 +303,16 @@ namespace BackupServer
 		}
 
 		#endregion
+
+		/// <summary>
+		/// The newest client version that the server publishes: the one written in the file
+		/// ClientVersion.txt of the store, or null when none is put there.
+		/// </summary>
+		public Version GetClientVersion()
+		{
+			string file = System.IO.Path.Combine(folder, "ClientVersion.txt");
+			return File.Exists(file) ? new Version(File.ReadAllText(file).Trim()) : null;
+		}
 
 		#region Database
 
