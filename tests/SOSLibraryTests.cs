@@ -118,6 +118,23 @@ namespace Tests
 			File.Delete(exportFile);
 		}
 
+		[Fact]
+		public void AutoUpdaterFindsTheNewerVersionThatTheServerPublishes()
+		{
+			string published = Path.Combine(BackupServer.ServerStore.Open().Folder, "ClientVersion.txt");
+			Assert.Null(AutoUpdateManager.GetNewerVersion(new Version(1, 0)));
+			File.WriteAllText(published, "2.1.0.0");
+			try
+			{
+				Assert.Equal(new Version(2, 1, 0, 0), AutoUpdateManager.GetNewerVersion(new Version(1, 0)));
+				Assert.Null(AutoUpdateManager.GetNewerVersion(new Version(2, 1, 0, 0)));
+			}
+			finally
+			{
+				File.Delete(published);
+			}
+		}
+
 		private class CountingObserver : IOverlayObserver
 		{
 			public int Count;
