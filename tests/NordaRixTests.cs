@@ -65,11 +65,6 @@ namespace Tests
 			Assert.Equal(errors == "", valid);
 		}
 
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
 		/// <summary>
 		/// OK on the network settings with a port that its digit filter refuses (as a paste leaves
 		/// it under Mono; the port has no validating condition) and a proxy with a blank: the
@@ -79,8 +74,8 @@ namespace Tests
 		public void NetworkSettingsRefuseInvalidFieldsAndListThemInTabOrder()
 		{
 			SStorageLib.fmNetworkSettings form = new SStorageLib.fmNetworkSettings();
-			object page = Field<object>(form, "ucNetworkSettings");
-			Field<CheckBox>(page, "chkEnable").Checked = true;
+			object page = SStorageTests.Field<object>(form, "ucNetworkSettings");
+			SStorageTests.Field<CheckBox>(page, "chkEnable").Checked = true;
 			Button ok = (Button)form.AcceptButton;
 
 			string boxText = null;
@@ -101,8 +96,8 @@ namespace Tests
 			};
 			form.Shown += delegate
 			{
-				Field<Control>(page, "txtPort").Text = "12a3";
-				Field<Control>(page, "txtProxy").Text = "proxy host";
+				SStorageTests.Field<Control>(page, "txtPort").Text = "12a3";
+				SStorageTests.Field<Control>(page, "txtProxy").Text = "proxy host";
 				closer.Start();
 				ok.PerformClick();
 				closer.Stop();

@@ -271,9 +271,10 @@ namespace Tests
 			}
 		}
 
-		private static T Field<T>(Form form, string name)
+		/// <summary>A private field of a form or control.</summary>
+		internal static T Field<T>(object owner, string name)
 		{
-			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
 		private static string NewFolder()
