@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -63,6 +65,41 @@ namespace Tests
 			Assert.Equal(errors, valid ? "" : string.Join("|",
 				System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(cond.GetErrors(text)))));
 			Assert.Equal(errors == "", valid);
+		}
+
+		/// <summary>
+		/// A footer given before its box has a handle, as the wizards give theirs, is wrapped at the
+		/// box's width once shown, with no error, also after another box has laid out the same font.
+		/// </summary>
+		[Fact]
+		public void RichTextGivenBeforeTheHandleIsWrappedAtTheWidthOfTheBox()
+		{
+			List<Exception> errors = new List<Exception>();
+			ThreadExceptionEventHandler record = delegate(object sender, ThreadExceptionEventArgs e) { errors.Add(e.Exception); };
+			Application.ThreadException += record;
+			try
+			{
+				using (Form form = new Form())
+				{
+					InfoBox plain = new InfoBox();
+					plain.Text = "AVATAR Wave To";
+					InfoBox footer = new InfoBox();
+					footer.AllowBold = true;
+					footer.Size = new Size(450, 80);
+					footer.Rtf = @"{\rtf1 \b Step 3 of 4:\b0  choose your connection speed and e-mail reports.}";
+					form.Size = new Size(600, 300);
+					form.Controls.Add(plain);
+					form.Controls.Add(footer);
+					form.Show();
+					RichTextBox text = (RichTextBox)footer.Controls.Find("_rtfControl", false)[0];
+					Assert.Empty(errors);
+					Assert.Equal(0, text.GetLineFromCharIndex(text.TextLength - 1));
+				}
+			}
+			finally
+			{
+				Application.ThreadException -= record;
+			}
 		}
 
 		/// <summary>

@@ -15,17 +15,17 @@ namespace NordaRix
 			this.SetStyle(ControlStyles.Selectable, false);
 			// InfoBox lets its background show through the text.
 			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+			// Mono lays out text set before the handle at a default width, and joining lines wrapped
+			// there fails its kerning check: the text is wrapped only once the box has its width.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+				this.WordWrap = false;
 		}
 
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
-			// Mono wraps text set before the box got its size at the old width: wrap it anew.
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT && WordWrap)
-			{
-				WordWrap = false;
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
 				WordWrap = true;
-			}
 		}
 	}
 }

@@ -340,8 +340,9 @@ namespace CyveTix.Recovery
         {
             // Finish can be raised off the UI thread, so the call is re-run on the control's
             // thread through Invoke. Invoke blocks the caller until this handler, message box
-            // included, has returned.
-            if (InvokeRequired)
+            // included, has returned. The step of a closed wizard stays attached and has no handle:
+            // Windows then answers InvokeRequired false, Mono true, and Invoke would throw.
+            if (InvokeRequired && IsHandleCreated)
             {
                 SysLog.Trace("LoadRecoveryDataService_Finish Invoke Required");
                 RefreshDataFromServerFinishEventHandler d = new RefreshDataFromServerFinishEventHandler(LoadRecoveryDataService_Finish);
