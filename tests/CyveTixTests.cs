@@ -166,7 +166,14 @@ namespace Tests
 
 				OnlineBackupStep3 step3 = (OnlineBackupStep3)container.ContainerPanel.Controls[0];
 				((RadioButton)Find(step3, "rdoCable")).Checked = true;
+				// reports off, as a new account has them: Next goes on
+				container.NextButton.PerformClick();
+				Assert.IsAssignableFrom<OnlineBackupStep4>(container.ContainerPanel.Controls[0]);
+				container.BackButton.PerformClick();
 				((CheckBox)Find(step3, "chkAutomatic")).Checked = true;
+				Find(step3, "txtEmail").Text = "not-an-address";
+				container.NextButton.PerformClick();
+				Assert.Same(step3, container.ContainerPanel.Controls[0]);
 				Find(step3, "txtEmail").Text = "me@example.com";
 				container.NextButton.PerformClick();
 
@@ -178,7 +185,8 @@ namespace Tests
 				container.NextButton.PerformClick();
 			});
 
-			Assert.Equal(new string[] { "No files or folders are selected. Please select what you want to back up." }, boxes.ToArray());
+			Assert.Equal(new string[] { "No files or folders are selected. Please select what you want to back up.",
+				"E-mail address has a wrong format." + Environment.NewLine }, boxes.ToArray());
 			Assert.Equal(@"{\rtf1 \b Run my backup\par every day at 10:15 PM. \b0 }", schedule);
 			Assert.Equal(@"{\rtf1 \b Summary of your backup:\b0 \par 21 Kb (21 500 b) of data selected.\par Run my backup every day at 10:15 PM. \par " +
 				Environment.NewLine + "Backup reports are e-mailed to me@example.com.}", summary);
@@ -301,6 +309,20 @@ namespace Tests
 			Assert.Equal(FinishResult.GoToHomePage, form.FinishResult);
 			Assert.True(File.Exists(Path.Combine(recoverTo, "report.txt")));
 			Assert.True(File.Exists(Path.Combine(recoverTo, "report2.doc")));
+
+			// opened again twice and closed on its first step: the second refresh also reaches the
+			// first step of the wizard closed before, which has no handle any more
+			for (int i = 0; i < 2; i++)
+			{
+				WizardForm again = OnlineWizardFactory.Instance.CreateRecoveryBackupWizardForm(account);
+				Drive(again, boxes, delegate
+				{
+					MonthCalendar calendar = (MonthCalendar)Find(again.Steps[0], "mcBackups");
+					WaitFor(delegate { return calendar.Enabled; }, "the catalogue was not refreshed again");
+					again.Close();
+				});
+			}
+			Assert.Equal(3, boxes.Count);
 		}
 
 		[Fact]
