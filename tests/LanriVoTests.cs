@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using LanriVo;
 using Xunit;
 
@@ -18,6 +19,18 @@ namespace Tests
 			string text = File.ReadAllText(SysLog.LogFileName);
 			Assert.Contains("LiveProtect >> written 42", text);
 			Assert.Contains("Message = boom", text);
+		}
+
+		[Fact]
+		public void ProxyWithTheBlankPortOfTheNetworkSettingsIsItsAddressAlone()
+		{
+			InternetProxy proxy = new InternetProxy();
+			proxy.ProxyEnable = true;
+			proxy.Address = " proxy.example ";
+			proxy.Port = -1;
+			Assert.Equal(new Uri("http://proxy.example"), ((WebProxy)proxy.GetProxyObject()).Address);
+			proxy.Port = 3128;
+			Assert.Equal(new Uri("http://proxy.example:3128"), ((WebProxy)proxy.GetProxyObject()).Address);
 		}
 	}
 }

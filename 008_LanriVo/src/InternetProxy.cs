@@ -168,7 +168,8 @@ namespace LanriVo
 
             if(_proxyEnable)
             {
-                proxy = new WebProxy(_address.Trim(), _port);
+                // A port of -1 is the network settings' empty port: the address alone names the proxy.
+                proxy = _port == -1 ? new WebProxy(_address.Trim()) : new WebProxy(_address.Trim(), _port);
                 if(_user.Length != 0)
                 {
                     NetworkCredential networkCredential  = new NetworkCredential(_user, _password);
