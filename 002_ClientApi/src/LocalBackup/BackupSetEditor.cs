@@ -605,11 +605,11 @@ namespace ClientApi.LocalBackup
                 }
                 else
                 {
-                    // Each read below keeps accumulating into result with &= only while no earlier
+                    // Each read below stores its code into result only while no earlier
                     // error was seen, so the first failing code is not overwritten by later calls.
                     info.IsCustomExclusionFilterEnabled(out excludeFilesAndFoldersByCriteria, out error);
-                    if (isError == false)
-                        result &= Converter.Convert(error);
+                    if (isError == false && (result = Converter.Convert(error)) != ResultCode.Success)
+                        isError = true;
                 }
 
                 if (this.excludeHiddenFilesAndFoldersEdited)
@@ -619,8 +619,8 @@ namespace ClientApi.LocalBackup
                 else
                 {
                     info.IsExcludeHidden(out excludeHiddenFilesAndFolders, out error);
-                    if (isError == false)
-                        result &= Converter.Convert(error);
+                    if (isError == false && (result = Converter.Convert(error)) != ResultCode.Success)
+                        isError = true;
                 }
 
                 if (this.excludeSystemFilesAndFoldersEdited)
@@ -630,8 +630,8 @@ namespace ClientApi.LocalBackup
                 else
                 {
                     info.IsExcludeSystem(out excludeSystemFilesAndFolders, out error);
-                    if (isError == false)
-                        result &= Converter.Convert(error);
+                    if (isError == false && (result = Converter.Convert(error)) != ResultCode.Success)
+                        isError = true;
                 }
             }
             catch (Exception ex)
