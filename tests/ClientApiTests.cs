@@ -159,7 +159,7 @@ namespace Tests
 
 			MethodInfo state = converter.GetMethod("Convert", new Type[] { typeof(BackupState) });
 			Assert.Equal(LocalBackupType.BackupFull, state.Invoke(null, new object[] { BackupState.BackupStateFullError }));
-			Assert.Equal(LocalBackupType.BackupIncremental, state.Invoke(null, new object[] { BackupState.BackupStateFullWarning }));
+			Assert.Equal(LocalBackupType.BackupFull, state.Invoke(null, new object[] { BackupState.BackupStateFullWarning }));
 
 			// a value with no case throws, with the text of ClientApi.LocalBackup's resource
 			MethodInfo level = converter.GetMethod("Convert", new Type[] { typeof(LocalCompressionLevel) });

@@ -225,9 +225,8 @@ namespace ClientApi.LocalBackup.Converters
         /// </summary>        
         public static LocalBackup.BOs.LocalBackupType Convert(LocalBackupAPILib.BackupState source)
         {
-            // Collapses the state to a backup type. Both full states without a warning give
-            // BackupFull, while BackupStateFullWarning gives BackupIncremental, so the result does
-            // not always follow the name of the state.
+            // Collapses the state to a backup type. Every full state gives BackupFull and every
+            // incremental state gives BackupIncremental, whatever its error or warning.
             switch (source)
             {
                 case BackupState.BackupStateFull:
@@ -235,7 +234,7 @@ namespace ClientApi.LocalBackup.Converters
                 case BackupState.BackupStateFullError:
                     return LocalBackup.BOs.LocalBackupType.BackupFull;
                 case BackupState.BackupStateFullWarning:
-                    return LocalBackup.BOs.LocalBackupType.BackupIncremental;
+                    return LocalBackup.BOs.LocalBackupType.BackupFull;
                 case BackupState.BackupStateIncremental:
                     return LocalBackup.BOs.LocalBackupType.BackupIncremental;
                 case BackupState.BackupStateIncrementalError:
