@@ -44,6 +44,7 @@ namespace ClientApi.LocalBackup.HelperFunctionality
         /// </summary>
         internal ResultCode Backup()
         {
+            IsCancelled -= new CancelEventHandler(Backuper_IsCancelled);
             backupStatus = LocalBackupStatus.BackupNotStarted;
             ResultCode result = ResultCode.Success;
             try
@@ -70,7 +71,7 @@ namespace ClientApi.LocalBackup.HelperFunctionality
         }
         /// <summary>
         /// Blocks the calling thread until the component has polled for cancellation and the status
-        /// becomes BackupCanceled, or until 60 seconds pass.
+        /// becomes BackupCanceled, or until 60 seconds pass; a finished or failed backup returns at once.
         /// </summary>
         public ResultCode CancelBackup()
         {
@@ -84,9 +85,10 @@ namespace ClientApi.LocalBackup.HelperFunctionality
             ResultCode result;
             TimeSpan timeout = new TimeSpan(timeOut);
             DateTime startTime = DateTime.Now;
-            // Polls every 100 ms. If the backup ends without polling for cancellation, the status
-            // never becomes BackupCanceled and the loop runs the full timeout.
-            while (backupStatus != LocalBackupStatus.BackupCanceled)
+            // Polls every 100 ms, and returns at once when the backup has already finished or
+            // failed.
+            while (backupStatus != LocalBackupStatus.BackupCanceled &&
+                backupStatus != LocalBackupStatus.BackupFinished && backupStatus != LocalBackupStatus.BackupFailed)
             {
                 Thread.Sleep(100);
                 if (DateTime.Now.Subtract(startTime) > timeout)
