@@ -51,6 +51,7 @@ namespace ClientApi.LocalBackup.HelperFunctionality
 		internal ResultCode RecoverBackup(RecoveryProperties properties)
 		{
 			this.recoveryStatus = LocalRecoveryStatus.RecoveryNotStarted;
+			IsCancelled -= new CancelEventHandler(Recovery_IsCancelled);
 
 			ResultCode result = ResultCode.Success;
 
@@ -65,7 +66,7 @@ namespace ClientApi.LocalBackup.HelperFunctionality
 		/// <summary>
 		/// Subscribes the handler only once, since removing it first keeps repeated calls from
 		/// stacking handlers. It then waits until the engine polls and the status changes to
-		/// RecoveryCanceled.
+		/// RecoveryCanceled, or returns at once when the recovery has already finished or failed.
 		/// </summary>
 		public ResultCode CancelBackup()
 		{
@@ -77,7 +78,8 @@ namespace ClientApi.LocalBackup.HelperFunctionality
 			DateTime dateTimeOfCanceling = DateTime.Now;
 			// Polls every 100 ms. After 60 s it returns an error, but the cancel request stays in
 			// place.
-			while (recoveryStatus != LocalRecoveryStatus.RecoveryCanceled)
+			while (recoveryStatus != LocalRecoveryStatus.RecoveryCanceled &&
+				recoveryStatus != LocalRecoveryStatus.RecoveryFinished && recoveryStatus != LocalRecoveryStatus.RecoveryFailed)
 			{
 				Thread.Sleep(100);
 				if (DateTime.Now.Subtract(dateTimeOfCanceling) > span)
