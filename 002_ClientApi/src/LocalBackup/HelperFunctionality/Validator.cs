@@ -17,13 +17,13 @@ namespace ClientApi.LocalBackup.HelperFunctionality
 		{
 			ResultCode result			= ResultCode.LBAPI_InvalidFileOrFolderName;
 
-			// A match needs a backslash before the name and a dot extension at the end, so a bare
-			// name such as "a.txt" or a path with no extension fails.
+			// A match needs a backslash before the name, so a bare
+			// name such as "a.txt" fails.
 			System.Text.RegularExpressions.Regex rx = 
-				new System.Text.RegularExpressions.Regex(@"(?<=(?:\\))[a-zA-Z0-9\-\s_]*(?=(?:\.\w*$))");
-			// matches all alpha/numeric, space and dash characters
-			// that occur between the final backslash and the filename 
-			// extension separator
+				new System.Text.RegularExpressions.Regex(@"(?<=(?:\\))[a-zA-Z0-9\-\s_.]*$");
+			// matches all alpha/numeric, space, dash, underscore and dot characters
+			// that occur between the final backslash and the end 
+			// of the path
 			if(rx.Match(fileName).Success)
 			{
 				result				= ResultCode.Success;
