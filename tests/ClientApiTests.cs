@@ -190,6 +190,8 @@ namespace Tests
 			property.CompressionLevel = LocalCompressionLevel.CompressionHigh;
 			property.ExcludeHiddenFilesAndFolders = true;
 			property.Password = "pw";
+			property.ExludeByCustomFilterCriteria = true;
+			property.CustomFilterCriteria = new string[] { "*.tmp" };
 			Assert.Equal(ResultCode.Success, api.CreateExtendedBackupWithAllSettings(set, LocalBackupType.BackupIncremental, new string[0], new string[] { data }, property));
 
 			LocalBackupType type;
@@ -201,6 +203,7 @@ namespace Tests
 			Assert.Equal(LocalCompressionLevel.CompressionHigh, read.CompressionLevel);
 			Assert.True(read.ExcludeHiddenFilesAndFolders);
 			Assert.False(read.ExcludeSystemFilesAndFolders);
+			Assert.Equal(new string[] { "*.tmp" }, read.CustomFilterCriteria);
 
 			// an edit that names a password cannot change the protection, and nothing is saved
 			string newName;

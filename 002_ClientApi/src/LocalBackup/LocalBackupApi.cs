@@ -686,10 +686,15 @@ namespace ClientApi.LocalBackup
 
 			backupSet.SetBackupThreadPriority(property.ThreadPriority);            
 
+			if (property.CustomFilterCriteria != null)
+			{
+				conditions									= new ArrayList(property.CustomFilterCriteria);
+			}
+
 			if (excludeByCustomFilterCriteria || setExcludeHidden || setExcludeSystem)
 			{
-				// Conditions is always null here, so the custom filter gets the flag but no
-				// criteria.
+				// Conditions holds the custom criteria from the property, or null if none were
+				// given.
 				backupSet.SetFilter(
 					setExcludeHidden 
 						? excludeHiddenFilesAndFolders 
