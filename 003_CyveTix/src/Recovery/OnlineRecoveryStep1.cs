@@ -377,7 +377,7 @@ namespace CyveTix.Recovery
 				}
 				else
 				{
-					NordaRix.SOSMessageBox.Show(this, string.Format(CyveTix.Properties.Resources.MB_ErrorRefreshFromServer + ircds.LastError, AppSettings.ApplicationName), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					NordaRix.SOSMessageBox.Show(this, string.Format(CyveTix.Properties.Resources.MB_ErrorRefreshFromServer, AppSettings.ApplicationName) + ircds.LastError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
         }
