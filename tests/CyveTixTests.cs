@@ -348,7 +348,7 @@ namespace Tests
 				bounds[2 * i + 1] = search.SearchFilter.MaxSize;
 			}
 			// "=", ">" and "<" in the combo's order
-			Assert.Equal(new long[] { 100, 100, 100, 1000000, 0, 99 }, bounds);
+			Assert.Equal(new long[] { 100, 100, 100, 8223372036854775807L, 0, 99 }, bounds);
 			Assert.Equal("rep", search.SearchFilter.FileNamePart);
 			Assert.Equal(new DateTime(2020, 5, 10), search.SearchFilter.LastDate);
 			Assert.Contains("files whose name contains \"  rep \", of any type, smaller than 100 KB, backed up on or before 10 May 2020.", search.FilterDescription);

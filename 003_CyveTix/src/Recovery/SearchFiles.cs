@@ -409,7 +409,7 @@ namespace CyveTix.Recovery
 						break;
 					case ">":
 						_searchFilter.MinSize = currentSize;
-						_searchFilter.MaxSize = 1000000;
+						_searchFilter.MaxSize = 8223372036854775807L;
 						break;
 					case "<":
 						_searchFilter.MinSize = 0;
@@ -552,7 +552,7 @@ namespace CyveTix.Recovery
 		#endregion
 
 		#region public bool ShowDescription
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public bool ShowDescription
 		{
 			get
@@ -578,7 +578,7 @@ namespace CyveTix.Recovery
 		#endregion
 
 		#region public string SizeTitle
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string SizeTitle
 		{
 			get
@@ -593,7 +593,7 @@ namespace CyveTix.Recovery
 		#endregion
 
 		#region public string TypeTitle
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string TypeTitle
 		{
 			get
@@ -608,7 +608,7 @@ namespace CyveTix.Recovery
 		#endregion
 
 		#region public string FileNameTitle
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string FileNameTitle
 		{
 			get
