@@ -51,7 +51,7 @@ namespace PrinoVik
 				Command(this, new CommandEventArgs(commandName,tags)); 
 		}
 
-        public void Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // Stop the cache worker before the controls it walks are disposed.
             if (disposing && thread != null)
@@ -533,7 +533,7 @@ namespace PrinoVik
 			ListViewItem [] listItems = new ListViewItem[items.Count];
 			for (int i = 0; i < items.Count; i++)
 			{
-				// A failing item is logged with its folder, and its slot in the array stays null.
+				// A failing item is logged with its folder, and it is left out of the returned list.
 				try
 				{
 					object item = items[i];
@@ -547,7 +547,11 @@ namespace PrinoVik
 				}
 			}
 
-			return listItems;
+			ArrayList validItems = new ArrayList();
+			foreach (ListViewItem listItem in listItems)
+				if (listItem != null)
+					validItems.Add(listItem);
+			return (ListViewItem[])validItems.ToArray(typeof(ListViewItem));
 		}
 
 		private void trvFolders_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
