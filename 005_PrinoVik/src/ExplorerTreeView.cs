@@ -217,9 +217,11 @@ namespace PrinoVik
             {
                 BeginUpdate();
                 Cursor = Cursors.WaitCursor;
+                try
+                {
                 string path = node.Tag.ToString();
-                node.Nodes.RemoveAt(0);
                 StringCollection childsForNode = _iData.GetChildsForNode(path);
+                node.Nodes.RemoveAt(0);
                 foreach (string str2 in childsForNode)
                 {
                     string shortName = GetShortName(str2);
@@ -249,8 +251,12 @@ namespace PrinoVik
                         node4.Tag = "+";
                     }
                 }
+                }
+                finally
+                {
                 Cursor = Cursors.Default;
                 EndUpdate();
+                }
             }
         }
         /// <summary>
