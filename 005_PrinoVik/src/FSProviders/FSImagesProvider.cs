@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using LanriVo;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace PrinoVik.FSProviders
 {
@@ -21,6 +22,9 @@ namespace PrinoVik.FSProviders
         private Hashtable tbl_iIcon_idx_tv_ns = new Hashtable();
         private Hashtable tbl_iIcon_idx_tv_s = new Hashtable();
         private Hashtable tbl_path_view_idx = new Hashtable();
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
 
         public System.Windows.Forms.ImageList TreeViewImages
@@ -158,6 +162,10 @@ namespace PrinoVik.FSProviders
                 {
                     result = (int)tbl_iIcon_idx_lv[si.iIcon];
                 }
+                if (si.hIcon != IntPtr.Zero)
+                    DestroyIcon(si.hIcon);
+                if (lg.hIcon != IntPtr.Zero)
+                    DestroyIcon(lg.hIcon);
                 tbl_path_view_idx.Add(tag, result); //индекс в ImageList для файла
             }
             return (int)tbl_path_view_idx[tag];
@@ -199,6 +207,8 @@ namespace PrinoVik.FSProviders
 
                 tbl.Add(si.iIcon, imageList.Images.Count - 1);
             }
+            if (si.hIcon != IntPtr.Zero)
+                DestroyIcon(si.hIcon);
             return (int)tbl[si.iIcon];
         }
 
