@@ -224,7 +224,7 @@ namespace PrinoVik
             public int cChildren;
             public IntPtr lParam;
         }
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential)]
         internal struct TV_HITTESTINFO
         {
             public Point pt;
