@@ -84,7 +84,8 @@ namespace NordaRix
 					LanriVo.SysLog.Trace("WM_ENDSESSION for window = {0}, type = {1}.", TitleText, this.GetType());
 					// Closing here raises OnClosing and OnClosed, which log as well. base.WndProc
 					// still runs afterwards.
-					Close();
+					if (m.WParam != IntPtr.Zero)
+						Close();
 					break;
 			}		
 			base.WndProc(ref m);
