@@ -90,9 +90,8 @@ namespace NordaRix.ValidatorControls
 				return true;	
 			}
 
-			// Other is true only for a character already in CustomChars, so it never admits one
-			// that Custom would reject.
-			bool other = !letter && !digit && custom;
+			// Other is true for any character that is neither a letter nor a digit.
+			bool other = !letter && !digit;
 			if (other && (_allowedSymbols & AllowedSymbols.Other) ==  AllowedSymbols.Other)
 			{
 				return true;	
