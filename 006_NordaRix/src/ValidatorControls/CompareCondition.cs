@@ -66,9 +66,16 @@ namespace NordaRix.ValidatorControls
 			{
 				return 0;
 			}
-			// Overflow raises OverflowException, which the FormatException handlers below do not
-			// catch.
-			return Int32.Parse(value);
+			// Overflow is reported as a FormatException, so the handlers below treat it as a bad
+			// number.
+			try
+			{
+				return Int32.Parse(value);
+			}
+			catch (OverflowException)
+			{
+				throw new FormatException();
+			}
 		}
 
 		private bool Compare(string value1, string value2, CompareType compareType, CompareOperation compareOperation)
