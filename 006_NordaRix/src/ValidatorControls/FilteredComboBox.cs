@@ -99,10 +99,11 @@ namespace NordaRix.ValidatorControls
             if (newText != oldText)
             {
                 Text = newText;
-                // Keeps the caret after the insert by moving it by the net change in length.
-                // Example: previous "ab", insert at 1, result "axb" gives a caret at 1 + 3 - 2 =
+                // Keeps the caret after the insert by moving it by the number of characters kept
+                // in place of the replaced range.
+                // Example: previous "ab", insert at 1, result "axb" gives a caret at 1 + 3 - 2 + 0 =
                 // 2.
-                SelectionStart = selectionStart + newText.Length - _prevText.Length;
+                SelectionStart = selectionStart + newText.Length - _prevText.Length + selectionLength;
                 OnLossChar();
             }
             // Stored even when nothing was dropped, so the next update is compared with the text
