@@ -110,7 +110,14 @@ namespace NordaRix.ValidatorControls
         private void GetData()
         {
             // Runs on the helper thread and hands its result back through the field.
-            _data = Clipboard.GetText();
+            try
+            {
+                _data = Clipboard.GetText();
+            }
+            catch (System.Runtime.InteropServices.ExternalException)
+            {
+                _data = string.Empty;
+            }
         }
 
         /// <summary>
