@@ -33,7 +33,11 @@ namespace NordaRix.ValidatorControls
         {
             // IsMatch finds a match anywhere in the string, so the pattern needs ^ and $ to
             // constrain the whole text.
-            return Regex.IsMatch(validationString, _regexPattern);
+            if (_regexPattern == null)
+            {
+                return true;
+            }
+            return Regex.IsMatch(validationString ?? string.Empty, _regexPattern);
         }
 
         /// <summary>
