@@ -133,7 +133,7 @@ namespace NordaRix
                 SetCancelButtonEnabledDelegate d = new SetCancelButtonEnabledDelegate(SetCancelButtonEnabled);
                 this.Invoke(d, new object[] { enabled });
             }
-            else
+            else if (this.btnCancel != null)
             {
                 this.btnCancel.Enabled = enabled;
             }
@@ -153,6 +153,12 @@ namespace NordaRix
 			if (this._parent == null)
 			{
 				LanriVo.SysLog.Trace(TypeLog.Debug, "Dispose: parent == null; disposing == "+disposing);
+				return;
+			}
+
+			if (disposing && this.InvokeRequired)
+			{
+				this.Invoke((MethodInvoker)delegate { this.Dispose(disposing); });
 				return;
 			}
 
