@@ -346,7 +346,7 @@ namespace ObreTia
 				// set. UpdateIcon throws if trayIcon is null, and the delete needs the window
 				// handle.
 				this.iconVisible = false; 
-				this.UpdateIcon(); 
+				if (trayIcon != null) this.UpdateIcon(); 
 
 				trayIcon = null; 
 				window.Dispose(); 
