@@ -150,9 +150,9 @@ namespace ObreTia
 					// label and is checked here instead.
 					if(m.Msg==WM_TASKBARCREATED) 
 					{
-						// The flag is set before UpdateIcon, so that call sends NIM_MODIFY rather
-						// than NIM_ADD.
-						notifyIcon.TaskbarCreated=true;
+						// The flag is cleared before UpdateIcon, so that call sends NIM_ADD rather
+						// than NIM_MODIFY to the new shell.
+						notifyIcon.TaskbarCreated=false;
 						notifyIcon.UpdateIcon();
 					}
 
