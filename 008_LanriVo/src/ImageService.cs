@@ -146,6 +146,9 @@ namespace LanriVo
 			return shfi;
 		}
 
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		[DllImport("Shell32.dll", CharSet = CharSet.Auto)]
 		public static extern uint ExtractIconEx(string lpszFile, int nIconIndex, IntPtr[] phiconLarge, IntPtr[] phiconSmall, uint nIcons);
 
@@ -259,6 +262,7 @@ namespace LanriVo
 				if (shfi.hIcon==IntPtr.Zero)
 					return 0;
 				Bitmap b1=Bitmap.FromHicon(shfi.hIcon);
+				DestroyIcon(shfi.hIcon);
 
 				imageList.Images.Add(Compress2(b1));
 				imageList2.Images.Add(b1);
@@ -276,7 +280,14 @@ namespace LanriVo
 			if (shfi.hIcon==IntPtr.Zero)
 				return null;
 
-			return Bitmap.FromHicon(shfi.hIcon);
+			try
+			{
+				return Bitmap.FromHicon(shfi.hIcon);
+			}
+			finally
+			{
+				DestroyIcon(shfi.hIcon);
+			}
 		}
 
 		/// <summary>
