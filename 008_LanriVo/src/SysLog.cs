@@ -264,9 +264,10 @@ namespace LanriVo
 			}
 			catch (Exception ex)
 			{
-				// LogError calls back into LogSystemInfo; the file is still empty at that point,
-				// so the header attempt repeats.
-				SysLog.LogError (ex, "Syslog.LogSystemInfo");
+				// The failure is noted in the header itself, since LogError calls back into
+				// LogSystemInfo while the file is still empty.
+				sb.Append("Syslog.LogSystemInfo: " + ex.GetType().ToString() + " : " + ex.Message);
+				sb.Append(Environment.NewLine);
 			}
 
 			// Whatever header was built before a failure is still written.
@@ -301,9 +302,9 @@ namespace LanriVo
 		/// </summary>
 		private static void LogError(TypeLog traceType, Exception ex, string msg)
 		{
-			LogSystemInfo();
 			try
 			{
+				LogSystemInfo();
 				// A thread abort is part of the normal shutdown of a thread and is not logged.
 				if (ex is System.Threading.ThreadAbortException)
 					return;
@@ -373,9 +374,9 @@ namespace LanriVo
 		/// </summary>
 		private static void Log (TypeLog traceType, string msg)
 		{
-			LogSystemInfo();
 			try
 			{
+				LogSystemInfo();
 				string tmp = DateTime.Now.ToString() + ":" + DateTime.Now.Millisecond.ToString("D3");;
 				if (traceType != TypeLog.Empty)
 					tmp = tmp + ": " + traceType.ToString() + " >> " + msg;
