@@ -37,7 +37,7 @@ namespace LanriVo
 				ShowThreadExceptionDialog(e);
 				if (args.ExceptionObject is OutOfMemoryException)
 				{
-					MessageBox.Show (null, "You are out of memory. Application will now close.",MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show ("You are out of memory. Application will now close.", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					System.Windows.Forms.Application.Exit();
 				}
 
