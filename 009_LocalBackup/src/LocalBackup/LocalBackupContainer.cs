@@ -802,10 +802,8 @@ namespace LocalBackup
                 case StepControlEnum.EditSchedule:
                     if (!ucBackupTime.AllowNext())
                         return;
-                    // The old task is deleted before the new one is saved, so a failed save leaves
-                    // no task at all.
-                    Scheduler sh = new Scheduler();
-                    sh.DeleteTask(_editScheduler.Name);
+                    // The new task is saved before the old one is deleted, so a failed save keeps
+                    // the existing task.
                     // Reloads the mode and file name from the old task's parameters so the new
                     // task points at the same backup.
                     SetDefaultScheduledTaskName(_editScheduler.Parameters);
@@ -813,6 +811,11 @@ namespace LocalBackup
                     if (task == null)
                     {
                         SOSMessageBox.Show(this, LocalBackup.Properties.Resources.MB_UnableCreateSchedule, LocalBackup.Properties.Resources.MB_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
+                    else if (!string.Equals(_editScheduler.Name, ucBackupTime.ScheduleName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        Scheduler sh = new Scheduler();
+                        sh.DeleteTask(_editScheduler.Name);
                     }
                     _editScheduler = null;
                     if (AppSettings.ConfigurationType == ConfigurationType.GetTaskWorkorderUpdate)
