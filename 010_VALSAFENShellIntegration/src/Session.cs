@@ -39,6 +39,9 @@ namespace VALSAFEN.ShellIntegration
                 catch (System.Runtime.Serialization.SerializationException ex) {
                     SysLog.LogError(ex, "Failed to Deserialize Session");
                 }
+                catch (InvalidOperationException ex) {
+                    SysLog.LogError(ex, "Failed to Deserialize Session");
+                }
             }
 
             return null;
