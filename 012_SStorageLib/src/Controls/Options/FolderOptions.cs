@@ -34,6 +34,13 @@ namespace SStorageLib.Controls.Options
 			tbPackagesFolder.Text = userSettings.FolderPackages;
 		}
 
+		private static string WithSubfolder(string selectedPath, string subfolder)
+		{
+			return string.Equals(Path.GetFileName(selectedPath), subfolder, StringComparison.OrdinalIgnoreCase)
+				? selectedPath
+				: Path.Combine(selectedPath, subfolder);
+		}
+
 		private void btnSelectLocalBackupFolder_Click(object sender, EventArgs e)
 		{
 			var dlg = new FolderBrowserDialog {SelectedPath = tbLocalBackupFolder.Text};
@@ -61,7 +68,7 @@ namespace SStorageLib.Controls.Options
 			// folder, e.g. choosing D:\Data gives D:\Data\<ApplicationName> Temp. Backup and
 			// recovery use the chosen folder as is.
 			if (res == DialogResult.OK)
-				tbTempFolder.Text = Path.Combine(dlg.SelectedPath, Application.ApplicationName + " Temp");
+				tbTempFolder.Text = WithSubfolder(dlg.SelectedPath, Application.ApplicationName + " Temp");
 		}
 
 		private void btnSelectCacheFolder_Click(object sender, EventArgs e)
@@ -70,7 +77,7 @@ namespace SStorageLib.Controls.Options
 			var res = dlg.ShowDialog();
 
 			if (res == DialogResult.OK)
-				tbCacheFolder.Text = Path.Combine(dlg.SelectedPath, Application.ApplicationName + " Cache");
+				tbCacheFolder.Text = WithSubfolder(dlg.SelectedPath, Application.ApplicationName + " Cache");
 		}
 
 		private void btnSelectPackagesFolder_Click(object sender, EventArgs e)
@@ -79,7 +86,7 @@ namespace SStorageLib.Controls.Options
 			var res = dlg.ShowDialog();
 
 			if (res == DialogResult.OK)
-				tbPackagesFolder.Text = Path.Combine(dlg.SelectedPath, Application.ApplicationName + " Packages");
+				tbPackagesFolder.Text = WithSubfolder(dlg.SelectedPath, Application.ApplicationName + " Packages");
 		}
 
 		/// <summary>
