@@ -69,7 +69,7 @@ namespace SStorageLib
             [System.Diagnostics.DebuggerStepThrough()]
             get
             {
-                // The step is built once per form. SizeOverflow is subscribed here only, so the
+                // The step is built once per account. SizeOverflow is subscribed here only, so the
                 // handler is attached a single time, and the protect list is cleared before it is
                 // refilled for the current account.
                 if (onlineBackupStep == null)
@@ -187,6 +187,12 @@ namespace SStorageLib
             controlExplorer = null;
             controlSearch = null;
             grdExplorer = null;
+            if (onlineBackupStep != null)
+            {
+                pnlExploreCompContainer.Controls.Remove(onlineBackupStep);
+                onlineBackupStep.SizeOverflow -= OnlineBackupStepSizeOverflow;
+                onlineBackupStep = null;
+            }
 
             // ignoreAutoLogin and EmptyLoginForm are both true here, so the dialog always opens
             // blank, even when auto-login was on.
@@ -695,7 +701,14 @@ namespace SStorageLib
                 btnSearchFiles.Text = Resources.Stop;
                 lvSearchedFiles.Items.Clear();
                 string mask = ((FileTypeWrapper)cmbExtensions.SelectedItem).FileExt;
-                GetListOfFilesByExtension(di, mask);
+                try
+                {
+                    GetListOfFilesByExtension(di, mask);
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    SysLog.Error(ex, "UnauthorizedAccessException in Handler_btnSearchFiles_Click()");
+                }
             }
             else
             {
@@ -802,7 +815,6 @@ SOSMessageBox.Show(this, Resources.MB_TooLongPath ,
 
                 foreach (ListViewItem lvi in lvSearchedFiles.CheckedItems)
                 {
-                    OnlineBackupStep.ucDirsAndFilesProtect.ProtectManager.AddProtectFile( lvi.SubItems[1].Text);
                     filesToProtect.Add(lvi.SubItems[1].Text);
                 }
 
@@ -817,6 +829,11 @@ SOSMessageBox.Show(this, Resources.MB_TooLongPath ,
                     return;
                 }
 
+
+                foreach (string file in filesToProtect)
+                {
+                    OnlineBackupStep.ucDirsAndFilesProtect.ProtectManager.AddProtectFile(file);
+                }
 
                 ProtectListsService.AddToProtectLists(Global.Account.Login, filesToProtect, new StringCollection());
                 lvSearchedFiles.Items.Clear();
