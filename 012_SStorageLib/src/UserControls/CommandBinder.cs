@@ -53,7 +53,8 @@ namespace SStorageLib.UserControls
 				                                               componentType.FullName));
 
 			eventInfo.AddEventHandler(component, new EventHandler(OnComponentClicked));
-			command.RefreshRequried += OnCommandRefreshRequried;
+			if (!commandBinding.ContainsKey(command))
+				command.RefreshRequried += OnCommandRefreshRequried;
 
 			componentBinding.Add(component, command);
 
