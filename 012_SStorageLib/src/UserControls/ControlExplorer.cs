@@ -182,6 +182,8 @@ namespace SStorageLib.UserControls
 
 			using( new LayoutUpdater( this.listViewExplorer ) )
 				listViewExplorer.Items.Clear();
+
+			ExploreRoot();
 		}
 
 		public void View( View view )
@@ -553,7 +555,7 @@ namespace SStorageLib.UserControls
 			catch( Exception e )
 			{
 				SysLog.Error( e, "Error while collecting files" );
-				throw;
+				return;
 			}
 			finally
 			{
@@ -677,7 +679,7 @@ namespace SStorageLib.UserControls
 			}
 
 			var callback = new DorbeVex.Common.Extensions.Func<PopulatedTreeNode, TreeNode, bool>( ExploreStart );
-			callback.BeginInvoke( treeNode, onlyContainers, this.ExploreDone, callback );
+			callback.BeginInvoke( treeNode, onlyContainers, this.ExploreDone, new object[] { callback, treeNode } );
 			// The wait cursor stays on until every pending explore has finished.
 			treeViewExplorer.Cursor = Cursors.WaitCursor;
 			listViewExplorer.Cursor = Cursors.WaitCursor;
@@ -696,10 +698,12 @@ namespace SStorageLib.UserControls
 
 		private void ExploreDone( IAsyncResult asyncResult )
 		{
+			var state = (object[])asyncResult.AsyncState;
+			var treeNode = (TreeNode)state[1];
 			PopulatedTreeNode populatedTreeNode = null;
 			try
 			{
-				var callback = (DorbeVex.Common.Extensions.Func<PopulatedTreeNode, TreeNode, bool>)asyncResult.AsyncState;
+				var callback = (DorbeVex.Common.Extensions.Func<PopulatedTreeNode, TreeNode, bool>)state[0];
 
 				populatedTreeNode = callback.EndInvoke( asyncResult );
 				// ExploreDone runs on a thread pool thread, so the controls are updated through
@@ -718,13 +722,13 @@ namespace SStorageLib.UserControls
 			catch( Exception e )
 			{
 				SysLog.Error( e, "Explore failed for [{0}]",
-							  populatedTreeNode.Node == null ? "SystemsRootNode" : ( (Node)populatedTreeNode.Node.Tag ).Path );
+							  treeNode == null ? "SystemsRootNode" : ( (Node)treeNode.Tag ).Path );
 			}
 			finally
 			{
 				lock( sync )
 				{
-					var node = populatedTreeNode.Node == null ? explorer.Storage : (Node)populatedTreeNode.Node.Tag;
+					var node = treeNode == null ? explorer.Storage : (Node)treeNode.Tag;
 					nodesInProgress.Remove( node );
 				}
 
