@@ -127,13 +127,13 @@ namespace SStorageLib.UserControls
             }
 
             waitBox = WaitBox.ShowBox("Updating search results...", Parent, this);
-            // The nodes are removed from the result list and deleted off the UI thread while the
-            // wait box is shown.
+            // The nodes are deleted off the UI thread while the wait box is shown. Each one is
+            // removed from the result list on the UI thread, together with the virtual size.
             TormeLinBackup.Common.Extensions.Action<IList<Node>, IList<Node>> action = delegate(IList<Node> all, IList<Node> selected)
                                                           {
                                                               foreach (Node node in selected)
                                                               {
-                                                                  all.Remove(node);
+                                                                  Invoke(new System.Action(() => { all.Remove(node); listViewSearchResults.VirtualListSize = all.Count; }));
                                                                   node.Delete();
                                                               }
                                                           };
@@ -148,9 +148,9 @@ namespace SStorageLib.UserControls
                 var action = (TormeLinBackup.Common.Extensions.Action<IList<Node>, IList<Node>>)ar.AsyncState;
                 action.EndInvoke(ar);
                 // This callback runs off the UI thread, so the list is touched only through
-                // Invoke. The virtual size shrinks by the number of removed nodes so that it
-                // matches listViewNodes again.
-                Invoke(new System.Action<System.Windows.Forms.ListView>(lv => { lv.VirtualListSize -= selectedNodes.Count; lv.Refresh(); }),
+                // Invoke. The virtual size is set to the count of listViewNodes so that the two
+                // match.
+                Invoke(new System.Action<System.Windows.Forms.ListView>(lv => { lv.VirtualListSize = listViewNodes.Count; lv.Refresh(); }),
                        listViewSearchResults);
             }
             catch (Exception ex)
@@ -300,9 +300,9 @@ namespace SStorageLib.UserControls
             }
             if (rbSpecifyDates.Checked)
             {
-                request.BackupDateFrom = dtpFrom.Value;
+                request.BackupDateFrom = dtpFrom.Value.Date;
                 // One day is added so that the whole chosen end day is included.
-                request.BackupDateTo = dtpTo.Value.AddDays(1);
+                request.BackupDateTo = dtpTo.Value.Date.AddDays(1);
             }
 
             // The presets meet at adjacent whole-KB values: up to 100, then 101 to 1024, then from
