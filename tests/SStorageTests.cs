@@ -96,6 +96,17 @@ namespace Tests
 			list.Items.Add(row);
 			row.Selected = true;
 			Assert.Equal(new string[] { "17|2" }, Global.GetSelectedFiles("PC1", list).Cast<string>().ToArray());
+
+			// a double-clicked file row (3: a file with no icon of its own) is not opened as a folder
+			ListView files = main.Field<ListView>("lvFiles");
+			// the list keeps a selection only once it has a handle
+			Assert.NotEqual(IntPtr.Zero, files.Handle);
+			list.Items.Remove(row);
+			files.Items.Add(row);
+			row.Selected = true;
+			main.Call("lvFiles_DoubleClick", files, EventArgs.Empty);
+			Assert.Same(row, files.SelectedItems[0]);
+			files.Items.Clear();
 		}
 
 		[Fact]

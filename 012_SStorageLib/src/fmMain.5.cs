@@ -193,7 +193,7 @@ namespace SStorageLib
 				ListViewItem item;
 				if (SOSLibrary.RecoveryInfo.LoadRecoveryDataService.LastRefreshError.Length > 0)
 				{
-					SOSMessageBox.Show(this, string.Format(SR.SS_MAIN_ERROR_REFRESH_FROM_SERVER + SOSLibrary.RecoveryInfo.LoadRecoveryDataService.LastRefreshError, AppSettings.ApplicationName), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					SOSMessageBox.Show(this, string.Format(SR.SS_MAIN_ERROR_REFRESH_FROM_SERVER, AppSettings.ApplicationName) + SOSLibrary.RecoveryInfo.LoadRecoveryDataService.LastRefreshError, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
 					item = new ListViewItem();
 					item.SubItems.Add(string.Format(SR.SS_MAIN_LVI_ERROR_REFRESH, AppSettings.ApplicationName));
@@ -436,9 +436,9 @@ namespace SStorageLib
 				tvFiles.Visible = true;
 				tvFiles.Visible = false;
 			}
-			// Image indexes 0 to 3 are computers, disks, folders and unknown files; other items,
+			// Image indexes 0 to 2 are computers, disks and folders; other items, including files,
 			// and rows with no image such as the message rows, are not opened.
-			if (lvFiles.SelectedItems[0].ImageIndex > 3 || lvFiles.SelectedItems[0].ImageIndex == -1)
+			if (lvFiles.SelectedItems[0].ImageIndex > 2 || lvFiles.SelectedItems[0].ImageIndex == -1)
 			{
 				return;
 			}
