@@ -121,10 +121,13 @@ namespace SStorageLib
 
 		private void fmMain_Load(object sender, System.EventArgs e)
 		{
-			// Close is called here, but the rest of the method still runs; the return after a
-			// failed Login is what stops it.
+			// Close is called here and the method returns at once; a failed Login also returns
+			// early.
 			if (flToExit)
+			{
 				this.Close();
+				return;
+			}
 
 			this.Visible = false;
 			flProtected = false;
