@@ -274,8 +274,8 @@ namespace SStorageLib
                 if (rbSpecifyDates.Checked)
                 {
                     // One day is added so that files from the chosen end date are included.
-                    filter.LastDate = dtpTo.Value.AddDays(1);
-                    filter.FirstDate = dtpFrom.Value;
+                    filter.LastDate = dtpTo.Value.Date.AddDays(1);
+                    filter.FirstDate = dtpFrom.Value.Date;
                 }
 
                 // Sizes are in Kb. Small is up to 100, medium is 101 to 1024, large is 1025 and
@@ -627,12 +627,12 @@ namespace SStorageLib
 
                         // A folder's size counts toward the same running total as files dropped in
                         // the same batch.
-                        if (bytestemp + size > Global._Account.AvialableSpace * 1024 - Global._Account.UsedSpace)
+                        if (bytestemp + size / 1024 > Global._Account.AvialableSpace * 1024 - Global._Account.UsedSpace)
                         {
                             SOSMessageBox.Show(this, String.Format(SR.Main.AvailableSpaceExceededFolder, itemarray), MessageBoxButtons.OK, MessageBoxIcon.Information);
                             continue;
                         }
-                        bytestemp += size;
+                        bytestemp += size / 1024;
 
                         foldersToProtect.Add(itemarray);
 
@@ -809,7 +809,14 @@ namespace SStorageLib
 
                     lvSearchedFiles.Items.Clear();
                     string ext = ((FileTypeWrapper)cmbExtensions.SelectedItem).FileExt;
-                    GetListOfFilesByExtension(info, ext);
+                    try
+                    {
+                        GetListOfFilesByExtension(info, ext);
+                    }
+                    catch (UnauthorizedAccessException ex)
+                    {
+                        SysLog.LogError(ex, "UnauthorizedAccessException in btnSearchFiles_Click()");
+                    }
                 }
                 else
                     btnSearchFiles.Text = SR.SEARCH;
