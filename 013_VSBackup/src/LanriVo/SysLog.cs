@@ -253,9 +253,9 @@ namespace LanriVo
             }
             catch (Exception e)
             {
-                // Logging from here recurses into LogSystemInfo, which returns early only if the
-                // file already has content.
-                LogError(e, "Syslog.LogSystemInfo");
+                // The error goes into the header text itself, since logging from here would recurse
+                // into LogSystemInfo while the file is still empty.
+                oSBMessages.Append(Environment.NewLine + "Syslog.LogSystemInfo " + e.GetType() + " : " + e.Message + Environment.NewLine);
             }
             finally
             {
