@@ -67,6 +67,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FailedCopyReportsTheError()
+		{
+			string source = WriteSource(1024);
+			// a folder already stands at the destination's name, so the file cannot be written
+			string destination = Path.Combine(folder, "taken");
+			Directory.CreateDirectory(destination);
+			backup.CopyFile(source, destination);
+			Assert.True(finished.WaitOne(10000));
+			Assert.Equal(new[] { "start", "error General: Copying file " + source + " failed." }, events.ToArray());
+		}
+
+		[Fact]
 		public void MissingSourceReportsTheError()
 		{
 			backup.CopyFile(Path.Combine(folder, "missing.bin"), Path.Combine(folder, "copy.bin"));

@@ -55,8 +55,8 @@ namespace VSBackup
 			_pause = false;
 			_cancel = false;
 
-			// Failures in the direct copy are logged and swallowed by NormalCopy, so this path
-			// still reports Success; failures in the shadow-copy path propagate to the caller.
+			// Failures in the direct copy are logged by NormalCopy and then raised here as an
+			// exception; failures in the shadow-copy path propagate to the caller.
 			if (FileStateDetector.IsFileLocked(_oldFileName))
 			{
 				if (_cancel)
@@ -72,10 +72,14 @@ namespace VSBackup
 				return CopyResult.SuccessVscs;
 			}
 			
-			NormalCopy();
+			bool copied = NormalCopy();
 			if (_cancel)
 			{
 				return CopyResult.Cancelled;
+			}
+			if (!copied)
+			{
+				throw new ApplicationException("Copying file " + _oldFileName + " failed.");
 			}
 			return CopyResult.Success;		
 		}
