@@ -17,6 +17,7 @@ namespace VSBackup
 		private Hashtable _copyFileProcesses = new Hashtable();
 		private Thread _copyThread = null;
 		private CopyFileProcess   _currentFileProcess = null;
+		private volatile bool _cancelled = false;
 
 		/// <summary>
 		/// Taken under the same lock Start uses to assign _copyThread, so the thread field is never
@@ -231,6 +232,7 @@ namespace VSBackup
 				SysLog.Trace(TypeLog.VSBackup, "Start to start copy thread");
 				lock (this)
 				{
+					_cancelled = false;
 					ThreadStart copyThreadStart = new ThreadStart(CopyThread);
 					_copyThread = new Thread(copyThreadStart);
 					_copyThread.Start();				
@@ -255,6 +257,7 @@ namespace VSBackup
 			{
 				lock (_copyFileProcesses)
 				{
+					_cancelled = true;
 					if (_currentFileProcess != null)
 					{
 						_currentFileProcess.Cancel();						
@@ -278,12 +281,12 @@ namespace VSBackup
 			try
 			{
 				// Thread.Suspend is deprecated and can freeze the thread while it holds a lock;
-				// the item is then paused as well.
-				_copyThread.Suspend();
+				// the item is therefore paused first, then the thread is suspended.
 				if (_currentFileProcess != null)
 				{
 					_currentFileProcess.Pause();
 				}
+				_copyThread.Suspend();
 			}
 			catch (Exception ex)
 			{
@@ -340,9 +343,13 @@ namespace VSBackup
 					newFileName = copyFileProcess.NewFileName;
 					OnCopyStart(oldFileName, newFileName);
 					CopyResult copyResult = copyFileProcess.Copy();
-					// Reported for every finished item, including Cancelled ones; copying then
-					// goes on with the next item.
+					// Reported for every finished item, including Cancelled ones; after a Cancel
+					// the remaining items are skipped.
 					OnCopyComplete(oldFileName, newFileName, copyResult);
+					if (_cancelled)
+					{
+						break;
+					}
 				}
 				SysLog.Trace(TypeLog.VSBackup, "Finish copy thread");
 			}
