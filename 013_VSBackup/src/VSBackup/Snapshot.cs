@@ -162,11 +162,11 @@ namespace VSBackup
                    _vss.AddToSnapshotSet(volume, Guid.Empty, out output_SnapShotSetID,out output_SnapShotID) &&
                    _vss.DoSnapshotSet(out asyncObj))
                 {
-                    int hr = 0;
+                    int hr = (int)VSS_S_ASYNC_PENDING;
 
-                    // Loops until the async status reports finished; no other status ends the
-                    // loop, so a cancelled or failed snapshot keeps polling.
-                    while (hr != VSS_S_ASYNC_FINISHED)
+                    // Loops while the async status reports pending; finished, cancelled or an
+                    // error status ends the loop.
+                    while (hr == VSS_S_ASYNC_PENDING)
                     {
                         // While paused, status is not polled and no progress is raised.
                         while (_pause)
@@ -184,7 +184,7 @@ namespace VSBackup
                         System.Threading.Thread.Sleep(500);
                     }
 
-                 	isSuccess = true;
+                 	isSuccess = hr == VSS_S_ASYNC_FINISHED;
                 }
             }
             catch (Exception ex)
