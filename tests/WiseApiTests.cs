@@ -97,6 +97,7 @@ namespace Tests
 			Assert.Equal(SOSLibrary.WSUserServices.ReturnCode.Ok, new UserService().CreateAccount("First", login, "secret", login + "@example.com"));
 			WiseApi.WiseApi api = new WiseApi.WiseApi();
 			Assert.Equal(ResultCode.UserNotAuthenticated, api.ScheduleOnlineBackup(Frequency.DailyAt, 1, DateTime.Now, DaysOfTheWeek.Monday, 1));
+			Assert.Equal(ResultCode.UserNotAuthenticated, api.UnScheduleOnlineBackup());
 			Assert.Equal(ResultCode.Success, api.Login(login, "secret"));
 
 			DateTime start = DateTime.Today.AddHours(21).AddMinutes(30);

@@ -1168,8 +1168,13 @@ namespace WiseApi
 
 		public ResultCode UnScheduleOnlineBackup()
 		{
-			// Account is read before any authentication check. The check only happens inside
-			// UnScheduleByName, so an unauthenticated call fails here first.
+			// The authentication check comes before the account is read, so an unauthenticated
+			// call returns UserNotAuthenticated.
+			if (!_clientApi.Authentificated)
+			{
+				SysLog.Log(TypeLog.SysLog, " UnScheduleOnlineBackup() = ResultCode.UserNotAuthenticated");
+				return ResultCode.UserNotAuthenticated;
+			}
 			string name = TaskService.GetSOSUATaskName(_clientApi.Account.Login);
 			ResultCode result = UnScheduleByName(name);
 			SysLog.Log(TypeLog.SysLog, " UnScheduleOnlineBackup() = {0}", result);
