@@ -18,7 +18,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The API parts 002 (ClientApi) and 004 (RenroZo) as a calling program uses them, against the
+	/// The API parts ClientApi and RenroZo as a calling program uses them, against the
 	/// local backup engine, backup server and upload agent stand-ins.
 	/// </summary>
 	public class ClientApiTests : SignInSettingsKept
@@ -26,7 +26,7 @@ namespace Tests
 		const string Password = "secret1";
 		static string login;
 
-		/// <summary>One account on the server stand-in for the whole class, made through 004.</summary>
+		/// <summary>One account on the server stand-in for the whole class, made through RenroZo.</summary>
 		static string Login
 		{
 			get

@@ -73,7 +73,7 @@ namespace Tests
 			}
 		}
 
-		// "Run now" of a saved local set through 004's ClientAPI: the task's program starts with its
+		// "Run now" of a saved local set through RenroZo's ClientAPI: the task's program starts with its
 		// parameters, unless the set's file is busy.
 		[Fact]
 		public void BackupNowLocalRunsTheSetsTaskUnlessItsFileIsBusy()
@@ -116,7 +116,7 @@ namespace Tests
 			return pgrep.ExitCode == 0;
 		}
 
-		// Uses bin/LiveProtect.exe (011_EvriTro): TaskService starts it from the program folder. A
+		// Uses bin/LiveProtect.exe (EvriTro): TaskService starts it from the program folder. A
 		// change to a live-protected file is queued and handed to the upload agent beside it, which
 		// refuses the login (no account) and so leaves the export in place.
 		[Fact]

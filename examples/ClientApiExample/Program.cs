@@ -1,8 +1,8 @@
-// Example: a program that calls the client's API 002 (ClientApi): signs in, protects a folder,
+// Example: a program that calls the client's API ClientApi: signs in, protects a folder,
 // runs an online backup while UAApi reports the upload agent's events, lists and recovers a file
 // online, then creates, runs and recovers a local backup set. It prints every call's result.
 //   mono ClientApiExample.exe [login] [password] [work folder]
-// The account is made first through 004's CreateAccount (InvalidInputParameters when it exists).
+// The account is made first through RenroZo's CreateAccount (InvalidInputParameters when it exists).
 using System;
 using System.IO;
 using System.Threading;

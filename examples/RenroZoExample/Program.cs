@@ -1,4 +1,4 @@
-// Example: a program that calls the client's API 004 (RenroZo): creates an account and signs in
+// Example: a program that calls the client's API RenroZo: creates an account and signs in
 // through ClientAPI, protects a folder, runs an online backup, refreshes the recovery data and
 // reads the account's figures and local backup sets, refreshes through UploadAgentApi and reads
 // RightClickProtect's list. It prints every call's result.

@@ -4,7 +4,7 @@ namespace SOSLibrary.WSUserServices
 {
 	/// <summary>
 	/// The server's answer to an account creation, numbered as the server's codes
-	/// (014_WiseApi/src/WiseApi/WSCreateAccount/ReturnCode.cs) with Ok for Success; AccountExists is
+	/// (WiseApi/src/WiseApi/WSCreateAccount/ReturnCode.cs) with Ok for Success; AccountExists is
 	/// UserNameAlreadyTaken under the caller's name.
 	/// </summary>
 	public enum ReturnCode

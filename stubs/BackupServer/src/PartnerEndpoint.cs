@@ -1,6 +1,6 @@
 // Stand-in for the server's partner account service (AccountManagementService, SOAP 1.1,
 // document/literal, wrapped; namespace http://www.dorbevex.com/UMS/AccountManagementService):
-// answers the four account-creation calls that 014's generated client makes
+// answers the four account-creation calls that WiseApi's generated client makes
 // (WSCreateAccount/Reference.cs) on 127.0.0.1. The AuthHeader must carry the partner credentials
 // (settings SoapUserName, SoapPassword). It holds no licence keys, so it refuses every partner
 // licence key and creates no account.

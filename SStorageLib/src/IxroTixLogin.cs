@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace SStorageLib
 {
 	/// <summary>
-	/// The login dialog as other programs use it (001 ObnoVel): it only asks for the login and the
+	/// The login dialog as other programs use it (ObnoVel): it only asks for the login and the
 	/// password; the calling program signs in with them itself. Cancel ends the dialog, not the
 	/// calling program.
 	/// </summary>
