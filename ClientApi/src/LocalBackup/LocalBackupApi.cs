@@ -8,7 +8,6 @@ using ClientApi.LocalBackup.TOs;
 using ClientApi.LocalBackup.HelperFunctionality;
 
 using LanriVo;
-using Loggi								= LanriVo.SysLog;
 using SOSAccount						= SOSLibrary.Account;
 using RenroZo;
 
@@ -86,7 +85,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "Login method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "Login method, result = ResultCode.UnexpectedError");
 	
 				return ResultCode.UnexpectedError;
 			}
@@ -119,7 +118,7 @@ namespace ClientApi.LocalBackup
 		{
 			if (!this.clientApi.SetProxySettings(enableProxy, address, port, username, password))
 			{
-				Loggi.Trace(LanriVo.TypeLog.LocalBackup, "SetupProxySettings method, result = ResultCode.UnexpectedError");
+				SysLog.Trace(LanriVo.TypeLog.LocalBackup, "SetupProxySettings method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
@@ -139,7 +138,7 @@ namespace ClientApi.LocalBackup
 		{
 			if (!this.clientApi.GetProxySettings(out enableProxy, out address, out port, out username, out password))
 			{
-				Loggi.Trace(LanriVo.TypeLog.LocalBackup, "GetProxySettings method, result = ResultCode.UnexpectedError");
+				SysLog.Trace(LanriVo.TypeLog.LocalBackup, "GetProxySettings method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
@@ -200,7 +199,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "CreateBackupSet method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "CreateBackupSet method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
@@ -254,7 +253,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "CreateExtendedBackupWithAllSettings method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "CreateExtendedBackupWithAllSettings method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
@@ -335,7 +334,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "GetBackupSetProperties method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "GetBackupSetProperties method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
@@ -350,7 +349,7 @@ namespace ClientApi.LocalBackup
 		{
 			if (!this.Authentificated)
 			{
-				Loggi.Trace(LanriVo.TypeLog.LocalBackup, "RunBackup(string backupSetFileName) = ResultCode.UserNotAuthenticated");
+				SysLog.Trace(LanriVo.TypeLog.LocalBackup, "RunBackup(string backupSetFileName) = ResultCode.UserNotAuthenticated");
 				return ResultCode.UserNotAuthenticated;
 			}
 			try
@@ -406,7 +405,7 @@ namespace ClientApi.LocalBackup
 					}
 					catch (Exception ex)
 					{
-						Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "LocalBackupApi.RunBackup(). Can't run backup for backup set file {0}", backupSetFileName);
+						SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "LocalBackupApi.RunBackup(). Can't run backup for backup set file {0}", backupSetFileName);
 
 						// Any exception while creating or starting the backuper is reported as a
 						// COM creation failure and the entry is removed.
@@ -428,7 +427,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "RunBackup method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "RunBackup method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
@@ -495,7 +494,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "EditBackupSet method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "EditBackupSet method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
@@ -538,7 +537,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "CancelBackup method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "CancelBackup method, result = ResultCode.UnexpectedError");
 				return ResultCode.UnexpectedError;
 			}
 		}
@@ -569,7 +568,7 @@ namespace ClientApi.LocalBackup
 			}
 			catch (Exception ex)
 			{
-				Loggi.LogError(LanriVo.TypeLog.LocalBackup, ex, "GetBackupStatus method, result = ResultCode.UnexpectedError");
+				SysLog.LogError(LanriVo.TypeLog.LocalBackup, ex, "GetBackupStatus method, result = ResultCode.UnexpectedError");
 
 				return ResultCode.UnexpectedError;
 			}
