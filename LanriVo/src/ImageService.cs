@@ -147,7 +147,7 @@ namespace LanriVo
 		}
 
 		[DllImport("user32.dll")]
-		private static extern bool DestroyIcon(IntPtr hIcon);
+		public static extern bool DestroyIcon(IntPtr hIcon);
 
 		[DllImport("Shell32.dll", CharSet = CharSet.Auto)]
 		public static extern uint ExtractIconEx(string lpszFile, int nIconIndex, IntPtr[] phiconLarge, IntPtr[] phiconSmall, uint nIcons);

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using LanriVo;
 using System.Drawing;
-using System.Runtime.InteropServices;
 
 namespace PrinoVik.FSProviders
 {
@@ -22,9 +21,6 @@ namespace PrinoVik.FSProviders
         private Hashtable tbl_iIcon_idx_tv_ns = new Hashtable();
         private Hashtable tbl_iIcon_idx_tv_s = new Hashtable();
         private Hashtable tbl_path_view_idx = new Hashtable();
-
-        [DllImport("user32.dll")]
-        private static extern bool DestroyIcon(IntPtr hIcon);
 
 
         public System.Windows.Forms.ImageList TreeViewImages
@@ -163,9 +159,9 @@ namespace PrinoVik.FSProviders
                     result = (int)tbl_iIcon_idx_lv[si.iIcon];
                 }
                 if (si.hIcon != IntPtr.Zero)
-                    DestroyIcon(si.hIcon);
+                    ImageService.DestroyIcon(si.hIcon);
                 if (lg.hIcon != IntPtr.Zero)
-                    DestroyIcon(lg.hIcon);
+                    ImageService.DestroyIcon(lg.hIcon);
                 tbl_path_view_idx.Add(tag, result); //индекс в ImageList для файла
             }
             return (int)tbl_path_view_idx[tag];
@@ -208,7 +204,7 @@ namespace PrinoVik.FSProviders
                 tbl.Add(si.iIcon, imageList.Images.Count - 1);
             }
             if (si.hIcon != IntPtr.Zero)
-                DestroyIcon(si.hIcon);
+                ImageService.DestroyIcon(si.hIcon);
             return (int)tbl[si.iIcon];
         }
 
