@@ -530,7 +530,7 @@ namespace PrinoVik
 		{
 			ArrayList items = DataProvider.GetItemsForNode(folder);
 
-			ListViewItem [] listItems = new ListViewItem[items.Count];
+			ArrayList listItems = new ArrayList();
 			for (int i = 0; i < items.Count; i++)
 			{
 				// A failing item is logged with its folder, and it is left out of the returned list.
@@ -538,8 +538,9 @@ namespace PrinoVik
 				{
 					object item = items[i];
 					ListViewItemData subItems = DataProvider.GetSubItemsForItem(item);
-					listItems[i] = new ListViewItem();
-					SetDataToItem(listItems[i], subItems);
+					ListViewItem listItem = new ListViewItem();
+					listItems.Add(listItem);
+					SetDataToItem(listItem, subItems);
 				}
 				catch(Exception e)
 				{
@@ -547,11 +548,7 @@ namespace PrinoVik
 				}
 			}
 
-			ArrayList validItems = new ArrayList();
-			foreach (ListViewItem listItem in listItems)
-				if (listItem != null)
-					validItems.Add(listItem);
-			return (ListViewItem[])validItems.ToArray(typeof(ListViewItem));
+			return (ListViewItem[])listItems.ToArray(typeof(ListViewItem));
 		}
 
 		private void trvFolders_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
