@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using LanriVo;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -31,6 +32,20 @@ namespace Tests
 			Assert.Equal(new Uri("http://proxy.example"), ((WebProxy)proxy.GetProxyObject()).Address);
 			proxy.Port = 3128;
 			Assert.Equal(new Uri("http://proxy.example:3128"), ((WebProxy)proxy.GetProxyObject()).Address);
+
+			// the saved password reads back, but is not kept as plain text
+			InternetProxy saved = new InternetProxy();
+			saved.Load();
+			string old = saved.Password;
+			saved.Password = "proxy secret";
+			saved.Save();
+			object stored = Registry.LocalMachine.OpenSubKey(@"Software\VALSAFEN\Internet Settings").GetValue("Password");
+			InternetProxy loaded = new InternetProxy();
+			loaded.Load();
+			saved.Password = old;
+			saved.Save();
+			Assert.NotEqual((object)"proxy secret", stored);
+			Assert.Equal("proxy secret", loaded.Password);
 		}
 	}
 }

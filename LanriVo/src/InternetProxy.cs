@@ -1,5 +1,7 @@
 using System;
 using System.Net;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 
 namespace LanriVo
@@ -98,7 +100,9 @@ namespace LanriVo
             _proxyEnable = (ProxyEnable == 1) ?true:false;
 
             _user       = GetRegistryKeyValue(valsafenRK, "User", String.Empty).ToString();
-            _password   = GetRegistryKeyValue(valsafenRK, "Password", String.Empty).ToString();
+            // The password is kept protected for this machine; a plain text value of an older save is read as it is.
+            object password = GetRegistryKeyValue(valsafenRK, "Password", String.Empty);
+            _password   = password is byte[] ? Encoding.UTF8.GetString(ProtectedData.Unprotect((byte[])password, null, DataProtectionScope.LocalMachine)) : password.ToString();
             _address    = GetRegistryKeyValue(valsafenRK, "Address", String.Empty).ToString();
             _port       = Convert.ToInt32(
                 GetRegistryKeyValue(valsafenRK, "Port", 0));
@@ -137,9 +141,9 @@ namespace LanriVo
                 valsafenRK.SetValue("ProxyEnable", 0);
             }
 
-            // Values are written as they are held, including the password.
+            // Values are written as they are held, but the password, which is protected for this machine.
             valsafenRK.SetValue("User"    , _user);
-            valsafenRK.SetValue("Password", _password);
+            valsafenRK.SetValue("Password", ProtectedData.Protect(Encoding.UTF8.GetBytes(_password), null, DataProtectionScope.LocalMachine));
             valsafenRK.SetValue("Address" , _address);
             valsafenRK.SetValue("Port"    , _port);
 
