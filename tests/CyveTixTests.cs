@@ -155,6 +155,10 @@ namespace Tests
 				Assert.Same(step1, container.ContainerPanel.Controls[0]);
 
 				step1.ProtectFileManager.AddProtectDir(folder.Replace('/', '\\'));
+				// loaded again unchanged, the list is not reported as changed
+				step1.SaveProtectedList();
+				step1.FillProtectedList();
+				Assert.False(step1.WasChanged);
 				container.NextButton.PerformClick();
 				OnlineBackupStep2 step2 = (OnlineBackupStep2)container.ContainerPanel.Controls[0];
 				Assert.True(container.BackButton.Visible);

@@ -398,6 +398,13 @@ namespace CyveTix.Backup
 			// Lists are keyed by the account login, so Account must be set first or the getter
 			// throws.
 			SOSLibrary.SosClasses.ProtectListsService.LoadToManager(Account.Login, ucDirsAndFilesProtect.ProtectManager, ucDirsAndFilesProtect.LiveProtectManager);
+			// What was loaded is what WasChanged compares against.
+			_protectedFolders.Clear();
+			foreach (string dir in ProtectFileManager.SortedProtectedDirs)
+				_protectedFolders.Add(PrinoVik.ProtectManager.SeppRemove(dir));
+			_protectedFiles.Clear();
+			foreach (string file in ProtectFileManager.SortedProtectedFiles)
+				_protectedFiles.Add(file);
 			
 			timerProgress.Elapsed += new System.Timers.ElapsedEventHandler(timerProgress_Elapsed);
 			_fsCacheProcess.FinishAsyncCalculate += new EventHandler(FSCacheProcess_FinishAsyncCalculate);
