@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections;
+using System.Runtime.CompilerServices;
 using System.Threading;
 
 namespace EvriTro
@@ -100,8 +101,11 @@ namespace EvriTro
 
 		/// <summary>
 		/// A second call for the same path (in any case on Windows) does nothing. Excel files are also
-		/// recorded so their delete and rename events go through a delayed existence check.
+		/// recorded so their delete and rename events go through a delayed existence check. The
+		/// delayed callbacks call it too, so it runs on one thread at a time, as UnwatchFile and
+		/// ClearWatchFileList do.
 		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void WatchFile(string fileName)
 		{
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
@@ -139,6 +143,7 @@ namespace EvriTro
 		/// <summary>
 		/// An unknown path does nothing. The watcher is disabled but not disposed.
 		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void UnwatchFile(string fileName)
 		{
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
@@ -154,6 +159,7 @@ namespace EvriTro
        /// <summary>
         /// Clear all Wathcers
        /// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void ClearWatchFileList()
 		{
 			foreach (FileSystemWatcher fsw in _watchedFiles.Values)
@@ -248,7 +254,9 @@ namespace EvriTro
 			// then checking existence tells a save from a real delete. Off Windows a rename arrives
 			// as a delete, so office files take the same check.
 			FileInfo newFileInfo =  new FileInfo(args.FullPath);
-			if (_excelFiles.ContainsKey(newFileInfo.FullName) || (Environment.OSVersion.Platform != PlatformID.Win32NT && _officeExtensions.Contains(newFileInfo.Extension)))
+			// The tables' keys are lowercased on Windows, as WatchFile stores them.
+			string key = Environment.OSVersion.Platform == PlatformID.Win32NT ? newFileInfo.FullName.ToLower() : newFileInfo.FullName;
+			if (_excelFiles.ContainsKey(key) || (Environment.OSVersion.Platform != PlatformID.Win32NT && _officeExtensions.Contains(newFileInfo.Extension)))
 			{
 				FileModifiedEventArgs m = new FileModifiedEventArgs();
 				m.fileName = newFileInfo.FullName;
@@ -273,7 +281,8 @@ namespace EvriTro
 			// If the file exists again after the wait, it was saved, not removed.
 			if (File.Exists(args.fileName))
 			{
-				FileModified(args);
+				if (FileModified != null)
+					FileModified(args);
 			}
 			else
 			{
@@ -298,6 +307,8 @@ namespace EvriTro
 			FileInfo oldFileInfo = new FileInfo(args.FullPath);
 						
 			LanriVo.SysLog.Trace(LanriVo.TypeLog.EvriTro, args.OldFullPath + "-->" + args.FullPath);
+			// The tables' keys are lowercased on Windows, as WatchFile stores them.
+			string oldKey = Environment.OSVersion.Platform == PlatformID.Win32NT ? newFileInfo.FullName.ToLower() : newFileInfo.FullName;
 
             // A .doc, .docx or .ppt renamed to .tmp is an office save in progress. After the wait,
             // a modification of the original is reported instead of a rename. Sharing
@@ -321,7 +332,7 @@ namespace EvriTro
 				}
 
 			}
-			else if (_excelFiles.ContainsKey(newFileInfo.FullName))//Excels with fix.
+			else if (_excelFiles.ContainsKey(oldKey))//Excels with fix.
 			{
 				// For an Excel file renamed away, a file at the new path after the wait means a
 				// real rename. Otherwise the original came back through a save, and a modification
@@ -334,7 +345,7 @@ namespace EvriTro
 				SleepTimeRenamedDelegate sleepTimeRenamed = new SleepTimeRenamedDelegate(SleepTimeRenamed);
 				sleepTimeRenamed.BeginInvoke(rn,new AsyncCallback(ThrowRenamedExcelEvent), sleepTimeRenamed);
 			}
-			else if (oldFileInfo.Extension == ".tmp" || !_watchedFiles.Contains(newFileInfo.FullName))
+			else if (oldFileInfo.Extension == ".tmp" || !_watchedFiles.Contains(oldKey))
 			{
 				// Renames to .tmp and renames of unwatched paths are ignored.
 				return;
@@ -366,7 +377,8 @@ namespace EvriTro
 			{
 				FileModifiedEventArgs m = new FileModifiedEventArgs();
 				m.fileName = args.oldName;
-				FileModified(m);
+				if (FileModified != null)
+					FileModified(m);
 			}
 		}
 
@@ -384,7 +396,8 @@ namespace EvriTro
 			// original one was removed meanwhile.
 			WatchFile(args.fileName);
 			args.fileName = args.fileName;
-			FileModified(args);
+			if (FileModified != null)
+				FileModified(args);
 		}
 
 
