@@ -71,6 +71,8 @@ namespace Tests
 			Directory.CreateDirectory(Path.Combine(data, "Sub"));
 			File.WriteAllText(Path.Combine(data, "a.txt"), "alpha");
 			File.WriteAllText(Path.Combine(data, "Sub", "b.txt"), "beta");
+			File.SetLastWriteTimeUtc(Path.Combine(data, "Sub", "b.txt"), new DateTime(2020, 1, 2, 3, 4, 6, DateTimeKind.Utc));
+			File.SetAttributes(Path.Combine(data, "Sub", "b.txt"), FileAttributes.ReadOnly);
 			string set = Path.Combine(work, "Set.xml");
 
 			LocalBackupApi backup = new LocalBackupApi();
@@ -93,6 +95,7 @@ namespace Tests
 			LocalRecoveryProperty properties = new LocalRecoveryProperty();
 			properties.RecoveryPath = target;
 			properties.OverwriteMode = LocalOverwriteMode.OverwriteAll;
+			properties.SetFileSystemPrivileges = true;
 			string file = Path.Combine(data, "Sub", "b.txt");
 			Assert.Equal(ResultCode.Success, recovery.RunExtendedRecovery(set, new string[] { file }, new string[0], properties));
 			LocalRecoveryStatusProperty recoveryStatus = null;
@@ -104,6 +107,9 @@ namespace Tests
 			Assert.Equal(LocalRecoveryStatus.RecoveryFinished, recoveryStatus.Status);
 			// only the chosen file, below the recovery path under its whole path
 			Assert.Equal("beta", File.ReadAllText(Path.Combine(target, file.TrimStart('/'))));
+			// with its stored time and, as asked, its stored attributes
+			Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 6, DateTimeKind.Utc), File.GetLastWriteTimeUtc(Path.Combine(target, file.TrimStart('/'))));
+			Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(Path.Combine(target, file.TrimStart('/'))));
 			Assert.False(File.Exists(Path.Combine(target, Path.Combine(data, "a.txt").TrimStart('/'))));
 		}
 
@@ -305,8 +311,17 @@ namespace Tests
 			info.SystemName = system;
 			info.FileVersionID = versions[versions.Length - 1].FileVersionID;
 			string target = NewFolder();
+			int recovered = 0;
+			recovery.RecoveryItemSuccess += delegate { recovered++; };
 			Assert.Equal(ResultCode.Success, recovery.RecoverFilesOrFolders(new RecoveryFileInfo[] { info }, new string[0], target, false));
 			Assert.Equal(File.ReadAllText(big), File.ReadAllText(Path.Combine(target, "big.log")));
+
+			// a second call recovers its own file into its own folder, reported once
+			info.FilePath = Path.Combine(folder, "small.txt");
+			string second = NewFolder();
+			Assert.Equal(ResultCode.Success, recovery.RecoverFilesOrFolders(new RecoveryFileInfo[] { info }, new string[0], second, false));
+			Assert.Equal("small file", File.ReadAllText(Path.Combine(second, "small.txt")));
+			Assert.Equal(2, recovered);
 		}
 
 		static UAApi agent;
@@ -394,6 +409,16 @@ namespace Tests
 				Assert.False(string.IsNullOrEmpty(message), code.ToString());
 			}
 			Assert.Equal(RenroZo.ResultCode.ErrorCodeNotFound, api.GetStatusMessage(1180, out message));
+		}
+
+		[Fact]
+		public void UploadAgentRefreshIsBusyAsLongAsOneRuns()
+		{
+			RenroZo.UploadAgentApi api = new RenroZo.UploadAgentApi();
+			// a refresh that runs holds the client
+			typeof(RenroZo.UploadAgentApi).GetField("_clientApi", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(api, new RenroZo.ClientAPI());
+			Assert.Equal((int)SOSLibrary.RecoveryInfo.RefreshDataResult.Busy, api.RefreshDataFromServer(Login));
+			Assert.Equal((int)SOSLibrary.RecoveryInfo.RefreshDataResult.Busy, api.RefreshDataFromServer(Login));
 		}
 	}
 }

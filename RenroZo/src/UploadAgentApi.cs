@@ -59,13 +59,14 @@ namespace RenroZo
 		/// </summary>
 		public int RefreshDataFromServer(string userName)
 		{
+			// This check and the assignment below are not atomic, so two threads can both pass
+			// it. It stands before the try, so that a Busy return leaves the running refresh's
+			// client alone.
+			if (_clientApi != null)
+				return (int)RefreshDataResult.Busy;
+
 			try
 			{
-				// This check and the assignment below are not atomic, so two threads can both pass
-				// it.
-				if (_clientApi != null)
-					return (int)RefreshDataResult.Busy;
-
 				_clientApi = new ClientAPI();
 				AuthenticationUser.LoginResult loginResult = _clientApi.Login(userName, Account.GetAccountPassword(userName));
 
@@ -81,8 +82,7 @@ namespace RenroZo
 			}
 			finally
 			{
-				// Clears the busy flag on every exit path. The Busy early return also passes
-				// through here, so it clears a client that a running refresh still owns.
+				// Clears the busy flag on every exit path of this refresh.
 				_clientApi = null;
 			}
 		}

@@ -458,14 +458,10 @@ namespace ClientApi.Online
                 {
                     return ResultCode.InvalidInputParameters;
                 }
-                // An existing processor is reused. Its own file list is used, not the one built
-                // just above.
-                if (this.recoveryProcessor == null)
-                {
-                    // CreateRecoveryProcessor builds the file list again with a second round of
-                    // metadata queries.
-                    CreateRecoveryProcessor(filesList, recoveryPath, includeOriginalPath);
-                }
+                // Each call gets a new processor for its own files and path.
+                // CreateRecoveryProcessor builds the file list again with a second round of
+                // metadata queries.
+                CreateRecoveryProcessor(filesList, recoveryPath, includeOriginalPath);
 
                 if (this.recoveryProcessor == null)
                 {

@@ -127,6 +127,7 @@ namespace LocalBackupAPILib
 						level == CompressionLevel.CompressionLevelLow ? System.IO.Compression.CompressionLevel.Fastest : System.IO.Compression.CompressionLevel.Optimal);
 					if (file.LastWriteTime.Year >= 1980 && file.LastWriteTime.Year < 2108)
 						entry.LastWriteTime = file.LastWriteTime;
+					entry.ExternalAttributes = (int)file.Attributes;
 					using (Stream target = entry.Open())
 						source.CopyTo(target);
 				}

@@ -12,7 +12,8 @@ namespace LocalBackupAPILib
 	/// Open takes a backup set file (the newest stored version of each file is restored) or one
 	/// of its archives (that archive's files). The root node holds every stored file; the chosen
 	/// items are its leaves, as in a set. The settings default to the original location, keeping
-	/// files newer than the stored ones, and the stored file times. Save restores, reporting
+	/// files newer than the stored ones, and the stored file times, without the stored file
+	/// attributes. Save restores, reporting
 	/// through the events as BackupClass does.
 	/// </summary>
 	public class RestoreClass : ProgressEvents
@@ -27,6 +28,7 @@ namespace LocalBackupAPILib
 		bool originalLocation = true;
 		string customLocation;
 		bool currentDateAndTime;
+		bool fileSystemPrivileges;
 
 		public void Open(string fileName, ref ErrorCode e)
 		{
@@ -84,6 +86,7 @@ namespace LocalBackupAPILib
 		public void set_OriginalLocation(ref ErrorCode e, bool value) { originalLocation = value; e = ErrorCode.NO_ERROR; }
 		public void set_CustomLocation(ref ErrorCode e, string value) { customLocation = value; e = ErrorCode.NO_ERROR; }
 		public void set_CurrentDateAndTime(ref ErrorCode e, bool value) { currentDateAndTime = value; e = ErrorCode.NO_ERROR; }
+		public void set_FileSystemPrivileges(ref ErrorCode e, bool value) { fileSystemPrivileges = value; e = ErrorCode.NO_ERROR; }
 
 		/// <summary>
 		/// Restores the chosen files: to their own paths, or below the custom location under their
@@ -166,6 +169,9 @@ namespace LocalBackupAPILib
 					source.CopyTo(stream);
 				if (!currentDateAndTime)
 					File.SetLastWriteTimeUtc(target, new DateTime(entry.Time, DateTimeKind.Utc));
+				// the file's access attributes as stored (read-only, hidden, ...)
+				if (fileSystemPrivileges)
+					File.SetAttributes(target, (FileAttributes)item.ExternalAttributes);
 			}
 			catch (Exception ex)
 			{

@@ -324,14 +324,14 @@ namespace ClientApi.LocalBackup.HelperFunctionality
 			{
 				try
 				{
-					recover.set_CurrentDateAndTime(ref error, properties.SetFileSystemPrivileges);
+					recover.set_FileSystemPrivileges(ref error, properties.SetFileSystemPrivileges);
 					result = Converter.Convert(error);
 					if (result != ResultCode.Success)
 						return result;
 				}
 				catch (Exception error1)
 				{
-					SysLog.LogError(TypeLog.GENERAL, error1, "Recover.SetRecoveryProperties(). Error in RestoreClass.set_CurrentDateAndTime() method.");
+					SysLog.LogError(TypeLog.GENERAL, error1, "Recover.SetRecoveryProperties(). Error in RestoreClass.set_FileSystemPrivileges() method.");
 					result = Converter.Convert(error);
 					if (result != ResultCode.Success)
 						return result;
