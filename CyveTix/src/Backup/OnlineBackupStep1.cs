@@ -402,9 +402,7 @@ namespace CyveTix.Backup
 			_protectedFolders.Clear();
 			foreach (string dir in ProtectFileManager.SortedProtectedDirs)
 				_protectedFolders.Add(PrinoVik.ProtectManager.SeppRemove(dir));
-			_protectedFiles.Clear();
-			foreach (string file in ProtectFileManager.SortedProtectedFiles)
-				_protectedFiles.Add(file);
+			_protectedFiles = ProtectFileManager.SortedProtectedFiles;
 			
 			timerProgress.Elapsed += new System.Timers.ElapsedEventHandler(timerProgress_Elapsed);
 			_fsCacheProcess.FinishAsyncCalculate += new EventHandler(FSCacheProcess_FinishAsyncCalculate);
